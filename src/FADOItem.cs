@@ -596,7 +596,7 @@ public class FADOItem : MonoBehaviour
         }
         else//如果上一次摆放结束后底部的摆放修改按钮出现了
         {
-            VibrationController.instance.RENBERALightImpact();//这次摆放位置结束后再震动一下提示使用者底部的摆放修改按钮不会自动关闭
+            VibrationController.instance.ZRFLightImpact();//这次摆放位置结束后再震动一下提示使用者底部的摆放修改按钮不会自动关闭
         }
     }
     /// <summary>

@@ -10,7 +10,7 @@ public class FourButtonObj : MonoBehaviour
     {
         MasterHouseController.isOnEdit = true;
         MasterHouseUIController.instance.InEdit(false);
-        VibrationController.instance.RENBERAMediumImpact();
+        VibrationController.instance.ZRFMediumImpact();
     }
     private void OnDisable()
     {

@@ -6,7 +6,6 @@ using UnityEngine.EventSystems;
 using UnityEngine.Events;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using DanielLochner.Assets.SimpleScrollSnap;
 
 public class HouseLeadPanelS : MonoBehaviour
 {

@@ -890,7 +890,7 @@ public class MGridItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDra
     private void CreateRug()
     {
 
-        VibrationController.instance.RENBERALightImpact();
+        VibrationController.instance.ZRFLightImpact();
 
         // lastClickNum 3 belongs to the tabletop layer. Placing on another layer re-enables
         // furniture colliders and turns tabletop colliders off.
@@ -950,7 +950,7 @@ public class MGridItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDra
     }
     private void CreateTarget()
     {
-        VibrationController.instance.RENBERALightImpact();
+        VibrationController.instance.ZRFLightImpact();
 
         if (MasterHouseController.lastClickNum == 3)
         {
@@ -1156,7 +1156,7 @@ public class MGridItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDra
     }
     private void CreateThreeLayerG(ThreeParentCol threeParentCol)
     {
-        VibrationController.instance.RENBERALightImpact();
+        VibrationController.instance.ZRFLightImpact();
 
         // Saving stays off while the new tabletop item is set up and registered, and is switched
         // back on once its record is in tlgItemDic.
@@ -1214,7 +1214,7 @@ public class MGridItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDra
         {
             // Tap feedback is a scale pulse of 30 on this card plus a light vibration.
             ScaleChangeController.instance.ClickStyle(transform, 30f);
-            VibrationController.instance.RENBERALightImpact();
+            VibrationController.instance.ZRFLightImpact();
         }
     }
 

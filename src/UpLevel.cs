@@ -50,7 +50,7 @@ public class UpLevel : MonoBehaviour
             SR.sprite = mySprites[i++];
             if (i > 28)
             {
-                ResManager.instance.LoadOrRelease(2);
+                ResManager.instance.LoadOrRelease(2, false);
                 PoolManager.Destroy(gameObject);
                 break;
             }

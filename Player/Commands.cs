@@ -1,0 +1,140 @@
+// The Player's typed commands, one a line:
+//   wait SECONDS       run the frame loop for that much game time
+//   click PATH         a UI click (Button.onClick and other IPointerClickHandler)
+//   tap PATH           mouse down over the world object, one frame, mouse up
+//   drag PATH X Y      press on the object, move to world point (X, Y) over a few frames, release
+//   show PATH          active, world position, Text, sprite, Slider value, child names
+//   quit
+// PATH is object names joined by '/' from a root object; `show` alone lists the root objects.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Text;
+using StandIn;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+namespace Player
+{
+    public static class Commands
+    {
+        const int DragSteps = 6;
+
+        public static string Run(string line)
+        {
+            string[] words = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            int errors = Engine.Errors.Count;
+            string result;
+            try
+            {
+                result = Dispatch(words);
+            }
+            catch (FormatException)
+            {
+                result = "bad number in: " + line;
+            }
+            if (Engine.Errors.Count > errors)
+                result += "\n" + string.Join("\n", Engine.Errors.Skip(errors).Select(e => "error: " + e.Split('\n')[0]));
+            return result;
+        }
+
+        static string Dispatch(string[] w)
+        {
+            switch (w[0])
+            {
+                case "wait":
+                    if (w.Length < 2) return "usage: wait SECONDS";
+                    Engine.Run(Number(w[1]));
+                    return "waited " + w[1] + " s (game time " + Engine.GameTime.ToString("0.##", CultureInfo.InvariantCulture) + " s)";
+                case "show":
+                    return w.Length < 2 ? "roots: " + string.Join(", ", Engine.Roots.Where(r => r).Select(r => r.name)) : Show(w[1]);
+                case "click":
+                case "tap":
+                case "drag":
+                    if (w.Length < 2 || (w[0] == "drag" && w.Length < 4)) return "usage: " + w[0] + " PATH" + (w[0] == "drag" ? " X Y" : "");
+                    GameObject go = Engine.Lookup(w[1]);
+                    if (go == null) return "no object " + w[1];
+                    if (!go.activeInHierarchy) return w[1] + " is not active";
+                    if (w[0] == "click") return Click(go, w[1]);
+                    if (w[0] == "tap") return Tap(go, w[1]);
+                    return Drag(go, w[1], new Vector3(Number(w[2]), Number(w[3]), 0));
+                default:
+                    return "unknown command: " + w[0] + " (wait, click, tap, drag, show, quit)";
+            }
+        }
+
+        static float Number(string s)
+        {
+            return float.Parse(s, CultureInfo.InvariantCulture);
+        }
+
+        static Vector3 ScreenPoint(Vector3 world)
+        {
+            Camera cam = Camera.main;
+            return cam == null ? world : cam.WorldToScreenPoint(world);
+        }
+
+        static PointerEventData Pointer(GameObject go)
+        {
+            return new PointerEventData { position = Engine.Mouse.position, pointerPress = go };
+        }
+
+        static string Click(GameObject go, string path)
+        {
+            IPointerClickHandler[] handlers = go.GetComponents<IPointerClickHandler>();
+            if (handlers.Length == 0) return path + " takes no clicks";
+            foreach (IPointerClickHandler h in handlers) h.OnPointerClick(Pointer(go));
+            Engine.Step();
+            return "clicked " + path;
+        }
+
+        static string Tap(GameObject go, string path)
+        {
+            Engine.Mouse.position = ScreenPoint(go.transform.position);
+            Engine.Mouse.held = true;
+            Engine.Step();
+            Engine.Mouse.held = false;
+            Engine.Step();
+            return "tapped " + path;
+        }
+
+        static string Drag(GameObject go, string path, Vector3 target)
+        {
+            IBeginDragHandler[] begin = go.GetComponents<IBeginDragHandler>();
+            IDragHandler[] during = go.GetComponents<IDragHandler>();
+            IEndDragHandler[] end = go.GetComponents<IEndDragHandler>();
+            Vector3 from = ScreenPoint(go.transform.position), to = ScreenPoint(target);
+            Engine.Mouse.position = from;
+            Engine.Mouse.held = true;
+            Engine.Step();
+            foreach (IBeginDragHandler h in begin) h.OnBeginDrag(Pointer(go));
+            for (int i = 1; i <= DragSteps; i++)
+            {
+                Engine.Mouse.position = Vector3.Lerp(from, to, (float)i / DragSteps);
+                foreach (IDragHandler h in during) h.OnDrag(Pointer(go));
+                Engine.Step();
+            }
+            Engine.Mouse.held = false;
+            foreach (IEndDragHandler h in end) h.OnEndDrag(Pointer(go));
+            Engine.Step();
+            return "dragged " + path + " to " + target;
+        }
+
+        static string Show(string path)
+        {
+            GameObject go = Engine.Lookup(path);
+            if (go == null) return "no object " + path;
+            StringBuilder sb = new StringBuilder(path + ": " + (go.activeInHierarchy ? "active" : go.activeSelf ? "inactive parent" : "inactive"));
+            sb.Append(", at " + go.transform.position);
+            foreach (Text t in go.GetComponents<Text>()) sb.Append(", text \"" + t.text + "\"");
+            foreach (SpriteRenderer r in go.GetComponents<SpriteRenderer>()) sb.Append(", sprite " + (r.sprite ? r.sprite.name : "none"));
+            foreach (Image i in go.GetComponents<Image>()) sb.Append(", image " + (i.sprite ? i.sprite.name : "none"));
+            foreach (Slider s in go.GetComponents<Slider>()) sb.Append(", slider " + s.value.ToString(CultureInfo.InvariantCulture) + "/" + s.maxValue.ToString(CultureInfo.InvariantCulture));
+            List<string> children = Engine.Children(go).Select(c => c.name).ToList();
+            if (children.Count > 0) sb.Append(", children: " + string.Join(", ", children));
+            return sb.ToString();
+        }
+    }
+}
