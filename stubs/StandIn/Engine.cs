@@ -14,6 +14,8 @@ namespace StandIn
     {
         public Vector3 position;
         public bool held;
+        /// <summary>Whether the pointer is on a UI object (set by whoever clicks or drags one).</summary>
+        public bool overUI;
         internal bool down;
         internal bool up;
         internal Vector2 delta;
@@ -269,7 +271,7 @@ namespace StandIn
             requestedScene = -1;
             hover = pressed = null;
             Mouse.position = Mouse.lastPosition = Vector3.zero;
-            Mouse.held = Mouse.lastHeld = Mouse.down = Mouse.up = false;
+            Mouse.held = Mouse.lastHeld = Mouse.down = Mouse.up = Mouse.overUI = false;
             UnityEngine.Random.InitState(0);
             UnityEngine.Advertisements.Advertisement.Reset();
             Screen.orientation = ScreenOrientation.Portrait;

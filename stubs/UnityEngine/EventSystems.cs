@@ -1,8 +1,22 @@
 // Stand-in for UnityEngine.EventSystems: the pointer handler interfaces that the Player's click and
-// drag commands call on UI objects, and the event data they pass.
+// drag commands call on UI objects, the event data they pass, and the scene's EventSystem, which
+// tells whether the pointer is on a UI object (the Player says so while it clicks or drags one).
+using StandIn;
+
 namespace UnityEngine.EventSystems
 {
     public class UIBehaviour : MonoBehaviour { }
+
+    public class EventSystem : UIBehaviour
+    {
+        public static EventSystem current { get; set; }
+
+        void OnEnable() { current = this; }
+
+        void OnDisable() { if (current == this) current = null; }
+
+        public bool IsPointerOverGameObject() { return Engine.Mouse.overUI; }
+    }
 
     public interface IEventSystemHandler { }
 

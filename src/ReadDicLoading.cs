@@ -1,0 +1,114 @@
+using System.Collections;
+using System.IO;
+using UnityEngine;
+
+/// <summary>
+/// 进入农场后在加载界面后面分步读取存档、生成农场，全部完成后allDicReadOver为真（加载界面等待它）
+/// </summary>
+public class ReadDicLoading : MonoBehaviour
+{
+    public static ReadDicLoading instance;
+
+    /// <summary>
+    /// 全部存档读取完成
+    /// </summary>
+    public bool allDicReadOver;
+    /// <summary>
+    /// 狂欢节信息读取完成（CarnivalPanelS设置）
+    /// </summary>
+    public bool isReadOver;
+
+    //背景音乐、仓库音乐、订单音乐
+    public AudioSource mainBGMAC;
+    public AudioSource cangkuAC;
+    public AudioSource dingDanAC;
+
+    /// <summary>
+    /// 启动后已经进入过农场：再进入（从主人房回来）时显示猫的加载界面
+    /// </summary>
+    static bool farmEntered;
+
+    private void Awake()
+    {
+        instance = this;
+    }
+
+    private void Start()
+    {
+        StartCoroutine(IEReadDic());
+    }
+
+    IEnumerator IEReadDic()
+    {
+        if (farmEntered)
+        {
+            LoadingS.instance.ShowLoading();
+        }
+        else
+        {
+            LoadingPanelS.instance.StartShowLoading();
+        }
+        farmEntered = true;
+
+        //场景里的图片
+        ResManager.instance.LoadTwo();
+        while (!ResManager.instance.loadResOver)
+        {
+            yield return null;
+        }
+
+        //农场里的耕地、果树、畜牧棚、装饰
+        yield return StartCoroutine(GameController.instance.IECreateFarm());
+
+        //已解锁的土地
+        CreateIfMissing("/UnclockLandsDic");
+        UnclockLandParent.instance.ReadUnclockLands();
+        yield return null;
+
+        //狂欢节
+        CreateIfMissing("/CarnDic");
+        isReadOver = false;
+        CarnivalPanelS.instance.ReadCarnDic();
+        while (!isReadOver)
+        {
+            yield return null;
+        }
+
+        //精灵
+        AllSpirits.instance.InitSpiritInfo();
+        yield return null;
+
+        //杂草、石头、枯木、宝箱、鱼
+        DynamicCController.instance.StartCreate();
+
+        UIController.instance.coinNum = GameController.instance.onlyNumId.coinNum;
+        UIController.instance.leafNum = GameController.instance.onlyNumId.leafNum;
+
+        if (ResManager.instance.bGM1 == null)
+        {
+            ResManager.instance.bGM1 = Resources.Load<AudioClip>("AudioRes/BG/BGM");
+        }
+        mainBGMAC = AudioController.Play(ResManager.instance.bGM1, Vector3.zero, true, DontDisScript.instance.bgmVolume, 0, transform);
+
+        //离开了一会儿：精灵们收获的东西
+        if (DontDisScript.differTime >= 60 && GameController.instance.onlyNumId.chapterNum > 0)
+        {
+            SpiritPanelScript.instance.LoseFPanel.SetActive(true);
+            LoseFPanelS.instance.FreshenInfo(DontDisScript.differTime);
+        }
+
+        GameController.canClickAchButton = true;
+        allDicReadOver = true;
+    }
+
+    /// <summary>
+    /// 第一次进入游戏时先建立空的存档文件，读取方法才能读取
+    /// </summary>
+    void CreateIfMissing(string dicName)
+    {
+        if (!File.Exists(DontDisScript.path + dicName + DontDisScript.dicType))
+        {
+            File.WriteAllText(DontDisScript.path + dicName + DontDisScript.dicType, "");
+        }
+    }
+}
