@@ -128,14 +128,14 @@ public class MasterHouseController : MonoBehaviour
         returnBackInfos.Clear();
         rugReturnInfos.Clear();
         tlgReturnInfo.Clear();
+        // 农场在进来之前已经存好了
+        onlyNumId = JsonUtility.FromJson<OnlyNumId>(File.ReadAllText(DontDisScript.path + "/OnlyNumIdDic" + DontDisScript.dicType));
+        priceForNum = JsonUtility.FromJson<PriceForNum>(File.ReadAllText(DontDisScript.path + "/PriceForNumDic" + DontDisScript.dicType));
     }
 
     void Start()
     {
-        materHCamera = MaterHCameraMS.instance.GetComponent<Camera>();
-
-        onlyNumId = JsonUtility.FromJson<OnlyNumId>(File.ReadAllText(DontDisScript.path + "/OnlyNumIdDic" + DontDisScript.dicType));
-        priceForNum = JsonUtility.FromJson<PriceForNum>(File.ReadAllText(DontDisScript.path + "/PriceForNumDic" + DontDisScript.dicType));
+        materHCamera = MaterHCameraMS.instance.mainCamera;
 
         // 第一次进主人房：背包的四个存档还没有，空文件表示背包里没有东西
         foreach (string dicName in new string[] { "/FMGridDic", "/AMGridDic", "/DMGridDic", "/OMGridDic" })
@@ -436,20 +436,20 @@ public class MasterHouseController : MonoBehaviour
     }
 
     /// <summary>
-    /// 手指上方一点在主人房里的位置，拖动的东西不被手指挡住
+    /// 手指在主人房里的位置（z为0），拖动的物品跟着它
     /// </summary>
     public static Vector3 HouseWithFingerTop()
     {
-        Vector3 pos = materHCamera.ScreenToWorldPoint(HouseScreenPos() + Vector3.up * 100);
-        return new Vector3(pos.x, pos.y, 0);
+        Vector3 pos = materHCamera.ScreenToWorldPoint(HouseScreenPos());
+        pos.z = 0;
+        return pos;
     }
 
     /// <summary>
-    /// 手指上方一点在界面上的位置（拖卡牌用）
+    /// 手指在界面上的位置，拖出的卡牌跟着它（界面也由主人房相机显示）
     /// </summary>
     public static Vector3 UIWithFingerTop()
     {
-        Vector3 pos = materHCamera.ScreenToWorldPoint(HouseScreenPos() + Vector3.up * 100);
-        return new Vector3(pos.x, pos.y, 0);
+        return HouseWithFingerTop();
     }
 }
