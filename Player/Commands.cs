@@ -49,20 +49,27 @@ namespace Player
                     Engine.Run(Number(w[1]));
                     return "waited " + w[1] + " s (game time " + Engine.GameTime.ToString("0.##", CultureInfo.InvariantCulture) + " s)";
                 case "show":
-                    return w.Length < 2 ? "roots: " + string.Join(", ", Engine.Roots.Where(r => r).Select(r => r.name)) : Show(w[1]);
+                    return w.Length < 2 ? "roots: " + string.Join(", ", Engine.Roots.Where(r => r).Select(r => r.name)) : Show(PathOf(w, 0));
                 case "click":
                 case "tap":
                 case "drag":
                     if (w.Length < 2 || (w[0] == "drag" && w.Length < 4)) return "usage: " + w[0] + " PATH" + (w[0] == "drag" ? " X Y" : "");
-                    GameObject go = Engine.Lookup(w[1]);
-                    if (go == null) return "no object " + w[1];
-                    if (!go.activeInHierarchy) return w[1] + " is not active";
-                    if (w[0] == "click") return Click(go, w[1]);
-                    if (w[0] == "tap") return Tap(go, w[1]);
-                    return Drag(go, w[1], new Vector3(Number(w[2]), Number(w[3]), 0));
+                    string path = PathOf(w, w[0] == "drag" ? 2 : 0);
+                    GameObject go = Engine.Lookup(path);
+                    if (go == null) return "no object " + path;
+                    if (!go.activeInHierarchy) return path + " is not active";
+                    if (w[0] == "click") return Click(go, path);
+                    if (w[0] == "tap") return Tap(go, path);
+                    return Drag(go, path, new Vector3(Number(w[w.Length - 2]), Number(w[w.Length - 1]), 0));
                 default:
                     return "unknown command: " + w[0] + " (wait, click, tap, drag, show, quit)";
             }
+        }
+
+        /// <summary>The words after the command, less the last ones that are numbers, as one path (names may hold spaces).</summary>
+        static string PathOf(string[] w, int numbers)
+        {
+            return string.Join(" ", w.Skip(1).Take(w.Length - 1 - numbers));
         }
 
         static float Number(string s)
