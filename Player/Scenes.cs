@@ -1,6 +1,10 @@
-// Each scene's root objects, as the absent scene files would hold them: the classes that a scene
-// holds at its root and that code reaches through X.instance before anything looks them up,
-// created in Unity's execution order.
+// Each scene's objects, as the absent scene files would hold them: the root objects and the
+// children that code reaches through X.instance or by transform.Find before anything creates
+// them, with the scripts the scene attaches and whether each starts active. A root's subtree is
+// built while the root is switched off, then the roots are switched on in Unity's execution order
+// (GameController first), so every Awake runs before the first frame's Start. Fields that Unity's
+// inspector would set keep their defaults.
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -11,151 +15,298 @@ namespace Player
     {
         public static readonly string[] Names = { "Boot", "GameGoOn", "MasterHouse" };
 
+        static readonly List<GameObject> roots = new List<GameObject>();
+
         public static void Build(int scene)
         {
-            if (scene == 2) House();
-        }
-
-        // The owner's house. Each root is built inactive and switched on in order, so every Awake
-        // runs in that order before the first frame. Besides the roots, the house scene holds what
-        // its scripts get only from the inspector: the 20x20 room grid (AllUnitsScript.aus0-19), the
-        // four bars' slots (MasterHouseUIController.fMGrids...) and the shop's goods
-        // (HouseStorePanelS.FItems..., the catalogue's base items of each kind, in id order).
-        static void House()
-        {
-            // World layout: room cells 1 unit apart around the origin, the wall's target above
-            // them, the two area locks below, the bars' slots further down (the camera is size 12).
-            GameObject controller = Root("MasterHouseController");
-            Child(Child(controller, "Lock2", new Vector3(-5, -13, 0)), "Unlock2", new Vector3(-5, -13, 0)).AddComponent<Unlock2>();
-            Child(Child(controller, "Lock3", new Vector3(5, -13, 0)), "Unlock3", new Vector3(5, -13, 0)).AddComponent<Unlock3>();
-            controller.AddComponent<MasterHouseController>();
-
-            GameObject cam = Root("MaterHCamera");
-            cam.transform.position = new Vector3(0, 0, -10);
-            cam.AddComponent<Camera>().orthographicSize = 12;
-            Child(cam, "MaoBG", Vector3.zero).SetActive(false);
-            Child(cam, "MaoSR", Vector3.zero).SetActive(false);
-            GameObject left = Child(cam, "LeftObj", new Vector3(-12, 0, 0));
-            left.AddComponent<LeftObj>();
-            left.SetActive(false);
-            Child(cam, "RightObj", new Vector3(12, 0, 0)).AddComponent<RightObj>();
-            cam.AddComponent<MaterHCameraMS>();
-
-            GameObject[] helpers =
+            roots.Clear();
+            switch (scene)
             {
-                Root("EventSystem"), Root("VibrationController"), Root("TianTiController"),
-                Root("ScaleChangeController"), Root("HintsParent")
-            };
-            helpers[0].AddComponent<EventSystem>();
-            helpers[1].AddComponent<VibrationController>();
-            helpers[2].AddComponent<TianTiController>();
-            helpers[3].AddComponent<ScaleChangeController>();
-            helpers[4].AddComponent<HintsParent>();
-
-            GameObject ui = Root("MasterHouseUIController");
-            MasterHouseUIController uiController = ui.AddComponent<MasterHouseUIController>();
-            GameObject allSV = Child(ui, "AllSV", new Vector3(0, -17, 0));
-            uiController.fMGrids = Slots(allSV, "FurnitureSV", "FContent");
-            uiController.aMGrids = Slots(allSV, "ApplianceSV", "AContent");
-            uiController.dMGrids = Slots(allSV, "DecorationSV", "DContent");
-            uiController.oMGrids = Slots(allSV, "OthersSV", "OContent");
-            Child(ui, "SharePanel", Vector3.zero).SetActive(false);
-            Child(ui, "LoadingPanel", Vector3.zero).SetActive(false);
-            GameObject lead = Child(ui, "HouseLeadPanel", Vector3.zero);
-            lead.AddComponent<HouseLeadPanelS>();
-            lead.SetActive(false);
-
-            GameObject store = Child(ui, "HouseStorePanel", Vector3.zero);
-            HouseStorePanelS storePanel = store.AddComponent<HouseStorePanelS>();
-            GameObject fourSVBG = Child(Child(store, "GetPanel", Vector3.zero), "FourSVBG", Vector3.zero);
-            Child(fourSVBG, "TargetImage", Vector3.zero).AddComponent<TargetImage>();
-            RectTransform[] contents = new RectTransform[4];
-            storePanel.FItems = Goods(fourSVBG, "FurnitureSV", "FContent", MGridType.FType, 45, 12, out contents[0]);
-            storePanel.AItems = Goods(fourSVBG, "ApplianceSV", "AContent", MGridType.AType, 23, 6, out contents[1]);
-            storePanel.DItems = Goods(fourSVBG, "DecorationSV", "DContent", MGridType.DType, 74, 9, out contents[2]);
-            storePanel.OItems = Goods(fourSVBG, "OthersSV", "OContent", MGridType.OType, 43, 9, out contents[3]);
-            storePanel.fadoRectTras = contents;
-
-            GameObject operate = Child(ui, "HouseOperatePanel", Vector3.zero);
-            GameObject fourButtons = Child(operate, "FourButtonObj", Vector3.zero);
-            fourButtons.AddComponent<FourButtonObj>();
-            fourButtons.SetActive(false);
-            Child(operate, "AllRecoButton", Vector3.zero).SetActive(false);
-            GameObject allReco = Child(operate, "AllRecoPanel", Vector3.zero);
-            allReco.AddComponent<AllRecoPanelS>();
-            allReco.SetActive(false);
-            operate.AddComponent<HouseOperatePanelS>();
-
-            GameObject units = Root("AllUnits");
-            AllUnitsScript allUnits = units.AddComponent<AllUnitsScript>();
-            AU[][] rows = new AU[20][];
-            for (int a = 0; a < 20; a++)
-            {
-                rows[a] = new AU[20];
-                for (int b = 0; b < 20; b++)
-                {
-                    GameObject cell = Child(units, "AU" + a + "_" + b, new Vector3(b - 9.5f, a - 9.5f, 0));
-                    cell.tag = Tag.au;
-                    cell.AddComponent<BoxCollider2D>();
-                    rows[a][b] = cell.AddComponent<AU>();
-                }
+                case 0: Boot(); break;
+                case 1: Farm(); break;
+                case 2: House(); break;
             }
-            allUnits.aus0 = rows[0]; allUnits.aus1 = rows[1]; allUnits.aus2 = rows[2]; allUnits.aus3 = rows[3];
-            allUnits.aus4 = rows[4]; allUnits.aus5 = rows[5]; allUnits.aus6 = rows[6]; allUnits.aus7 = rows[7];
-            allUnits.aus8 = rows[8]; allUnits.aus9 = rows[9]; allUnits.aus10 = rows[10]; allUnits.aus11 = rows[11];
-            allUnits.aus12 = rows[12]; allUnits.aus13 = rows[13]; allUnits.aus14 = rows[14]; allUnits.aus15 = rows[15];
-            allUnits.aus16 = rows[16]; allUnits.aus17 = rows[17]; allUnits.aus18 = rows[18]; allUnits.aus19 = rows[19];
-
-            GameObject floor = Root("Floor");
-            floor.AddComponent<Floor>();
-            GameObject wall = Root("Wall");
-            Child(wall, "W", new Vector3(0, 12, 0)).AddComponent<BoxCollider2D>().transform.localScale = new Vector3(20, 2, 1);
-            Child(wall, "Sun", Vector3.zero);
-            Child(wall, "Sun2", Vector3.zero).SetActive(false);
-            wall.AddComponent<Wall>();
-
-            foreach (GameObject root in new[] { controller, cam }) root.SetActive(true);
-            foreach (GameObject root in helpers) root.SetActive(true);
-            foreach (GameObject root in new[] { ui, units, floor, wall }) root.SetActive(true);
-            // The shop is closed at the start, but Unlock2/Unlock3 reach it through its instance.
-            store.SetActive(false);
+            foreach (GameObject root in roots) root.SetActive(true);
+            // The house's shop starts closed but awake: Unlock2/Unlock3 reach it through its instance.
+            if (scene == 2) houseShop.SetActive(false);
         }
 
-        static GameObject Root(string name)
+        /// <summary>A root object, switched off until the whole scene is built.</summary>
+        static GameObject Root(string name, params Type[] scripts)
         {
             GameObject go = new GameObject(name);
+            go.SetActive(false);
+            roots.Add(go);
+            return Add(go, scripts);
+        }
+
+        /// <summary>The object at a path under a parent, made if missing, with the scripts given.</summary>
+        static GameObject Child(GameObject parent, string path, params Type[] scripts)
+        {
+            return Add(parent.transform.Find(path).gameObject, scripts);
+        }
+
+        /// <summary>As Child, for an object that starts switched off.</summary>
+        static GameObject Off(GameObject parent, string path, params Type[] scripts)
+        {
+            GameObject go = Child(parent, path, scripts);
             go.SetActive(false);
             return go;
         }
 
-        static GameObject Child(GameObject parent, string name, Vector3 position)
+        static GameObject Add(GameObject go, Type[] scripts)
         {
-            GameObject go = new GameObject(name);
-            go.transform.SetParent(parent.transform);
-            go.transform.position = position;
+            foreach (Type t in scripts) go.AddComponent(t);
             return go;
         }
 
-        /// <summary>One bar's slots, MGrid0 to MGrid29, 1.5 units apart.</summary>
-        static MGrid[] Slots(GameObject allSV, string svName, string contentName)
+        /// <summary>A label's text as the scene shows it before code writes one (the code reads numbers back from labels).</summary>
+        static void Label(GameObject parent, string path, string text)
         {
-            GameObject content = Child(Child(Child(allSV, svName, allSV.transform.position), "Viewport", allSV.transform.position), contentName, allSV.transform.position + Vector3.up);
-            MGrid[] grids = new MGrid[30];
-            for (int i = 0; i < grids.Length; i++)
-            {
-                grids[i] = Child(content, "MGrid" + i, content.transform.position + Vector3.right * 1.5f * i).AddComponent<MGrid>();
-            }
-            return grids;
+            Child(parent, path).GetComponent<UnityEngine.UI.Text>().text = text;
+        }
+
+        /// <summary>A slider's range as the scene sets it.</summary>
+        static void Range(GameObject parent, string path, float max)
+        {
+            Child(parent, path).GetComponent<UnityEngine.UI.Slider>().maxValue = max;
+        }
+
+        static GameObject At(GameObject go, float x, float y)
+        {
+            go.transform.position = new Vector3(x, y, 0);
+            return go;
+        }
+
+        /// <summary>The boot scene: the persistent object (DontDisScript beside ResManager).</summary>
+        static void Boot()
+        {
+            Root("DontDis", typeof(DontDisScript), typeof(ResManager));
+        }
+
+        /// <summary>The farm, "GameGoOn".</summary>
+        static void Farm()
+        {
+            GameObject game = Root("GameController", typeof(GameController));
+            GameObject cam = Child(game, "Main Camera", typeof(Camera), typeof(CameraMoveAndSize));
+            cam.transform.position = new Vector3(0, 0, -20);
+            Child(cam, "CoinObj");
+            Child(cam, "StoreButtonObj");
+            Child(cam, "Pars");
+            foreach (string name in new[] { "BuyDeBG", "EditOver1", "BoxPar", "MaoBG", "MaoSR" }) Off(cam, name);
+            Child(game, "HouseShadow", typeof(SpriteRenderer));
+
+            foreach (Type t in new[] { typeof(VibrationController), typeof(TianTiController), typeof(AdsController), typeof(ScaleChangeController) })
+                Root(t.Name, t);
+            Root("EventSystem", typeof(EventSystem));
+
+            GameObject ui = Root("UIController", typeof(UIController));
+            FarmUI(ui);
+
+            GameObject reward = Root("GetRewardPanel", typeof(GetRewardPanelS));
+            Off(reward, "OFRewardPanel");
+            Child(reward, "OFRewardPanel/RewardBG", typeof(RewardBG));
+            Off(reward, "OFRewardPanel/RotaBG", typeof(RotaBGS));
+            Off(reward, "AdsPanel", typeof(AdsPanelS));
+            Off(reward, "GetCardPanel", typeof(GetCardPanelS));
+            GameObject hints = Root("HintsParent", typeof(HintsParent));
+            Child(hints, "LivestockTextT", typeof(LivestockText));
+            Child(hints, "HouseText", typeof(HouseText));
+
+            GameObject dynamic = Root("DynamicCController", typeof(DynamicCController));
+            Off(dynamic, "Scoop", typeof(Scoop));
+            Off(dynamic, "ShowCropTarget", typeof(ShowCropTargetS));
+            Off(dynamic, "BianJiePre", typeof(BianJieScript));
+            Child(dynamic, "OneOnePlay", typeof(SpriteRenderer));
+            Off(dynamic, "AllBianJiePa");
+            Root("UnclockLandParent", typeof(UnclockLandParent));
+            GameObject spirits = Root("AllSpirits", typeof(AllSpirits));
+            Off(spirits, "ThreeSpirits");
+            Child(spirits, "ThreeSpirits/CropSpirit", typeof(CropSpirit));
+            Child(spirits, "ThreeSpirits/FruitSpirit", typeof(FruitSpirit));
+            Child(spirits, "ThreeSpirits/LivestockSpirit", typeof(LivestockSpirit));
+            At(Root("ElderSpirit", typeof(ElderSpirit)), 1.5f, 3f);
+
+            Building("ZhuRenhouse", typeof(ZhuRenHouse), 0, 3);
+            Off(roots[roots.Count - 1], "Door", typeof(DoorS));
+            Building("JingLinghouse", typeof(JingLingHouse), -4, 4);
+            Building("Storehouse", typeof(StoreHouse), 4, 1);
+            Building("DingDanhouse", typeof(DingDanHouse), -4, 1);
+            Building("ShangDianhouse", typeof(ShangDianHouse), 4, -5);
+            Off(roots[roots.Count - 1], "StorePerson", typeof(StorePersonS));
+            Building("Unclockhouse", typeof(UnclockHouse), -4, -5);
+
+            GameObject move = Root("HouseMoveUI", typeof(HouseMoveUI));
+            move.transform.position = Vector3.up * 100;
+            Child(move, "HouseYesButton", typeof(HouseYesButton));
+            Child(move, "HouseNoButton", typeof(HouseNoButton));
+            foreach (Type t in new[] { typeof(CropLandMoveShowS), typeof(LiveHouseLandMoveShowS), typeof(SpiritLandMoveShowS) })
+                Root(t.Name, t, typeof(SpriteRenderer)).transform.position = Vector3.down * 1000;
+            GameObject loading = Root("LoadingS", typeof(LoadingS));
+            Child(loading, "MaoSR", typeof(SpriteRenderer));
+            Child(loading, "LoadBG");
+            Root("SunPar", typeof(SunPar));
+
+            Root("ReadDicLoading", typeof(ReadDicLoading));
+        }
+
+        /// <summary>A building of the farm: its script, moving by long press, the border sprite.</summary>
+        static void Building(string name, Type script, float x, float y)
+        {
+            GameObject house = At(Root(name, script, typeof(HouseMove), typeof(SpriteRenderer), typeof(PolygonCollider2D)), x, y);
+            Child(house, "BJ", typeof(SpriteRenderer));
+        }
+
+        /// <summary>The farm's canvas: the HUD and every panel, at the paths UIController finds them.</summary>
+        static void FarmUI(GameObject ui)
+        {
+            Off(ui, "CoinLeafBG");
+            Off(ui, "UpDownButton");
+            Off(ui, "SharePanel");
+            GameObject loading = Child(ui, "LoadingPanel", typeof(LoadingPanelS));
+            Range(loading, "BG/Slider", 100);
+
+            Child(ui, "OrderFormPanel", typeof(OrderFormPanel)).transform.localPosition = Vector3.up * 10000;
+            Child(ui, "OrderFormPanel/MovePanel/DescriptionImage", typeof(DescriptionImage));
+            Child(ui, "StorehousePanel", typeof(StorehousePanel)).transform.localPosition = Vector3.up * 10000;
+            Child(ui, "RepertoryPanel", typeof(RepertoryPanel));
+            Label(Off(ui, "AchievementPanel", typeof(AchievementPanel)), "AcProgressText", "0");
+
+            Child(ui, "SpecialSellPanel", typeof(SpecialSellPanel)).transform.localPosition = Vector3.up * 10000;
+            Off(ui, "SpecialSellPanel/MovePanel/SellBGPanel", typeof(SellBGPanel));
+            GameObject spirit = Child(ui, "SpiritPanel", typeof(SpiritPanelScript));
+            spirit.transform.localPosition = Vector3.right * 10000;
+            Off(spirit, "MovePanel/LoseFPanel", typeof(LoseFPanelS));
+            Off(spirit, "MovePanel/SpiritInfoBG", typeof(SpiritInfoBGS));
+
+            Off(ui, "UnclockPanel", typeof(UnclockPanel));
+            Off(ui, "UnclockLandPanel", typeof(UnclockLandPanelS));
+            Child(ui, "UnclockLandPanel/ClickPanel", typeof(ClickPanelS));
+            Off(ui, "LeadPanel", typeof(LeadPanelS));
+            GameObject carnival = Child(ui, "CarnivalPanel", typeof(CarnivalPanelS));
+            carnival.transform.localPosition = Vector3.up * 10000;
+            Label(carnival, "MovePanel/HaveScore", "0");
+            Range(carnival, "MovePanel/ScoreSlider", 100);
+            Child(carnival, "StartPanel", typeof(StartPanelS));
+            Off(carnival, "StartOkPanel", typeof(StartOkPanelS));
+            Off(carnival, "MovePanel/ReferGoodBG", typeof(ReferGoodBGS));
+            Off(carnival, "MovePanel/InfoBG", typeof(InfoClickS));
+            Off(carnival, "NinePanel/GetDecoBB", typeof(GetDecoBBS));
+
+            GameObject operate = Child(ui, "OperatePanel", typeof(OperatePanelS));
+            Off(operate, "EditBG", typeof(EditBGS));
+            Off(operate, "HarvestToolBG");
+            Child(operate, "HarvestToolBG/Tool", typeof(ToolS));
+            Off(operate, "TimeInfoBG", typeof(TimeInfoBGS));
+            Off(operate, "UpLevelPanel", typeof(UpLevelPanelS));
+            Off(operate, "CarnPanel", typeof(CarnPanelS));
+            Off(operate, "GetPanel", typeof(GetPanelS));
+            Off(ui, "SettingPanel", typeof(SettingPanelS));
+            Off(ui, "SettingPanel/ZztdPanel", typeof(ZztdPanelS));
+        }
+
+        static GameObject houseShop;
+
+        /// <summary>
+        /// The owner's house. Its world: the room's cells one unit apart around the origin, the
+        /// wall's drop target above them, the two area locks below, the camera (size 12) with the
+        /// turn areas at its sides; the bars' slots lie below the room.
+        /// </summary>
+        static void House()
+        {
+            GameObject controller = Root("MasterHouseController", typeof(MasterHouseController));
+            At(Child(controller, "Lock2"), -5, -13);
+            At(Child(controller, "Lock2/Unlock2", typeof(Unlock2)), -5, -13);
+            At(Child(controller, "Lock3"), 5, -13);
+            At(Child(controller, "Lock3/Unlock3", typeof(Unlock3)), 5, -13);
+            GameObject cam = Root("MaterHCamera", typeof(Camera), typeof(MaterHCameraMS));
+            cam.transform.position = new Vector3(0, 0, -20);
+            cam.GetComponent<Camera>().orthographicSize = 12;
+            Off(cam, "MaoBG");
+            Off(cam, "MaoSR", typeof(SpriteRenderer));
+            At(Off(cam, "LeftObj", typeof(LeftObj)), -12, 0);
+            At(Child(cam, "RightObj", typeof(RightObj)), 12, 0);
+
+            foreach (Type t in new[] { typeof(VibrationController), typeof(TianTiController), typeof(ScaleChangeController), typeof(HintsParent) })
+                Root(t.Name, t);
+            Root("EventSystem", typeof(EventSystem));
+
+            GameObject ui = Root("MasterHouseUIController", typeof(MasterHouseUIController));
+            At(Child(ui, "AllSV"), 0, -17);
+            Off(ui, "SharePanel");
+            Off(ui, "LoadingPanel");
+            Off(ui, "HouseLeadPanel", typeof(HouseLeadPanelS));
+            houseShop = Child(ui, "HouseStorePanel", typeof(HouseStorePanelS));
+            Child(houseShop, "GetPanel/FourSVBG/TargetImage", typeof(TargetImage));
+            GameObject operate = Child(ui, "HouseOperatePanel", typeof(HouseOperatePanelS));
+            Off(operate, "FourButtonObj", typeof(FourButtonObj));
+            Off(operate, "AllRecoButton");
+            Off(operate, "AllRecoPanel", typeof(AllRecoPanelS));
+
+            GameObject units = Root("AllUnits", typeof(AllUnitsScript));
+            Root("Floor", typeof(Floor));
+            GameObject wall = Root("Wall", typeof(Wall));
+            At(Child(wall, "W", typeof(BoxCollider2D)), 0, 12).transform.localScale = new Vector3(20, 2, 1);
+            Child(wall, "Sun");
+            Off(wall, "Sun2");
+
+            HouseInspectorData(ui, units);
         }
 
         /// <summary>
-        /// One shop list: the first count base items of that kind, each in its own frame; frames
-        /// past the first level's shown ones start hidden (Unlock2/Unlock3 show them).
+        /// What the house's scripts take from the inspector only, without which its jobs stop
+        /// short: the 20x20 room cells (AllUnitsScript.aus0-19, tag "au"), each bar's slots
+        /// (MasterHouseUIController.fMGrids..., MGrid0-29) and the shop's goods
+        /// (HouseStorePanelS.FItems..., the catalogue's base items of each kind in id order, those
+        /// past the first level in hidden frames; fadoRectTras, the four lists).
         /// </summary>
-        static HouseBuyItem[] Goods(GameObject fourSVBG, string svName, string contentName, MGridType type, int count, int shown, out RectTransform contentRect)
+        static void HouseInspectorData(GameObject ui, GameObject units)
         {
-            GameObject content = Child(Child(Child(fourSVBG, svName, Vector3.zero), "Viewport", Vector3.zero), contentName, Vector3.zero);
-            contentRect = (RectTransform)content.transform;
+            AU[][] cells = new AU[20][];
+            for (int a = 0; a < 20; a++)
+            {
+                cells[a] = new AU[20];
+                for (int b = 0; b < 20; b++)
+                {
+                    GameObject cell = At(Child(units, "AU" + a + "_" + b, typeof(BoxCollider2D), typeof(AU)), b - 9.5f, a - 9.5f);
+                    cell.tag = Tag.au;
+                    cells[a][b] = cell.GetComponent<AU>();
+                }
+            }
+            AllUnitsScript allUnits = units.GetComponent<AllUnitsScript>();
+            allUnits.aus0 = cells[0]; allUnits.aus1 = cells[1]; allUnits.aus2 = cells[2]; allUnits.aus3 = cells[3];
+            allUnits.aus4 = cells[4]; allUnits.aus5 = cells[5]; allUnits.aus6 = cells[6]; allUnits.aus7 = cells[7];
+            allUnits.aus8 = cells[8]; allUnits.aus9 = cells[9]; allUnits.aus10 = cells[10]; allUnits.aus11 = cells[11];
+            allUnits.aus12 = cells[12]; allUnits.aus13 = cells[13]; allUnits.aus14 = cells[14]; allUnits.aus15 = cells[15];
+            allUnits.aus16 = cells[16]; allUnits.aus17 = cells[17]; allUnits.aus18 = cells[18]; allUnits.aus19 = cells[19];
+
+            MasterHouseUIController bars = ui.GetComponent<MasterHouseUIController>();
+            bars.fMGrids = Slots(ui, "AllSV/FurnitureSV/Viewport/FContent");
+            bars.aMGrids = Slots(ui, "AllSV/ApplianceSV/Viewport/AContent");
+            bars.dMGrids = Slots(ui, "AllSV/DecorationSV/Viewport/DContent");
+            bars.oMGrids = Slots(ui, "AllSV/OthersSV/Viewport/OContent");
+
+            HouseStorePanelS shop = houseShop.GetComponent<HouseStorePanelS>();
+            shop.FItems = Goods(houseShop, "GetPanel/FourSVBG/FurnitureSV/Viewport/FContent", MGridType.FType, 45, 12);
+            shop.AItems = Goods(houseShop, "GetPanel/FourSVBG/ApplianceSV/Viewport/AContent", MGridType.AType, 23, 6);
+            shop.DItems = Goods(houseShop, "GetPanel/FourSVBG/DecorationSV/Viewport/DContent", MGridType.DType, 74, 9);
+            shop.OItems = Goods(houseShop, "GetPanel/FourSVBG/OthersSV/Viewport/OContent", MGridType.OType, 43, 9);
+            shop.fadoRectTras = new RectTransform[4];
+            for (int i = 0; i < 4; i++) shop.fadoRectTras[i] = (RectTransform)shop.FItems[0].transform.parent.parent.parent.parent.GetChild(i).Find("Viewport").GetChild(0);
+        }
+
+        /// <summary>A bar's slots MGrid0-MGrid29, 1.5 units apart, the bar one unit above AllSV.</summary>
+        static MGrid[] Slots(GameObject ui, string content)
+        {
+            MGrid[] grids = new MGrid[30];
+            for (int i = 0; i < grids.Length; i++)
+                grids[i] = At(Child(ui, content + "/MGrid" + i, typeof(MGrid)), 1.5f * i, -16).GetComponent<MGrid>();
+            return grids;
+        }
+
+        /// <summary>A shop list: the first count base items (colorNum above 0) of a kind, each in its own frame.</summary>
+        static HouseBuyItem[] Goods(GameObject shop, string content, MGridType type, int count, int shown)
+        {
             List<int> ids = new List<int>();
             foreach (KeyValuePair<int, MGridItemInfo> kv in MasterHouseUIController.mGriditemDic)
                 if (kv.Value.mGridType == type && kv.Value.colorNum > 0) ids.Add(kv.Key);
@@ -163,8 +314,8 @@ namespace Player
             HouseBuyItem[] items = new HouseBuyItem[count];
             for (int i = 0; i < count; i++)
             {
-                GameObject frame = Child(content, "Frame" + i, Vector3.zero);
-                items[i] = Child(frame, "HB" + ids[i], Vector3.zero).AddComponent<HouseBuyItem>();
+                GameObject frame = Child(shop, content + "/Frame" + i);
+                items[i] = Child(frame, "HB" + ids[i], typeof(HouseBuyItem)).GetComponent<HouseBuyItem>();
                 if (i >= shown) frame.SetActive(false);
             }
             return items;
