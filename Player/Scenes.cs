@@ -287,12 +287,13 @@ namespace Player
             bars.oMGrids = Slots(ui, "AllSV/OthersSV/Viewport/OContent");
 
             HouseStorePanelS shop = houseShop.GetComponent<HouseStorePanelS>();
-            shop.FItems = Goods(houseShop, "GetPanel/FourSVBG/FurnitureSV/Viewport/FContent", MGridType.FType, 45, 12);
-            shop.AItems = Goods(houseShop, "GetPanel/FourSVBG/ApplianceSV/Viewport/AContent", MGridType.AType, 23, 6);
-            shop.DItems = Goods(houseShop, "GetPanel/FourSVBG/DecorationSV/Viewport/DContent", MGridType.DType, 74, 9);
-            shop.OItems = Goods(houseShop, "GetPanel/FourSVBG/OthersSV/Viewport/OContent", MGridType.OType, 43, 9);
+            string[] lists = { "FurnitureSV/Viewport/FContent", "ApplianceSV/Viewport/AContent", "DecorationSV/Viewport/DContent", "OthersSV/Viewport/OContent" };
             shop.fadoRectTras = new RectTransform[4];
-            for (int i = 0; i < 4; i++) shop.fadoRectTras[i] = (RectTransform)shop.FItems[0].transform.parent.parent.parent.parent.GetChild(i).Find("Viewport").GetChild(0);
+            for (int i = 0; i < 4; i++) shop.fadoRectTras[i] = (RectTransform)Child(houseShop, "GetPanel/FourSVBG/" + lists[i]).transform;
+            shop.FItems = Goods(shop.fadoRectTras[0].gameObject, MGridType.FType, 45, 12);
+            shop.AItems = Goods(shop.fadoRectTras[1].gameObject, MGridType.AType, 23, 6);
+            shop.DItems = Goods(shop.fadoRectTras[2].gameObject, MGridType.DType, 74, 9);
+            shop.OItems = Goods(shop.fadoRectTras[3].gameObject, MGridType.OType, 43, 9);
         }
 
         /// <summary>A bar's slots MGrid0-MGrid29, 1.5 units apart, the bar one unit above AllSV.</summary>
@@ -305,7 +306,7 @@ namespace Player
         }
 
         /// <summary>A shop list: the first count base items (colorNum above 0) of a kind, each in its own frame.</summary>
-        static HouseBuyItem[] Goods(GameObject shop, string content, MGridType type, int count, int shown)
+        static HouseBuyItem[] Goods(GameObject content, MGridType type, int count, int shown)
         {
             List<int> ids = new List<int>();
             foreach (KeyValuePair<int, MGridItemInfo> kv in MasterHouseUIController.mGriditemDic)
@@ -314,7 +315,7 @@ namespace Player
             HouseBuyItem[] items = new HouseBuyItem[count];
             for (int i = 0; i < count; i++)
             {
-                GameObject frame = Child(shop, content + "/Frame" + i);
+                GameObject frame = Child(content, "Frame" + i);
                 items[i] = Child(frame, "HB" + ids[i], typeof(HouseBuyItem)).GetComponent<HouseBuyItem>();
                 if (i >= shown) frame.SetActive(false);
             }
