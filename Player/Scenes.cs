@@ -166,6 +166,7 @@ namespace Player
             Child(ui, "OrderFormPanel", typeof(OrderFormPanel)).transform.localPosition = Vector3.up * 10000;
             Child(ui, "OrderFormPanel/MovePanel/DescriptionImage", typeof(DescriptionImage));
             Child(ui, "StorehousePanel", typeof(StorehousePanel)).transform.localPosition = Vector3.up * 10000;
+            Off(ui, "StorehousePanel/MovePanel/GoodInfoBG", typeof(GoodInfoBGPanel));
             Child(ui, "RepertoryPanel", typeof(RepertoryPanel));
             Label(Off(ui, "AchievementPanel", typeof(AchievementPanel)), "AcProgressText", "0");
 
