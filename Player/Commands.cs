@@ -2,7 +2,8 @@
 //   wait SECONDS       run the frame loop for that much game time
 //   click PATH         a UI click (Button.onClick and other IPointerClickHandler)
 //   tap PATH           mouse down over the world object, one frame, mouse up
-//   drag PATH X Y      press on the object, move to world point (X, Y) over a few frames, release
+//   drag PATH X Y      press on the object and hold (a long press, as moving things needs), move to
+//                      world point (X, Y) over a few frames, release
 //   show PATH          active, world position, Text, sprite, Slider value, child names
 //   quit
 // PATH is object names joined by '/' from a root object; `show` alone lists the root objects.
@@ -21,6 +22,7 @@ namespace Player
     public static class Commands
     {
         const int DragSteps = 6;
+        const float HoldSeconds = 0.6f;
 
         public static string Run(string line)
         {
@@ -115,7 +117,7 @@ namespace Player
             Vector3 from = ScreenPoint(go.transform.position), to = ScreenPoint(target);
             Engine.Mouse.position = from;
             Engine.Mouse.held = true;
-            Engine.Step();
+            Engine.Run(HoldSeconds);
             foreach (IBeginDragHandler h in begin) h.OnBeginDrag(Pointer(go));
             for (int i = 1; i <= DragSteps; i++)
             {

@@ -150,7 +150,7 @@ namespace Player
         /// <summary>A building of the farm: its script, moving by long press, the border sprite.</summary>
         static void Building(string name, Type script, float x, float y)
         {
-            GameObject house = At(Root(name, script, typeof(HouseMove), typeof(SpriteRenderer), typeof(PolygonCollider2D)), x, y);
+            GameObject house = At(Root(name, typeof(PolygonCollider2D), typeof(SpriteRenderer), script, typeof(HouseMove)), x, y);
             Child(house, "BJ", typeof(SpriteRenderer));
         }
 

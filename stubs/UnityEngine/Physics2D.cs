@@ -76,6 +76,7 @@ namespace UnityEngine
             foreach (Collider2D c in Engine.ActiveColliders())
             {
                 float t = Geometry.SegmentEntry(c.WorldCorners(), a, b);
+                if (float.IsInfinity(t)) continue;
                 if (t < bestT || (t == bestT && Engine.IsAbove(c, best.collider)))
                 {
                     bestT = t;

@@ -10,7 +10,8 @@ public class AnimationTests
     [Fact]
     public void StorePersonLoopsThroughItsElevenFrames()
     {
-        new Player.Session(TestData.NewDir());
+        Farm.Start();
+        Farm.Run("wait 30");
         StorePersonS person = new GameObject("StorePerson").AddComponent<StorePersonS>();
         List<string> shown = new List<string>();
         for (int i = 0; i < 60; i++)

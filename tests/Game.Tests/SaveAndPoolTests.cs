@@ -24,7 +24,8 @@ public class SaveAndPoolTests
     [Fact]
     public void AFadedHintIsHandedOutAgainByThePool()
     {
-        new Player.Session(TestData.NewDir());
+        Farm.Start();
+        Farm.Run("wait 30");
         GameObject first = PoolManager.CreatObj("Prefabs/OtherUIItem/Hint");
         first.GetComponent<Hint>().ShowHint();
         Engine.Run(3f);
