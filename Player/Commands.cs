@@ -3,7 +3,7 @@
 //   click PATH         a UI click (Button.onClick and other IPointerClickHandler)
 //   tap PATH           mouse down over the world object, one frame, mouse up
 //   drag PATH X Y      press on the object and hold (a long press, as moving things needs), move to
-//                      world point (X, Y) over a few frames, release
+//                      world point (X, Y) over a few frames, rest there a few frames, release
 //   show PATH          active, world position, Text, sprite, Slider value, child names
 //   quit
 // PATH is object names joined by '/' from a root object; `show` alone lists the root objects.
@@ -22,6 +22,7 @@ namespace Player
     public static class Commands
     {
         const int DragSteps = 6;
+        const int RestSteps = 3;
         const float HoldSeconds = 0.6f;
 
         public static string Run(string line)
@@ -85,6 +86,12 @@ namespace Player
             return cam == null ? world : cam.WorldToScreenPoint(world);
         }
 
+        /// <summary>A UI object (its position is already a point on the screen).</summary>
+        static bool IsUI(GameObject go)
+        {
+            return go.GetComponents<UIBehaviour>().Length > 0;
+        }
+
         static PointerEventData Pointer(GameObject go)
         {
             return new PointerEventData { position = Engine.Mouse.position, pointerPress = go };
@@ -114,12 +121,12 @@ namespace Player
             IBeginDragHandler[] begin = go.GetComponents<IBeginDragHandler>();
             IDragHandler[] during = go.GetComponents<IDragHandler>();
             IEndDragHandler[] end = go.GetComponents<IEndDragHandler>();
-            Vector3 from = ScreenPoint(go.transform.position), to = ScreenPoint(target);
+            Vector3 from = IsUI(go) ? go.transform.position : ScreenPoint(go.transform.position), to = ScreenPoint(target);
             Engine.Mouse.position = from;
             Engine.Mouse.held = true;
             Engine.Run(HoldSeconds);
             foreach (IBeginDragHandler h in begin) h.OnBeginDrag(Pointer(go));
-            for (int i = 1; i <= DragSteps; i++)
+            for (int i = 1; i <= DragSteps + RestSteps; i++)
             {
                 Engine.Mouse.position = Vector3.Lerp(from, to, (float)i / DragSteps);
                 foreach (IDragHandler h in during) h.OnDrag(Pointer(go));

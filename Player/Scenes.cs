@@ -78,6 +78,7 @@ namespace Player
         /// <summary>The boot scene: the persistent object (DontDisScript beside ResManager).</summary>
         static void Boot()
         {
+            Prefabs.Fill();
             Root("DontDis", typeof(DontDisScript), typeof(ResManager));
         }
 
@@ -86,6 +87,7 @@ namespace Player
         {
             GameObject game = Root("GameController", typeof(GameController));
             GameObject cam = Child(game, "Main Camera", typeof(Camera), typeof(CameraMoveAndSize));
+            cam.tag = "MainCamera";
             cam.transform.position = new Vector3(0, 0, -20);
             Child(cam, "CoinObj");
             Child(cam, "StoreButtonObj");

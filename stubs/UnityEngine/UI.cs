@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.UI: the widgets keep their state (Text, Image, colours), a Button calls
 // its onClick listeners when the Player clicks it, and a Slider keeps its value between minValue
-// and maxValue and tells onValueChanged of each change. Nothing is drawn.
+// and maxValue, tells onValueChanged of each change, and follows a pointer dragged along it (its
+// width from its RectTransform, or 200 pixels when none is set). Nothing is drawn.
 using System;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
@@ -54,7 +55,7 @@ namespace UnityEngine.UI
         }
     }
 
-    public class Slider : Selectable
+    public partial class Slider : Selectable, IDragHandler
     {
         public class SliderEvent : UnityEvent<float> { }
 
@@ -62,6 +63,7 @@ namespace UnityEngine.UI
         [SerializeField] float m_Value;
         public float minValue;
         public float maxValue = 1f;
+        public bool wholeNumbers;
 
         public SliderEvent onValueChanged
         {
@@ -74,12 +76,24 @@ namespace UnityEngine.UI
             get { return m_Value; }
             set
             {
-                float v = Mathf.Clamp(value, minValue, maxValue);
+                float v = Mathf.Clamp(wholeNumbers ? Mathf.Round(value) : value, minValue, maxValue);
                 if (v == m_Value) return;
                 m_Value = v;
                 changed.Invoke(v);
             }
         }
+    }
+
+    public partial class Slider
+    {
+        public void OnDrag(PointerEventData eventData)
+        {
+            float width = rectWidth > 0 ? rectWidth : 200f;
+            float left = transform.position.x - width / 2;
+            value = minValue + (maxValue - minValue) * Mathf.Clamp01((eventData.position.x - left) / width);
+        }
+
+        float rectWidth { get { return ((RectTransform)transform).sizeDelta.x; } }
     }
 
     public class GridLayoutGroup : UIBehaviour { }

@@ -145,8 +145,6 @@ public class StorehouseTests
             Commands.Run("wait 60");
             foreach (Varia varia in DynamicCController.instance.GetComponentsInChildren<Varia>().Where(v => v.PolyCol.enabled))
             {
-                // The clutter prefabs carry this tag.
-                varia.tag = Tag.variaLand;
                 varia.name = "Clutter";
                 Commands.Run("tap DynamicCController/Clutter");
                 Commands.Run("wait 1");

@@ -1,0 +1,58 @@
+// What the absent prefab files would hold for the farm objects that the game makes from them:
+// tags, colliders in the shape of the tile, renderers and scripts. Resources.Load hands back the
+// same blank template for a path, so filling it once makes every copy carry these.
+using System;
+using UnityEngine;
+
+namespace Player
+{
+    public static class Prefabs
+    {
+        public static void Fill()
+        {
+            GameObject crop = Template("Prefabs/LandPre/CropItem", Tag.cropLand, 0.4f, 0.28f, typeof(CropItem), typeof(LandMove));
+            GameObject tree = Template("Prefabs/LandPre/TreeItem", Tag.treeLand, 0.4f, 0.28f, typeof(TreeItem), typeof(LandMove));
+            Shape(Child(tree, "FruitCollider", Tag.fruitCollider), 0.4f, 0.5f);
+            foreach (LivestockHouseType type in Enum.GetValues(typeof(LivestockHouseType)))
+            {
+                GameObject house = Template("Prefabs/LandPre/" + type, Tag.livestockLand, 0.8f, 0.56f, typeof(LivestockHouseItem), typeof(LivestockHouseLandMove));
+                Child(house, "UpPen", null).AddComponent<SpriteRenderer>();
+                Child(house, "DownPen", null).AddComponent<SpriteRenderer>();
+                if (type == LivestockHouseType.beeHouse) Shape(Child(house, "ClickBeeHouse", null), 0.3f, 0.3f).AddComponent<ClickBeeHouse>();
+            }
+            foreach (string name in new[] { "GrassLand", "StoneLand", "DeadWoodLand" })
+                Template("Prefabs/DynamicCPre/" + name, Tag.variaLand, 0.4f, 0.28f, typeof(Varia));
+            Template("Prefabs/Animals/Chicken", Tag.chicken, 0.15f, 0.15f, typeof(Chicken));
+            Template("Prefabs/Animals/Cow", Tag.cow, 0.2f, 0.2f, typeof(Cow));
+            Template("Prefabs/Animals/Pig", Tag.pig, 0.2f, 0.2f, typeof(Pig));
+            Template("Prefabs/Animals/Sheep", Tag.sheep, 0.2f, 0.2f, typeof(Sheep));
+            Template("Prefabs/Animals/Alpaca", Tag.alpaca, 0.2f, 0.2f, typeof(Alpaca));
+        }
+
+        /// <summary>A template: its tag, a diamond collider of the given half width and height, a renderer, its scripts.</summary>
+        static GameObject Template(string path, string tag, float halfWidth, float halfHeight, params Type[] scripts)
+        {
+            GameObject go = Resources.Load<GameObject>(path);
+            go.tag = tag;
+            Shape(go, halfWidth, halfHeight).AddComponent<SpriteRenderer>();
+            foreach (Type t in scripts) go.AddComponent(t);
+            return go;
+        }
+
+        static GameObject Child(GameObject parent, string name, string tag)
+        {
+            GameObject go = parent.transform.Find(name).gameObject;
+            if (tag != null) go.tag = tag;
+            return go;
+        }
+
+        static GameObject Shape(GameObject go, float halfWidth, float halfHeight)
+        {
+            go.AddComponent<PolygonCollider2D>().points = new[]
+            {
+                new Vector2(-halfWidth, 0), new Vector2(0, halfHeight), new Vector2(halfWidth, 0), new Vector2(0, -halfHeight),
+            };
+            return go;
+        }
+    }
+}
