@@ -10,7 +10,7 @@ public enum CardType
     landCard,           //101 耕地：放在空地上
     timeCard,           //103-105 加速卡：作物、果树、动物、蜂箱
     moveCard,           //114 建筑移动卡
-    mapDressCard,       //地图装饰物：放在空地上
+    mapDressCard,       //106-113 地图装饰物：放在空地上
     livestockHouseCard, //313-318 畜牧栏：放在空地上
     livestockCard,      //301-306 小动物：放进同类的栏
     fodderCard          //307-312 饲料：喂同类饿了的小动物

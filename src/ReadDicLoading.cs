@@ -60,6 +60,10 @@ public class ReadDicLoading : MonoBehaviour
         //农场里的耕地、果树、畜牧棚、装饰
         yield return StartCoroutine(GameController.instance.IECreateFarm());
 
+        //背包里的卡片
+        RepertoryPanel.instance.ReadRepertoryDic();
+        yield return null;
+
         //已解锁的土地
         CreateIfMissing("/UnclockLandsDic");
         UnclockLandParent.instance.ReadUnclockLands();
