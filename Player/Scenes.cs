@@ -116,7 +116,10 @@ namespace Player
             Off(dynamic, "BianJiePre", typeof(BianJieScript));
             Child(dynamic, "OneOnePlay", typeof(SpriteRenderer));
             Off(dynamic, "AllBianJiePa");
-            Root("UnclockLandParent", typeof(UnclockLandParent));
+            UnclockLandParent landParent = Root("UnclockLandParent", typeof(UnclockLandParent)).GetComponent<UnclockLandParent>();
+            // one locked plot with its border, as the inspector lists them
+            landParent.unclockLands = new[] { At(Child(landParent.gameObject, "UnclockLand0", typeof(UnclockLand)), -6, -6).GetComponent<UnclockLand>() };
+            landParent.allBJs = new[] { At(Child(landParent.gameObject, "BJ0", typeof(SpriteRenderer)), -6, -6) };
             GameObject spirits = Root("AllSpirits", typeof(AllSpirits));
             Off(spirits, "ThreeSpirits");
             Child(spirits, "ThreeSpirits/CropSpirit", typeof(CropSpirit));
@@ -135,8 +138,9 @@ namespace Player
 
             GameObject move = Root("HouseMoveUI", typeof(HouseMoveUI));
             move.transform.position = Vector3.up * 100;
-            Child(move, "HouseYesButton", typeof(HouseYesButton));
-            Child(move, "HouseNoButton", typeof(HouseNoButton));
+            // the two buttons sit under the moved building, left and right
+            Child(move, "HouseYesButton", typeof(HouseYesButton)).transform.localPosition = new Vector3(-1, -2, 0);
+            Child(move, "HouseNoButton", typeof(HouseNoButton)).transform.localPosition = new Vector3(1, -2, 0);
             foreach (Type t in new[] { typeof(CropLandMoveShowS), typeof(LiveHouseLandMoveShowS), typeof(SpiritLandMoveShowS) })
                 Root(t.Name, t, typeof(SpriteRenderer)).transform.position = Vector3.down * 1000;
             GameObject loading = Root("LoadingS", typeof(LoadingS));
@@ -150,7 +154,7 @@ namespace Player
         /// <summary>A building of the farm: its script, moving by long press, the border sprite.</summary>
         static void Building(string name, Type script, float x, float y)
         {
-            GameObject house = At(Root(name, script, typeof(HouseMove), typeof(SpriteRenderer), typeof(PolygonCollider2D)), x, y);
+            GameObject house = At(Root(name, typeof(PolygonCollider2D), typeof(SpriteRenderer), script, typeof(HouseMove)), x, y);
             Child(house, "BJ", typeof(SpriteRenderer));
         }
 
@@ -166,7 +170,10 @@ namespace Player
             Child(ui, "OrderFormPanel", typeof(OrderFormPanel)).transform.localPosition = Vector3.up * 10000;
             Child(ui, "OrderFormPanel/MovePanel/DescriptionImage", typeof(DescriptionImage));
             Child(ui, "StorehousePanel", typeof(StorehousePanel)).transform.localPosition = Vector3.up * 10000;
-            Child(ui, "RepertoryPanel", typeof(RepertoryPanel));
+            GameObject repertory = Child(ui, "RepertoryPanel", typeof(RepertoryPanel));
+            Child(repertory, "UpRepertoryBG", typeof(UpRepertorySprite));
+            Off(repertory, "DownBGOpenCloseButton", typeof(UnityEngine.UI.Button));
+            Off(repertory, "CardInfoBG", typeof(CardInfoBGPanel));
             Label(Off(ui, "AchievementPanel", typeof(AchievementPanel)), "AcProgressText", "0");
 
             Child(ui, "SpecialSellPanel", typeof(SpecialSellPanel)).transform.localPosition = Vector3.up * 10000;
@@ -176,7 +183,10 @@ namespace Player
             Off(spirit, "MovePanel/LoseFPanel", typeof(LoseFPanelS));
             Off(spirit, "MovePanel/SpiritInfoBG", typeof(SpiritInfoBGS));
 
-            Off(ui, "UnclockPanel", typeof(UnclockPanel));
+            GameObject unclock = Off(ui, "UnclockPanel", typeof(UnclockPanel));
+            // the plant board's first slots: land 101 and wheat 201 start unlocked (UnclockGrid.InitGridInfo); wheat keeps its scene price label
+            Child(unclock, "MovePanel/UnclockBG/PlantUnclockBB/Viewport/Content/PGrid0", typeof(UnclockGrid));
+            Label(Child(unclock, "MovePanel/UnclockBG/PlantUnclockBB/Viewport/Content/PGrid1", typeof(UnclockGrid)), "Price", "1");
             Off(ui, "UnclockLandPanel", typeof(UnclockLandPanelS));
             Child(ui, "UnclockLandPanel/ClickPanel", typeof(ClickPanelS));
             Off(ui, "LeadPanel", typeof(LeadPanelS));

@@ -14,7 +14,13 @@ public class CardItem : MonoBehaviour, IPointerClickHandler, IBeginDragHandler, 
     /// 正在拖动卡片（农场上的点击这时都不响应）
     /// </summary>
     public static bool isOnDragCard;
+    /// <summary>
+    /// 点击耕地、种植提示（CropSignScript）和UIController开关它
+    /// </summary>
     public static bool canPlant;
+    /// <summary>
+    /// 点击生长中的作物、果树、动物、蜂箱时关，加速卡用完时（DynamicCController）开
+    /// </summary>
     public static bool canAddTime;
 
     Image _image;
@@ -82,7 +88,6 @@ public class CardItem : MonoBehaviour, IPointerClickHandler, IBeginDragHandler, 
     }
 
     #region 拖动
-    Transform parentGrid;
     /// <summary>
     /// 建筑移动卡拖着的建筑
     /// </summary>
@@ -91,7 +96,6 @@ public class CardItem : MonoBehaviour, IPointerClickHandler, IBeginDragHandler, 
     public void OnBeginDrag(PointerEventData eventData)
     {
         isOnDragCard = true;
-        parentGrid = transform.parent;
         carryHouse = null;
     }
 
@@ -107,7 +111,7 @@ public class CardItem : MonoBehaviour, IPointerClickHandler, IBeginDragHandler, 
 
     public void OnEndDrag(PointerEventData eventData)
     {
-        transform.SetParent(parentGrid);
+        // 卡片回到格子里
         transform.localPosition = Vector3.zero;
         UseCard(GameController.PcPhoneClickToWorld());
         isOnDragCard = false;
@@ -118,7 +122,6 @@ public class CardItem : MonoBehaviour, IPointerClickHandler, IBeginDragHandler, 
     /// </summary>
     void UseCard(Vector3 worldPos)
     {
-        worldPos.z = 0;
         RaycastHit2D hit = Physics2D.Raycast(worldPos, Vector3.forward);
         switch (RepertoryPanel.itemDic[itemId].cardType)
         {
