@@ -170,6 +170,7 @@ namespace Player
             Child(ui, "OrderFormPanel", typeof(OrderFormPanel)).transform.localPosition = Vector3.up * 10000;
             Child(ui, "OrderFormPanel/MovePanel/DescriptionImage", typeof(DescriptionImage));
             Child(ui, "StorehousePanel", typeof(StorehousePanel)).transform.localPosition = Vector3.up * 10000;
+            Off(ui, "StorehousePanel/MovePanel/GoodInfoBG", typeof(GoodInfoBGPanel));
             GameObject repertory = Child(ui, "RepertoryPanel", typeof(RepertoryPanel));
             Child(repertory, "UpRepertoryBG", typeof(UpRepertorySprite));
             Off(repertory, "DownBGOpenCloseButton", typeof(UnityEngine.UI.Button));

@@ -69,6 +69,10 @@ public class ReadDicLoading : MonoBehaviour
         UnclockLandParent.instance.ReadUnclockLands();
         yield return null;
 
+        //仓库里的物品
+        CreateIfMissing("/StoreDic");
+        StorehousePanel.instance.ReadStoreDic();
+
         //狂欢节
         CreateIfMissing("/CarnDic");
         isReadOver = false;
