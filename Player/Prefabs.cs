@@ -29,6 +29,49 @@ namespace Player
             Template("Prefabs/Animals/Alpaca", Tag.alpaca, 0.2f, 0.2f, typeof(Alpaca));
         }
 
+        /// <summary>
+        /// The house's pieces, from the catalogue (filled by then): each furniture, rug and
+        /// tabletop template with a one-cell collider, a renderer and its script; furniture that
+        /// holds a tabletop item has its "TCol" surface (collider off until a tabletop card is
+        /// dragged); and the bar's card (an Image with its count label). Filled on the first visit.
+        /// </summary>
+        public static void FillHouse()
+        {
+            GameObject card = Resources.Load<GameObject>("Prefabs/MasterHousePre/UIPre/MGridItem");
+            if (card.GetComponents<MGridItem>().Length > 0) return;
+            card.AddComponent<UnityEngine.UI.Image>();
+            Child(card, "Text", null).AddComponent<UnityEngine.UI.Text>();
+            card.AddComponent<MGridItem>();
+            string[] folders = { "FPre/", "APre/", "DPre/", "OPre/" };
+            foreach (MGridItemInfo item in MasterHouseUIController.mGriditemDic.Values)
+            {
+                string folder = item.gradeType == GradeType.three ? "TPre/" : folders[(int)item.mGridType];
+                GameObject piece = Resources.Load<GameObject>("Prefabs/MasterHousePre/BodyPre/" + folder + item.prePath);
+                if (piece.GetComponents<MonoBehaviour>().Length > 0) continue;
+                Cell(piece);
+                if (item.gradeType == GradeType.three) piece.AddComponent<ThreeLayerG>();
+                else if (item.gradeType == GradeType.one) piece.AddComponent<RugItem>();
+                else piece.AddComponent<FADOItem>();
+                if (item.gradeType == GradeType.two && item.canUpPlace)
+                {
+                    GameObject surface = Cell(Child(piece, "TCol", Tag.tCol));
+                    surface.GetComponent<PolygonCollider2D>().enabled = false;
+                    surface.AddComponent<ThreeParentCol>();
+                }
+            }
+        }
+
+        /// <summary>A collider over one room cell and a renderer.</summary>
+        static GameObject Cell(GameObject go)
+        {
+            go.AddComponent<PolygonCollider2D>().points = new[]
+            {
+                new Vector2(-0.5f, -0.5f), new Vector2(-0.5f, 0.5f), new Vector2(0.5f, 0.5f), new Vector2(0.5f, -0.5f),
+            };
+            go.AddComponent<SpriteRenderer>();
+            return go;
+        }
+
         /// <summary>A template: its tag, a diamond collider of the given half width and height, a renderer, its scripts.</summary>
         static GameObject Template(string path, string tag, float halfWidth, float halfHeight, params Type[] scripts)
         {

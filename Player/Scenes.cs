@@ -133,7 +133,8 @@ namespace Player
             At(Root("ElderSpirit", typeof(ElderSpirit)), 1.5f, 3f);
 
             Building("ZhuRenhouse", typeof(ZhuRenHouse), 0, 3);
-            Off(roots[roots.Count - 1], "Door", typeof(DoorS));
+            // the door's sprite lies over the house's, so a tap on the door reaches DoorS
+            Off(roots[roots.Count - 1], "Door", typeof(SpriteRenderer), typeof(DoorS));
             Building("JingLinghouse", typeof(JingLingHouse), -4, 4);
             Building("Storehouse", typeof(StoreHouse), 4, 1);
             Building("DingDanhouse", typeof(DingDanHouse), -4, 1);
@@ -227,6 +228,7 @@ namespace Player
         /// </summary>
         static void House()
         {
+            Prefabs.FillHouse();
             GameObject controller = Root("MasterHouseController", typeof(MasterHouseController));
             At(Child(controller, "Lock2"), -5, -13);
             At(Child(controller, "Lock2/Unlock2", typeof(Unlock2)), -5, -13);

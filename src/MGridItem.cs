@@ -42,7 +42,7 @@ public class MGridItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDra
         {
             if (_itemNumText == null)
             {
-                _itemNumText =GetComponentInChildren<Text>();
+                _itemNumText =GetComponentInChildren<Text>(true);
             }
             return _itemNumText;
         }

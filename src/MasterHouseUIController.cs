@@ -830,7 +830,7 @@ public class MasterHouseUIController : MonoBehaviour
                 break;
             }
 
-            MGridItem mGridItem = grids[i].GetComponentInChildren<MGridItem>();
+            MGridItem mGridItem = grids[i].GetComponentInChildren<MGridItem>(true);
             if (itemId == mGridItem.id)
             {
                 // A stack reaching exactly zero removes the item. Later items are shifted back one
@@ -890,7 +890,7 @@ public class MasterHouseUIController : MonoBehaviour
                 
                 MGridItemInfo mGridItemInfo = mGriditemDic[itemId];
                 GameObject itemObj = CreateNewItem(mGridItemInfo, i);
-                itemObj.GetComponentInChildren<Text>().text = num.ToString();
+                itemObj.GetComponentInChildren<Text>(true).text = num.ToString();
                 grids[i].haveItem = true;
 
                 //缓存数据
@@ -918,7 +918,7 @@ public class MasterHouseUIController : MonoBehaviour
         {
             if (grids[++idNum].haveItem)
             {
-                Transform tran = grids[idNum].GetComponentInChildren<MGridItem>().transform;
+                Transform tran = grids[idNum].GetComponentInChildren<MGridItem>(true).transform;
                 tran.SetParent(grids[idNum - 1].transform);
                 tran.localPosition = Vector3.zero;
                 MGridItemInfo mGridItemInfo = gridItem[grids[idNum].mGridIdNum];

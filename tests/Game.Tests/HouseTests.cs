@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.IO;
-using Player;
 using StandIn;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -19,13 +18,13 @@ public class HouseTests
     const string Floor1 = Goods + "OthersSV/Viewport/OContent/Frame11/HB9001";
     const string BedCard = UI + "/AllSV/FurnitureSV/Viewport/FContent/MGrid0/床1a";
     const string Edit = UI + "/HouseOperatePanel/FourButtonObj/";
+    const string PlacedBed = "MasterHouseController/FADOParent/c1a(Clone)";
 
     /// <summary>Starts the game (a new save folder when none is given) and lets the farm load.</summary>
     static string StartFarm(string dir = null)
     {
-        dir = dir ?? TestData.NewDir();
-        new Session(dir);
-        Commands.Run("wait 20");
+        dir = Farm.Start(dir);
+        Farm.Run("wait 20");
         return dir;
     }
 
@@ -36,21 +35,18 @@ public class HouseTests
         farm.coinNum = coins;
         farm.mHouseLevel = houseLevel;
         farm.chapterNumZ = chapterZ;
-        farm.floorId = 9000;
-        farm.wallId = 9100;
     }
 
-    /// <summary>Through the door, as DoorS does once the farm's chapters are done.</summary>
+    /// <summary>Through the owner's house door (open once the house has been visited).</summary>
     static void GoIn()
     {
-        ZhuRenHouse.instance.MaoChange();
-        Commands.Run("wait 8");
+        Farm.Run("tap ZhuRenhouse", "wait 0.2", "tap ZhuRenhouse/Door", "wait 8");
         Assert.Equal("MasterHouse", SceneManager.GetActiveScene().name);
     }
 
     static void Run(params string[] commands)
     {
-        foreach (string c in commands) Assert.DoesNotContain("error:", Commands.Run(c));
+        Assert.DoesNotContain("error:", Farm.Run(commands));
     }
 
     static void Buy(string item, int count = 1)
@@ -89,33 +85,15 @@ public class HouseTests
         Run("wait 0.5");
     }
 
-    /// <summary>Presses on a placed piece, holds it until it lifts, carries it to (x, y) and lets go.</summary>
-    static void Carry(Component piece, float x, float y)
-    {
-        Camera cam = MasterHouseController.materHCamera;
-        Engine.Mouse.position = cam.WorldToScreenPoint(piece.transform.position);
-        Engine.Mouse.held = true;
-        Engine.Run(0.8f);
-        Engine.Mouse.position = cam.WorldToScreenPoint(new Vector3(x, y, 0));
-        Engine.Run(0.2f);
-        Engine.Mouse.held = false;
-        Engine.Step();
-    }
-
-    static string Save(string dir, string dicName)
-    {
-        return File.ReadAllText(Path.Combine(dir, dicName + ".json"));
-    }
-
     static Dictionary<int, T> Dic<T>(string dir, string dicName)
     {
-        string json = Save(dir, dicName);
+        string json = Farm.Save(dir, dicName);
         return json == "" ? new Dictionary<int, T>() : JsonUtility.FromJson<Serialization<int, T>>(json).ToDictionary();
     }
 
     static int Coins(string dir)
     {
-        return JsonUtility.FromJson<OnlyNumId>(Save(dir, "OnlyNumIdDic")).coinNum;
+        return JsonUtility.FromJson<OnlyNumId>(Farm.Save(dir, "OnlyNumIdDic")).coinNum;
     }
 
     static AU Cell(int a, int b)
@@ -126,13 +104,13 @@ public class HouseTests
     [Fact]
     public void TheHouseIsEnteredFromTheFarmAndLeftWithItsCoinsAndTime()
     {
-        string dir = StartFarm();
+        StartFarm();
         SetFarm(6000);
         GoIn();
         Assert.Equal(6000, MasterHouseController.insrance.onlyNumId.coinNum);
         Buy(Bed);
         Run("wait 30", "click " + UI + "/ScreenButtons/ReturnButton");
-        Commands.Run("wait 10");
+        Farm.Run("wait 10");
         Assert.Equal("GameGoOn", SceneManager.GetActiveScene().name);
         Assert.Equal(2000, GameController.instance.onlyNumId.coinNum);
         Assert.InRange(DontDisScript.differTime, 35, 45);
@@ -186,10 +164,10 @@ public class HouseTests
         Assert.Equal(1101, bed.cardId);
         Assert.True(Cell(6, 7).HaveItem);
         Assert.Equal(2901, Assert.Single(Dic<FADOItemInfo>(dir, "RugItemDic").Values).cardId);
-        Assert.Equal(9001, JsonUtility.FromJson<OnlyNumId>(Save(dir, "OnlyNumIdDic")).floorId);
+        Assert.Equal(9001, JsonUtility.FromJson<OnlyNumId>(Farm.Save(dir, "OnlyNumIdDic")).floorId);
         Assert.Equal(9000, Assert.Single(Dic<MGridItemInfo>(dir, "OMGridDic").Values).itemId);
 
-        Carry(MasterHouseController.insrance.fadoList[0], 2.5f, -7.5f);
+        Run("drag " + PlacedBed + " 2.5 -7.5");
         Assert.Equal(12, Dic<FADOItemInfo>(dir, "FADOItemDic")[bed.fadoId].aUab.b);
 
         StartFarm(dir);
@@ -231,7 +209,7 @@ public class HouseTests
         Run("click " + UI + "/AllSV/DButton");
         Place(UI + "/AllSV/DecorationSV/Viewport/DContent/MGrid0/地毯1a", 0.5f, 0.5f);
         FADOItem bed = MasterHouseController.insrance.fadoList[0];
-        Carry(bed, -1.5f, -1.5f);
+        Run("drag " + PlacedBed + " -1.5 -1.5");
         Assert.True(MasterHouseController.isOnEdit);
         Run("click " + Edit + "Rotatebutton");
         Assert.False(Dic<FADOItemInfo>(dir, "FADOItemDic")[bed.fadoId].isRight);
@@ -241,8 +219,8 @@ public class HouseTests
         Assert.False(Cell(10, 8).HaveItem);
 
         Run("click " + UI + "/HouseOperatePanel/AllRecoButton", "click " + UI + "/HouseOperatePanel/AllRecoPanel/OkPanel/OkRecoButton", "wait 2");
-        Assert.Equal("", Save(dir, "FADOItemDic"));
-        Assert.Equal("", Save(dir, "RugItemDic"));
+        Assert.Equal("", Farm.Save(dir, "FADOItemDic"));
+        Assert.Equal("", Farm.Save(dir, "RugItemDic"));
         Assert.Equal(1101, Dic<MGridItemInfo>(dir, "FMGridDic")[0].itemId);
         Assert.Equal(2901, Dic<MGridItemInfo>(dir, "DMGridDic")[0].itemId);
         Assert.False(Cell(8, 8).HaveItem);
@@ -257,7 +235,7 @@ public class HouseTests
         GoIn();
         Buy(Bed);
         Place(BedCard, -4.5f, -4.5f);
-        Carry(MasterHouseController.insrance.fadoList[0], -1.5f, -1.5f);
+        Run("drag " + PlacedBed + " -1.5 -1.5");
         Run("click " + Edit + "RecoverButton", "wait 0.5");
         Assert.Empty(Dic<FADOItemInfo>(dir, "FADOItemDic"));
         MGridItemInfo back = Dic<MGridItemInfo>(dir, "FMGridDic")[0];
@@ -278,10 +256,10 @@ public class HouseTests
         Run("wait 2", "tap MasterHouseController/Lock3/Unlock3");
         Assert.Equal(1, MasterHouseController.insrance.onlyNumId.mHouseLevel);
         Run("tap MasterHouseController/Lock2/Unlock2", "wait 1");
-        Assert.Equal(2, JsonUtility.FromJson<OnlyNumId>(Save(dir, "OnlyNumIdDic")).mHouseLevel);
+        Assert.Equal(2, JsonUtility.FromJson<OnlyNumId>(Farm.Save(dir, "OnlyNumIdDic")).mHouseLevel);
         Assert.False(Engine.Lookup("MasterHouseController/Lock2").activeSelf);
         Run("tap MasterHouseController/Lock3/Unlock3", "wait 1");
-        Assert.Equal(3, JsonUtility.FromJson<OnlyNumId>(Save(dir, "OnlyNumIdDic")).mHouseLevel);
+        Assert.Equal(3, JsonUtility.FromJson<OnlyNumId>(Farm.Save(dir, "OnlyNumIdDic")).mHouseLevel);
 
         StartFarm(dir);
         GoIn();
@@ -295,16 +273,18 @@ public class HouseTests
     {
         string dir = StartFarm();
         SetFarm(4000, 1, 0);
-        GoIn();
+        // the farm's chapter 4 ends by going in (LeadPanelS)
+        ZhuRenHouse.instance.MaoChange();
+        Farm.Run("wait 8");
         const string hint = UI + "/HouseLeadPanel/HintBG/H1Text";
         Run("wait 3", "tap " + UI, "tap " + UI, "click " + UI + "/ScreenButtons/StoreButton", "wait 3", "tap " + UI, "tap " + UI, "tap " + UI, "wait 3");
         Assert.Equal("4500", Engine.Lookup(Shop + "/CoinLeafBG/Coin/CoinText").GetComponent<UnityEngine.UI.Text>().text);
         Run("click " + Bed, "wait 0.2", "click " + Bed + "/BuyButton", "wait 0.2", "click " + Shop + "/OkPanel/OkButton", "wait 3", "click " + Shop + "/GetPanel/ReturnButton", "wait 1");
-        Assert.Contains("拖动家具", Commands.Run("show " + hint));
+        Assert.Contains("拖动家具", Farm.Run("show " + hint));
         Place(BedCard, -4.5f, -4.5f);
         Run("wait 3", "tap " + UI, "tap " + UI, "wait 0.5");
         Assert.False(Engine.Lookup(UI + "/HouseLeadPanel").activeSelf);
-        OnlyNumId saved = JsonUtility.FromJson<OnlyNumId>(Save(dir, "OnlyNumIdDic"));
+        OnlyNumId saved = JsonUtility.FromJson<OnlyNumId>(Farm.Save(dir, "OnlyNumIdDic"));
         Assert.Equal(500, saved.coinNum);
         Assert.Equal(1, saved.chapterNumZ);
     }
