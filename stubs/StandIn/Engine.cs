@@ -235,7 +235,7 @@ namespace StandIn
             string[] parts = path.Split('/');
             GameObject go = roots.LastOrDefault(r => !r.destroyed && r.name == parts[0]);
             for (int i = 1; i < parts.Length && go != null; i++)
-                go = go.transform.children.Select(c => c.gameObject).FirstOrDefault(c => !c.destroyed && c.name == parts[i]);
+                go = go.transform.children.Select(c => c.gameObject).LastOrDefault(c => !c.destroyed && c.name == parts[i]);
             return go;
         }
 
