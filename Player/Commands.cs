@@ -24,6 +24,7 @@ namespace Player
         const int DragSteps = 6;
         const int RestSteps = 3;
         const float HoldSeconds = 0.6f;
+        const float DragThreshold = 12f;
 
         public static string Run(string line)
         {
@@ -101,9 +102,24 @@ namespace Player
         {
             IPointerClickHandler[] handlers = go.GetComponents<IPointerClickHandler>();
             if (handlers.Length == 0) return path + " takes no clicks";
-            foreach (IPointerClickHandler h in handlers) h.OnPointerClick(Pointer(go));
+            Engine.Mouse.overUI = true;
+            foreach (IPointerClickHandler h in handlers) Send(h, x => x.OnPointerClick(Pointer(go)));
             Engine.Step();
+            Engine.Mouse.overUI = false;
             return "clicked " + path;
+        }
+
+        /// <summary>Calls a handler as the EventSystem does: an exception is reported and the game goes on.</summary>
+        static void Send<T>(T handler, Action<T> call)
+        {
+            try
+            {
+                call(handler);
+            }
+            catch (Exception e)
+            {
+                Engine.Report(e, handler.GetType().Name);
+            }
         }
 
         static string Tap(GameObject go, string path)
@@ -121,19 +137,25 @@ namespace Player
             IBeginDragHandler[] begin = go.GetComponents<IBeginDragHandler>();
             IDragHandler[] during = go.GetComponents<IDragHandler>();
             IEndDragHandler[] end = go.GetComponents<IEndDragHandler>();
-            Vector3 from = IsUI(go) ? go.transform.position : ScreenPoint(go.transform.position), to = ScreenPoint(target);
+            bool ui = IsUI(go);
+            Vector3 from = ui && !Scenes.WorldSpaceUI(go) ? go.transform.position : ScreenPoint(go.transform.position), to = ScreenPoint(target);
             Engine.Mouse.position = from;
             Engine.Mouse.held = true;
+            Engine.Mouse.overUI = ui;
             Engine.Run(HoldSeconds);
-            foreach (IBeginDragHandler h in begin) h.OnBeginDrag(Pointer(go));
+            // As Unity's EventSystem: a drag begins once the pointer has moved past the drag threshold.
+            if (Vector3.Distance(from, to) > DragThreshold) Engine.Mouse.position = from + (to - from).normalized * DragThreshold;
+            Engine.Step();
+            foreach (IBeginDragHandler h in begin) Send(h, x => x.OnBeginDrag(Pointer(go)));
+            Engine.Mouse.overUI = false;
             for (int i = 1; i <= DragSteps + RestSteps; i++)
             {
                 Engine.Mouse.position = Vector3.Lerp(from, to, (float)i / DragSteps);
-                foreach (IDragHandler h in during) h.OnDrag(Pointer(go));
+                foreach (IDragHandler h in during) Send(h, x => x.OnDrag(Pointer(go)));
                 Engine.Step();
             }
             Engine.Mouse.held = false;
-            foreach (IEndDragHandler h in end) h.OnEndDrag(Pointer(go));
+            foreach (IEndDragHandler h in end) Send(h, x => x.OnEndDrag(Pointer(go)));
             Engine.Step();
             return "dragged " + path + " to " + target;
         }

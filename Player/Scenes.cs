@@ -31,6 +31,15 @@ namespace Player
             if (scene == 2) houseShop.SetActive(false);
         }
 
+        /// <summary>
+        /// Whether an object lies on the house's canvas, which is laid out in world units (the
+        /// farm's canvas is in screen pixels).
+        /// </summary>
+        public static bool WorldSpaceUI(GameObject go)
+        {
+            return go.transform.root.name == "MasterHouseUIController";
+        }
+
         /// <summary>A root object, switched off until the whole scene is built.</summary>
         static GameObject Root(string name, params Type[] scripts)
         {

@@ -244,7 +244,7 @@ namespace StandIn
             return go.transform.children.Select(c => c.gameObject).Where(c => !c.destroyed).ToList();
         }
 
-        internal static void Report(Exception e, string where)
+        public static void Report(Exception e, string where)
         {
             string text = where + ": " + e;
             Errors.Add(text);

@@ -127,7 +127,7 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
             List<T> found = new List<T>();
-            CollectInChildren(found, includeInactive);
+            if (includeInactive || activeInHierarchy || isAsset) CollectInChildren(found, includeInactive);
             return found.ToArray();
         }
 
