@@ -27,6 +27,19 @@ namespace Player
             Template("Prefabs/Animals/Pig", Tag.pig, 0.2f, 0.2f, typeof(Pig));
             Template("Prefabs/Animals/Sheep", Tag.sheep, 0.2f, 0.2f, typeof(Sheep));
             Template("Prefabs/Animals/Alpaca", Tag.alpaca, 0.2f, 0.2f, typeof(Alpaca));
+            Spirits();
+        }
+
+        /// <summary>The treasure chest (tapped: a box collider of its own) and the goods that the spirits gathered while away drop.</summary>
+        static void Spirits()
+        {
+            GameObject box = Resources.Load<GameObject>("Prefabs/ToolPrefabs/BoxPre");
+            box.AddComponent<SpriteRenderer>();
+            box.AddComponent<BoxCollider2D>();
+            box.AddComponent<BoxPre>();
+            GameObject lose = Resources.Load<GameObject>("Prefabs/DynamicCPre/LoseGood");
+            lose.AddComponent<SpriteRenderer>();
+            lose.AddComponent<LoseGoodS>();
         }
 
         /// <summary>A template: its tag, a diamond collider of the given half width and height, a renderer, its scripts.</summary>

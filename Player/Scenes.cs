@@ -160,6 +160,67 @@ namespace Player
             Child(house, "BJ", typeof(SpriteRenderer));
         }
 
+        /// <summary>
+        /// The spirit gallery: five pages under SpGParent (1 crop, 2 fruit, 3 livestock spirit, as
+        /// ParentSpirit.MyExp indexes them), each with five level stars, its labels, slider and
+        /// closed note; the left arrow is hidden on the first page. The gallery starts switched on
+        /// inside the parked panel: the spirits colour its stars at load (Unity's GetComponentsInChildren
+        /// finds none under a switched-off object), it shows with the away panel, which leaves it
+        /// open (LoseFPanelS, LFItem), and its return button closes it.
+        /// </summary>
+        static void SpiritGallery(SpiritPanelScript panel)
+        {
+            GameObject info = Child(panel.gameObject, "MovePanel/SpiritInfoBG");
+            info.SetActive(true);
+            Off(info, "Ldir");
+            panel.spGrids = new SpGrid[5];
+            for (int i = 0; i < 5; i++)
+            {
+                GameObject grid = Child(info, "SpGParent/SpGrid" + i, typeof(SpGrid));
+                for (int star = 0; star < 5; star++) Child(grid, "LevelImage/Star" + star, typeof(UnityEngine.UI.Image));
+                Child(grid, "ExpNumText", typeof(UnityEngine.UI.Text));
+                Child(grid, "UpLevelNeedText", typeof(UnityEngine.UI.Text));
+                Child(grid, "ExpSlider", typeof(UnityEngine.UI.Slider));
+                Off(grid, "Talk");
+                panel.spGrids[i] = grid.GetComponent<SpGrid>();
+            }
+        }
+
+        /// <summary>
+        /// The away panel's three rows (crops, fruit, livestock), goods and coin views switched off,
+        /// a slot for each good of the row, and the two buttons below the rows (collected goods
+        /// fly down to the button pressed).
+        /// </summary>
+        static void LoseFRows(LoseFPanelS panel)
+        {
+            string[] rows = { "CropBG", "FruitBG", "LivestockBG" };
+            string[] goods = { "CropGood", "FruitGood", "LivestockGood" };
+            string[] coins = { "CropCoin", "FruitCoin", "LiveCoin" };
+            int[] slots = { 11, 5, 6 };
+            LFGrid[][] grids = new LFGrid[3][];
+            for (int r = 0; r < 3; r++)
+            {
+                GameObject row = Child(panel.gameObject, rows[r]);
+                row.transform.localPosition = new Vector3(0, 300 - 200 * r, 0);
+                GameObject good = Off(row, goods[r]);
+                Off(row, coins[r]);
+                Child(row, coins[r] + "/CoinText", typeof(UnityEngine.UI.Text));
+                grids[r] = new LFGrid[slots[r]];
+                for (int i = 0; i < slots[r]; i++)
+                {
+                    GameObject grid = Child(good, "LFGrid" + i, typeof(UnityEngine.UI.Image), typeof(LFGrid));
+                    grid.transform.localPosition = new Vector3(-400 + 80 * i, 0, 0);
+                    grids[r][i] = grid.GetComponent<LFGrid>();
+                }
+            }
+            panel.cLFGrids = grids[0];
+            panel.fLFGrids = grids[1];
+            panel.lLFGrids = grids[2];
+            Child(panel.gameObject, "ReceiveButton", typeof(UnityEngine.UI.Button)).transform.localPosition = new Vector3(-200, -400, 0);
+            Child(panel.gameObject, "AdsReButton", typeof(UnityEngine.UI.Button)).transform.localPosition = new Vector3(200, -400, 0);
+            Off(panel.gameObject, "CoinAddShow", typeof(UnityEngine.UI.Image));
+        }
+
         /// <summary>The farm's canvas: the HUD and every panel, at the paths UIController finds them.</summary>
         static void FarmUI(GameObject ui)
         {
@@ -185,6 +246,8 @@ namespace Player
             spirit.transform.localPosition = Vector3.right * 10000;
             Off(spirit, "MovePanel/LoseFPanel", typeof(LoseFPanelS));
             Off(spirit, "MovePanel/SpiritInfoBG", typeof(SpiritInfoBGS));
+            SpiritGallery(spirit.GetComponent<SpiritPanelScript>());
+            LoseFRows(Child(spirit, "MovePanel/LoseFPanel").GetComponent<LoseFPanelS>());
 
             GameObject unclock = Off(ui, "UnclockPanel", typeof(UnclockPanel));
             // the plant board's first slots: land 101 and wheat 201 start unlocked (UnclockGrid.InitGridInfo); wheat keeps its scene price label

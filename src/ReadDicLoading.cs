@@ -82,8 +82,9 @@ public class ReadDicLoading : MonoBehaviour
             yield return null;
         }
 
-        //精灵
+        //精灵（AllSpirits下一帧才读取经验和等级，离开面板要用到等级）
         AllSpirits.instance.InitSpiritInfo();
+        yield return null;
         yield return null;
 
         //杂草、石头、枯木、宝箱、鱼

@@ -1,3 +1,4 @@
+using System;
 using Player;
 using StandIn;
 using UnityEngine;
@@ -135,7 +136,8 @@ public class CardTests
             chicken.NowPlayAnimNum = 7;
             chicken.IsHungry = true;
         }
-        session.Run("drag " + Pack + "LivestockCardsDown/Grid2/鸡饲料 4 -2");
+        Vector3 hungry = pen.GetComponentsInChildren<Chicken>()[0].transform.position;
+        session.Run(FormattableString.Invariant($"drag {Pack}LivestockCardsDown/Grid2/鸡饲料 {hungry.x} {hungry.y}"));
         Assert.Single(pen.GetComponentsInChildren<Chicken>(), c => !c.IsHungry);
         Assert.False(RepertoryPanel.instance.livestockGridItem.ContainsKey("Grid2"));
     }

@@ -158,7 +158,7 @@ public class StorehouseTests
         Assert.All(store.goodsGridItem.Values, g => Assert.InRange(g.itemId, 24, 26));
     }
 
-    [Fact(Skip = "needs SpiritPanelScript.spGrids and LoseFPanelS.cLFGrids/fLFGrids/lLFGrids in the farm scene (Player/Scenes.cs)")]
+    [Fact]
     public void GoodsGatheredWhileAwayAreStoredOnReceive()
     {
         string dir = TestData.NewDir();

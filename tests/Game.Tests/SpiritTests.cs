@@ -1,0 +1,137 @@
+using System;
+using System.IO;
+using StandIn;
+using UnityEngine;
+using UnityEngine.Advertisements;
+using Xunit;
+
+/// <summary>The spirits and their gallery (J18), what they gathered while you were away (J21), the treasure chest (J20).</summary>
+public class SpiritTests
+{
+    const string Away = "UIController/SpiritPanel/MovePanel/LoseFPanel/";
+
+    /// <summary>A farm saved once with the start counters changed, then started again and loaded.</summary>
+    static string Saved(Action<OnlyNumId> change, bool fullStore = false, bool away = false)
+    {
+        string dir = Farm.Start();
+        Farm.Run("wait 30");
+        change(GameController.instance.onlyNumId);
+        GameController.instance.SaveOnlyNumIdDic(GameController.instance.onlyNumId);
+        if (fullStore) StorehousePanel.instance.SaveItem(2, 49);
+        if (away)
+            foreach (string file in Directory.GetFiles(dir)) File.SetLastWriteTime(file, DateTime.Now.AddHours(-2));
+        Farm.Start(dir);
+        Farm.Run("wait 30");
+        return dir;
+    }
+
+    [Fact]
+    public void ASpiritGathersAGoodThatATapStoresWithItsExperienceOnceTheStoreHasRoom()
+    {
+        string dir = Saved(o => o.chapterNumSYS = 1);
+        CropSpirit spirit = CropSpirit.instance;
+        for (int i = 0; i < 60 && spirit.NowPlayAnimNum < 5; i++) Farm.Run("wait 10");
+        Assert.InRange(spirit.NowPlayAnimNum, 5, 6);
+        int good = spirit.targetGetGood.goodId, exp = 1000 + spirit.getExp;
+
+        StorehousePanel.instance.SaveItem(2, 50);
+        Farm.Run("tap AllSpirits/ThreeSpirits/CropSpirit");
+        Assert.InRange(spirit.NowPlayAnimNum, 5, 6);
+        StorehousePanel.instance.SaveItem(2, -50);
+        Farm.Run("tap AllSpirits/ThreeSpirits/CropSpirit", "wait 1");
+        Assert.Equal(1, StorehousePanel.instance.GetGoodNumById(good));
+        Assert.Equal(exp, SpiritPanelScript.instance.spGrids[1].ExpNum);
+        Assert.Contains("[" + exp + ",1000,1000]", Farm.Save(dir, "SpiritExpDic"));
+    }
+
+    /// <summary>A swipe over the gallery: the mouse moves as the drag begins.</summary>
+    static void Swipe(float dx)
+    {
+        Engine.Mouse.position = new Vector3(540, 960, 0);
+        Engine.Step();
+        Engine.Mouse.position += new Vector3(dx, 0, 0);
+        Engine.Step();
+        SpiritPanelScript.instance.SpiritInfoBG.GetComponent<SpiritInfoBGS>().OnBeginDrag(null);
+        Farm.Run("wait 2");
+    }
+
+    [Fact]
+    public void TheGalleryShowsTheLevelsTurnsPagesAndCloses()
+    {
+        Farm.Start();
+        Farm.Run("wait 30");
+        SpiritPanelScript gallery = SpiritPanelScript.instance;
+        Assert.Equal(1000, gallery.spGrids[1].ExpNum);
+        Assert.Equal(10000, gallery.spGrids[3].UpLevelNeedNum);
+        Assert.Equal(0.1f, gallery.spGrids[2].ExpSlider.value, 3);
+
+        Swipe(-20);
+        Assert.Equal(new Vector3(-900, -400, 0), gallery.SpGParent.localPosition);
+        Assert.True(gallery.Ldir.activeSelf);
+        Farm.Run("click UIController/SpiritPanel/MovePanel/SpiritInfoBG/SpGParent/SpGrid1");
+        Assert.True(gallery.spGrids[1].Talk.activeSelf);
+        Swipe(20);
+        Assert.Equal(Vector3.zero, gallery.SpGParent.localPosition);
+        Assert.False(gallery.spGrids[1].Talk.activeSelf);
+        Assert.False(gallery.Ldir.activeSelf);
+
+        Farm.Run("click UIController/SpiritPanel/MovePanel/SpiritInfoBG/ReturnButton");
+        Assert.False(gallery.SpiritInfoBG.gameObject.activeSelf);
+        Assert.Equal(Vector3.right * 10000, gallery.transform.position);
+    }
+
+    [Fact]
+    public void AnAdDoublesTheGoodsGatheredAwayAndASkippedAdGivesNothing()
+    {
+        Saved(o => o.chapterNum = 1, away: true);
+        Assert.Equal(Vector3.zero, SpiritPanelScript.instance.transform.localPosition);
+        int wheat = LoseFPanelS.instance.lFItems[0].ChildNum;
+
+        Advertisement.NextResult = ShowResult.Skipped;
+        Farm.Run("click " + Away + "AdsReButton");
+        Assert.Contains(HintsParent.instance.hintSList, h => h.GetComponent<Hint1S>().ChildText.text == "视频观看失败，未能获得奖励");
+        Farm.Run("wait 3");
+        Assert.Equal(0, StorehousePanel.instance.GetGoodNumById(1));
+
+        Advertisement.NextResult = ShowResult.Finished;
+        Farm.Run("click " + Away + "AdsReButton", "wait 5");
+        Assert.Equal(2 * wheat, StorehousePanel.instance.GetGoodNumById(1));
+        Assert.False(LoseFPanelS.instance.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void AFullStorePaysWhatWasGatheredAwayInCoins()
+    {
+        string dir = Saved(o => o.chapterNum = 1, fullStore: true, away: true);
+        Assert.False(LoseFPanelS.instance.storeIsEnough);
+        int coins = LoseFPanelS.instance.CropCoinNum;
+        Assert.True(coins > 0);
+        Farm.Run("click " + Away + "ReceiveButton", "wait 3");
+        Assert.Equal(coins, UIController.instance.coinNum);
+        Assert.Contains("\"coinNum\":" + coins, Farm.Save(dir, "OnlyNumIdDic"));
+        Assert.Equal(49, StorehousePanel.instance.StoreConentNum);
+    }
+
+    [Fact]
+    public void AChestOpensForAWatchedAdWithCrownsAndIsLostToASkippedOne()
+    {
+        string dir = Farm.Start();
+        Farm.Run("wait 125");
+        Farm.Run("tap BoxPre(Clone)");
+        int crowns = GetRewardPanelS.instance.AdsPanel.GetNum;
+        Farm.Run("click GetRewardPanel/AdsPanel/LookButton", "wait 5");
+        Assert.True(crowns > 0);
+        Assert.Equal(crowns, UIController.instance.leafNum);
+        Assert.Contains("\"beforeGetLeaf\":" + crowns, Farm.Save(dir, "PriceForNumDic"));
+        Assert.Equal(1, GameController.instance.achievementInfo.getBoxNum);
+        Assert.Equal(0, DynamicCController.instance.boxNum);
+
+        for (int i = 0; i < 30 && DynamicCController.instance.boxNum == 0; i++) Farm.Run("wait 10");
+        Advertisement.NextResult = ShowResult.Skipped;
+        Farm.Run("tap BoxPre(Clone)", "click GetRewardPanel/AdsPanel/LookButton", "wait 5");
+        Assert.Equal(crowns, UIController.instance.leafNum);
+        Assert.Equal(1, GameController.instance.achievementInfo.getBoxNum);
+        Assert.Equal(0, DynamicCController.instance.boxNum);
+        Assert.False(GetRewardPanelS.instance.AdsPanel.gameObject.activeSelf);
+    }
+}
