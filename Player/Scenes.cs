@@ -132,6 +132,7 @@ namespace Player
             Building("ZhuRenhouse", typeof(ZhuRenHouse), 0, 3);
             Off(roots[roots.Count - 1], "Door", typeof(DoorS));
             Building("JingLinghouse", typeof(JingLingHouse), -4, 4);
+            CarnivalHouse(roots[roots.Count - 1]);
             Building("Storehouse", typeof(StoreHouse), 4, 1);
             Building("DingDanhouse", typeof(DingDanHouse), -4, 1);
             Building("ShangDianhouse", typeof(ShangDianHouse), 4, -5);
@@ -158,6 +159,47 @@ namespace Player
         {
             GameObject house = At(Root(name, typeof(PolygonCollider2D), typeof(SpriteRenderer), script, typeof(HouseMove)), x, y);
             Child(house, "BJ", typeof(SpriteRenderer));
+        }
+
+        /// <summary>The spirit house's carnival score board (Canvas/KHSlider): hidden until a carnival is being prepared.</summary>
+        static void CarnivalHouse(GameObject house)
+        {
+            Off(house, "Canvas");
+        }
+
+        /// <summary>
+        /// The carnival panel's parts as the scene holds them: the seven task cards (CarnivalPanelS.carnItems), the
+        /// hand-in card, the hand-in and ad forms, the info pages and the nine half-price decoration slots
+        /// (CarnivalPanelS.cGrids). The panel, the forms and the shop start hidden; the shop's buy button waits off screen.
+        /// </summary>
+        static void CarnivalParts(GameObject carnival)
+        {
+            CarnivalPanelS panel = carnival.GetComponent<CarnivalPanelS>();
+            Off(carnival, "StartPanel/HappyOver");
+            Off(carnival, "MovePanel");
+            Off(carnival, "MovePanel/HaveScore/AddScore");
+            panel.carnItems = new CarnItem[7];
+            for (int i = 0; i < 7; i++)
+            {
+                GameObject item = Child(carnival, "MovePanel/CarnivalBB/ViewPort/Content/CarnItem" + i, typeof(CarnItem));
+                Off(item, "CKIsHave");
+                panel.carnItems[i] = item.GetComponent<CarnItem>();
+            }
+            Child(carnival, "MovePanel/ReferGoodBG/TargetCarnItem", typeof(TargetCarnItemS));
+            Off(carnival, "MovePanel/ReferGoodBG/GoodRefer");
+            Off(carnival, "MovePanel/ReferGoodBG/AdsLook");
+            Child(carnival, "MovePanel/InfoBG/Info", typeof(InfoS));
+
+            Off(carnival, "NinePanel");
+            Child(carnival, "NinePanel/BuyOkBut").transform.localPosition = Vector3.left * 10000;
+            Child(carnival, "NinePanel/GetDecoBB/TarBG", typeof(DecoRotaBGS));
+            panel.cGrids = new CGrid[9];
+            for (int i = 0; i < 9; i++)
+            {
+                GameObject grid = Child(carnival, "NinePanel/DecorationBB/CGrid" + i, typeof(CGrid));
+                Off(grid, "BuyOver");
+                panel.cGrids[i] = grid.GetComponent<CGrid>();
+            }
         }
 
         /// <summary>The farm's canvas: the HUD and every panel, at the paths UIController finds them.</summary>
@@ -202,6 +244,7 @@ namespace Player
             Off(carnival, "MovePanel/ReferGoodBG", typeof(ReferGoodBGS));
             Off(carnival, "MovePanel/InfoBG", typeof(InfoClickS));
             Off(carnival, "NinePanel/GetDecoBB", typeof(GetDecoBBS));
+            CarnivalParts(carnival);
 
             GameObject operate = Child(ui, "OperatePanel", typeof(OperatePanelS));
             Off(operate, "EditBG", typeof(EditBGS));
