@@ -178,9 +178,11 @@ namespace Player
             Off(repertory, "DownBGOpenCloseButton", typeof(UnityEngine.UI.Button));
             Off(repertory, "CardInfoBG", typeof(CardInfoBGPanel));
             Label(Off(ui, "AchievementPanel", typeof(AchievementPanel)), "AcProgressText", "0");
+            AchievementRows(ui);
 
             Child(ui, "SpecialSellPanel", typeof(SpecialSellPanel)).transform.localPosition = Vector3.up * 10000;
             Off(ui, "SpecialSellPanel/MovePanel/SellBGPanel", typeof(SellBGPanel));
+            ShopTiles(ui);
             GameObject spirit = Child(ui, "SpiritPanel", typeof(SpiritPanelScript));
             spirit.transform.localPosition = Vector3.right * 10000;
             Off(spirit, "MovePanel/LoseFPanel", typeof(LoseFPanelS));
@@ -213,6 +215,40 @@ namespace Player
             Off(operate, "GetPanel", typeof(GetPanelS));
             Off(ui, "SettingPanel", typeof(SettingPanelS));
             Off(ui, "SettingPanel/ZztdPanel", typeof(ZztdPanelS));
+        }
+
+        /// <summary>
+        /// The merchant's nine tiles, each under a parent SGrid&lt;N&gt; (SGridItem takes its number
+        /// from that name), switched off until onlyNumId.shopSGridActiveNum opens them; the panel's
+        /// inspector array lists them in order.
+        /// </summary>
+        static void ShopTiles(GameObject ui)
+        {
+            GameObject board = Child(ui, "SpecialSellPanel/MovePanel/SpecialSellBG");
+            SGridItem[] tiles = new SGridItem[9];
+            for (int i = 0; i < tiles.Length; i++)
+                tiles[i] = Off(board, "SGrid" + i + "/SGridItem", typeof(SGridItem)).GetComponent<SGridItem>();
+            ui.transform.Find("SpecialSellPanel").GetComponent<SpecialSellPanel>().sGridItems = tiles;
+        }
+
+        /// <summary>
+        /// The 42 achievement rows AcGrid0..AcGrid41 (the keys of achievementBoolsDic), each with its
+        /// tiers Ac0..Ac2 and their shine (off until a tier is reached) and the finished mark (off);
+        /// the panel's inspector array lists them in order.
+        /// </summary>
+        static void AchievementRows(GameObject ui)
+        {
+            GameObject list = Child(ui, "AchievementPanel/AchievementBG/Viewport/Content");
+            AcGrid[] rows = new AcGrid[42];
+            for (int i = 0; i < rows.Length; i++)
+            {
+                GameObject row = Child(list, "AcGrid" + i, typeof(AcGrid));
+                for (int tier = 0; tier < 3; tier++)
+                    Off(Child(row, "Ac" + tier, typeof(Ac)), "Shine", typeof(Shine));
+                Off(row, "FinishImage");
+                rows[i] = row.GetComponent<AcGrid>();
+            }
+            ui.transform.Find("AchievementPanel").GetComponent<AchievementPanel>().acGrids = rows;
         }
     }
 }
