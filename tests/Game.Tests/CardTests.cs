@@ -135,6 +135,7 @@ public class CardTests
             // as after collecting an egg (ToolS)
             chicken.NowPlayAnimNum = 7;
             chicken.IsHungry = true;
+            chicken.StopCoroutine();
         }
         Vector3 hungry = pen.GetComponentsInChildren<Chicken>()[0].transform.position;
         session.Run(FormattableString.Invariant($"drag {Pack}LivestockCardsDown/Grid2/鸡饲料 {hungry.x} {hungry.y}"));
