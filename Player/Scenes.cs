@@ -129,6 +129,10 @@ namespace Player
             Building("JingLinghouse", typeof(JingLingHouse), -4, 4);
             Building("Storehouse", typeof(StoreHouse), 4, 1);
             Building("DingDanhouse", typeof(DingDanHouse), -4, 1);
+            // The order tree's nine slot sprites: six orders, then three tasks.
+            SpriteRenderer[] slots = new SpriteRenderer[9];
+            for (int i = 0; i < 9; i++) slots[i] = Child(roots[roots.Count - 1], "Slot" + i, typeof(SpriteRenderer)).GetComponent<SpriteRenderer>();
+            roots[roots.Count - 1].GetComponent<DingDanHouse>().allChildSR = slots;
             Building("ShangDianhouse", typeof(ShangDianHouse), 4, -5);
             Off(roots[roots.Count - 1], "StorePerson", typeof(StorePersonS));
             Building("Unclockhouse", typeof(UnclockHouse), -4, -5);
@@ -165,6 +169,13 @@ namespace Player
 
             Child(ui, "OrderFormPanel", typeof(OrderFormPanel)).transform.localPosition = Vector3.up * 10000;
             Child(ui, "OrderFormPanel/MovePanel/DescriptionImage", typeof(DescriptionImage));
+            for (int i = 0; i < 6; i++)
+            {
+                GameObject oGrid = Child(ui, "OrderFormPanel/MovePanel/OGrid" + i, typeof(OGrid));
+                oGrid.tag = Tag.oGrid;
+                Off(oGrid, "FreshImage", typeof(FreshImageS));
+            }
+            for (int i = 0; i < 3; i++) Off(Child(ui, "OrderFormPanel/MovePanel/OOGrid" + i, typeof(OOGrid)), "FreshImage", typeof(FreshImageS));
             Child(ui, "StorehousePanel", typeof(StorehousePanel)).transform.localPosition = Vector3.up * 10000;
             Child(ui, "RepertoryPanel", typeof(RepertoryPanel));
             Label(Off(ui, "AchievementPanel", typeof(AchievementPanel)), "AcProgressText", "0");

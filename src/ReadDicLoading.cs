@@ -78,6 +78,10 @@ public class ReadDicLoading : MonoBehaviour
             yield return null;
         }
 
+        //订单和任务
+        OrderFormPanel.instance.ReadOrderFormDic();
+        yield return null;
+
         //精灵
         AllSpirits.instance.InitSpiritInfo();
         yield return null;
