@@ -24,8 +24,11 @@ namespace Player
             {
                 case 0: Boot(); break;
                 case 1: Farm(); break;
+                case 2: House(); break;
             }
             foreach (GameObject root in roots) root.SetActive(true);
+            // The house's shop starts closed but awake: Unlock2/Unlock3 reach it through its instance.
+            if (scene == 2) houseShop.SetActive(false);
         }
 
         /// <summary>A root object, switched off until the whole scene is built.</summary>
@@ -78,6 +81,7 @@ namespace Player
         /// <summary>The boot scene: the persistent object (DontDisScript beside ResManager).</summary>
         static void Boot()
         {
+            Prefabs.Fill();
             Root("DontDis", typeof(DontDisScript), typeof(ResManager));
         }
 
@@ -86,6 +90,7 @@ namespace Player
         {
             GameObject game = Root("GameController", typeof(GameController));
             GameObject cam = Child(game, "Main Camera", typeof(Camera), typeof(CameraMoveAndSize));
+            cam.tag = "MainCamera";
             cam.transform.position = new Vector3(0, 0, -20);
             Child(cam, "CoinObj");
             Child(cam, "StoreButtonObj");
@@ -116,7 +121,10 @@ namespace Player
             Off(dynamic, "BianJiePre", typeof(BianJieScript));
             Child(dynamic, "OneOnePlay", typeof(SpriteRenderer));
             Off(dynamic, "AllBianJiePa");
-            Root("UnclockLandParent", typeof(UnclockLandParent));
+            UnclockLandParent landParent = Root("UnclockLandParent", typeof(UnclockLandParent)).GetComponent<UnclockLandParent>();
+            // one locked plot with its border, as the inspector lists them
+            landParent.unclockLands = new[] { At(Child(landParent.gameObject, "UnclockLand0", typeof(UnclockLand)), -6, -6).GetComponent<UnclockLand>() };
+            landParent.allBJs = new[] { At(Child(landParent.gameObject, "BJ0", typeof(SpriteRenderer)), -6, -6) };
             GameObject spirits = Root("AllSpirits", typeof(AllSpirits));
             Off(spirits, "ThreeSpirits");
             Child(spirits, "ThreeSpirits/CropSpirit", typeof(CropSpirit));
@@ -125,7 +133,8 @@ namespace Player
             At(Root("ElderSpirit", typeof(ElderSpirit)), 1.5f, 3f);
 
             Building("ZhuRenhouse", typeof(ZhuRenHouse), 0, 3);
-            Off(roots[roots.Count - 1], "Door", typeof(DoorS));
+            // the door's sprite lies over the house's, so a tap on the door reaches DoorS
+            Off(roots[roots.Count - 1], "Door", typeof(SpriteRenderer), typeof(DoorS));
             Building("JingLinghouse", typeof(JingLingHouse), -4, 4);
             Building("Storehouse", typeof(StoreHouse), 4, 1);
             Building("DingDanhouse", typeof(DingDanHouse), -4, 1);
@@ -139,8 +148,9 @@ namespace Player
 
             GameObject move = Root("HouseMoveUI", typeof(HouseMoveUI));
             move.transform.position = Vector3.up * 100;
-            Child(move, "HouseYesButton", typeof(HouseYesButton));
-            Child(move, "HouseNoButton", typeof(HouseNoButton));
+            // the two buttons sit under the moved building, left and right
+            Child(move, "HouseYesButton", typeof(HouseYesButton)).transform.localPosition = new Vector3(-1, -2, 0);
+            Child(move, "HouseNoButton", typeof(HouseNoButton)).transform.localPosition = new Vector3(1, -2, 0);
             foreach (Type t in new[] { typeof(CropLandMoveShowS), typeof(LiveHouseLandMoveShowS), typeof(SpiritLandMoveShowS) })
                 Root(t.Name, t, typeof(SpriteRenderer)).transform.position = Vector3.down * 1000;
             GameObject loading = Root("LoadingS", typeof(LoadingS));
@@ -154,7 +164,7 @@ namespace Player
         /// <summary>A building of the farm: its script, moving by long press, the border sprite.</summary>
         static void Building(string name, Type script, float x, float y)
         {
-            GameObject house = At(Root(name, script, typeof(HouseMove), typeof(SpriteRenderer), typeof(PolygonCollider2D)), x, y);
+            GameObject house = At(Root(name, typeof(PolygonCollider2D), typeof(SpriteRenderer), script, typeof(HouseMove)), x, y);
             Child(house, "BJ", typeof(SpriteRenderer));
         }
 
@@ -177,7 +187,11 @@ namespace Player
             }
             for (int i = 0; i < 3; i++) Off(Child(ui, "OrderFormPanel/MovePanel/OOGrid" + i, typeof(OOGrid)), "FreshImage", typeof(FreshImageS));
             Child(ui, "StorehousePanel", typeof(StorehousePanel)).transform.localPosition = Vector3.up * 10000;
-            Child(ui, "RepertoryPanel", typeof(RepertoryPanel));
+            Off(ui, "StorehousePanel/MovePanel/GoodInfoBG", typeof(GoodInfoBGPanel));
+            GameObject repertory = Child(ui, "RepertoryPanel", typeof(RepertoryPanel));
+            Child(repertory, "UpRepertoryBG", typeof(UpRepertorySprite));
+            Off(repertory, "DownBGOpenCloseButton", typeof(UnityEngine.UI.Button));
+            Off(repertory, "CardInfoBG", typeof(CardInfoBGPanel));
             Label(Off(ui, "AchievementPanel", typeof(AchievementPanel)), "AcProgressText", "0");
 
             Child(ui, "SpecialSellPanel", typeof(SpecialSellPanel)).transform.localPosition = Vector3.up * 10000;
@@ -187,7 +201,10 @@ namespace Player
             Off(spirit, "MovePanel/LoseFPanel", typeof(LoseFPanelS));
             Off(spirit, "MovePanel/SpiritInfoBG", typeof(SpiritInfoBGS));
 
-            Off(ui, "UnclockPanel", typeof(UnclockPanel));
+            GameObject unclock = Off(ui, "UnclockPanel", typeof(UnclockPanel));
+            // the plant board's first slots: land 101 and wheat 201 start unlocked (UnclockGrid.InitGridInfo); wheat keeps its scene price label
+            Child(unclock, "MovePanel/UnclockBG/PlantUnclockBB/Viewport/Content/PGrid0", typeof(UnclockGrid));
+            Label(Child(unclock, "MovePanel/UnclockBG/PlantUnclockBB/Viewport/Content/PGrid1", typeof(UnclockGrid)), "Price", "1");
             Off(ui, "UnclockLandPanel", typeof(UnclockLandPanelS));
             Child(ui, "UnclockLandPanel/ClickPanel", typeof(ClickPanelS));
             Off(ui, "LeadPanel", typeof(LeadPanelS));
@@ -211,6 +228,124 @@ namespace Player
             Off(operate, "GetPanel", typeof(GetPanelS));
             Off(ui, "SettingPanel", typeof(SettingPanelS));
             Off(ui, "SettingPanel/ZztdPanel", typeof(ZztdPanelS));
+        }
+
+        static GameObject houseShop;
+
+        /// <summary>
+        /// The owner's house. Its world: the room's cells one unit apart around the origin, the
+        /// wall's drop target above them, the two area locks below, the camera (size 12) with the
+        /// turn areas at its sides; the bars' slots lie below the room.
+        /// </summary>
+        static void House()
+        {
+            Prefabs.FillHouse();
+            GameObject controller = Root("MasterHouseController", typeof(MasterHouseController));
+            At(Child(controller, "Lock2"), -5, -13);
+            At(Child(controller, "Lock2/Unlock2", typeof(Unlock2)), -5, -13);
+            At(Child(controller, "Lock3"), 5, -13);
+            At(Child(controller, "Lock3/Unlock3", typeof(Unlock3)), 5, -13);
+            GameObject cam = Root("MaterHCamera", typeof(Camera), typeof(MaterHCameraMS));
+            cam.transform.position = new Vector3(0, 0, -20);
+            cam.GetComponent<Camera>().orthographicSize = 12;
+            Off(cam, "MaoBG");
+            Off(cam, "MaoSR", typeof(SpriteRenderer));
+            At(Off(cam, "LeftObj", typeof(LeftObj)), -12, 0);
+            At(Child(cam, "RightObj", typeof(RightObj)), 12, 0);
+
+            foreach (Type t in new[] { typeof(VibrationController), typeof(TianTiController), typeof(ScaleChangeController), typeof(HintsParent) })
+                Root(t.Name, t);
+            Root("EventSystem", typeof(EventSystem));
+
+            GameObject ui = Root("MasterHouseUIController", typeof(MasterHouseUIController));
+            At(Child(ui, "AllSV"), 0, -17);
+            Off(ui, "SharePanel");
+            Off(ui, "LoadingPanel");
+            Off(ui, "HouseLeadPanel", typeof(HouseLeadPanelS));
+            houseShop = Child(ui, "HouseStorePanel", typeof(HouseStorePanelS));
+            Child(houseShop, "GetPanel/FourSVBG/TargetImage", typeof(TargetImage));
+            GameObject operate = Child(ui, "HouseOperatePanel", typeof(HouseOperatePanelS));
+            Off(operate, "FourButtonObj", typeof(FourButtonObj));
+            Off(operate, "AllRecoButton");
+            Off(operate, "AllRecoPanel", typeof(AllRecoPanelS));
+
+            GameObject units = Root("AllUnits", typeof(AllUnitsScript));
+            Root("Floor", typeof(Floor));
+            GameObject wall = Root("Wall", typeof(Wall));
+            At(Child(wall, "W", typeof(BoxCollider2D)), 0, 12).transform.localScale = new Vector3(20, 2, 1);
+            Child(wall, "Sun");
+            Off(wall, "Sun2");
+
+            HouseInspectorData(ui, units);
+        }
+
+        /// <summary>
+        /// What the house's scripts take from the inspector only, without which its jobs stop
+        /// short: the 20x20 room cells (AllUnitsScript.aus0-19, tag "au"), each bar's slots
+        /// (MasterHouseUIController.fMGrids..., MGrid0-29) and the shop's goods
+        /// (HouseStorePanelS.FItems..., the catalogue's base items of each kind in id order, those
+        /// past the first level in hidden frames; fadoRectTras, the four lists).
+        /// </summary>
+        static void HouseInspectorData(GameObject ui, GameObject units)
+        {
+            AU[][] cells = new AU[20][];
+            for (int a = 0; a < 20; a++)
+            {
+                cells[a] = new AU[20];
+                for (int b = 0; b < 20; b++)
+                {
+                    GameObject cell = At(Child(units, "AU" + a + "_" + b, typeof(BoxCollider2D), typeof(AU)), b - 9.5f, a - 9.5f);
+                    cell.tag = Tag.au;
+                    cells[a][b] = cell.GetComponent<AU>();
+                }
+            }
+            AllUnitsScript allUnits = units.GetComponent<AllUnitsScript>();
+            allUnits.aus0 = cells[0]; allUnits.aus1 = cells[1]; allUnits.aus2 = cells[2]; allUnits.aus3 = cells[3];
+            allUnits.aus4 = cells[4]; allUnits.aus5 = cells[5]; allUnits.aus6 = cells[6]; allUnits.aus7 = cells[7];
+            allUnits.aus8 = cells[8]; allUnits.aus9 = cells[9]; allUnits.aus10 = cells[10]; allUnits.aus11 = cells[11];
+            allUnits.aus12 = cells[12]; allUnits.aus13 = cells[13]; allUnits.aus14 = cells[14]; allUnits.aus15 = cells[15];
+            allUnits.aus16 = cells[16]; allUnits.aus17 = cells[17]; allUnits.aus18 = cells[18]; allUnits.aus19 = cells[19];
+
+            MasterHouseUIController bars = ui.GetComponent<MasterHouseUIController>();
+            bars.fMGrids = Slots(ui, "AllSV/FurnitureSV/Viewport/FContent");
+            bars.aMGrids = Slots(ui, "AllSV/ApplianceSV/Viewport/AContent");
+            bars.dMGrids = Slots(ui, "AllSV/DecorationSV/Viewport/DContent");
+            bars.oMGrids = Slots(ui, "AllSV/OthersSV/Viewport/OContent");
+
+            HouseStorePanelS shop = houseShop.GetComponent<HouseStorePanelS>();
+            string[] lists = { "FurnitureSV/Viewport/FContent", "ApplianceSV/Viewport/AContent", "DecorationSV/Viewport/DContent", "OthersSV/Viewport/OContent" };
+            shop.fadoRectTras = new RectTransform[4];
+            for (int i = 0; i < 4; i++) shop.fadoRectTras[i] = (RectTransform)Child(houseShop, "GetPanel/FourSVBG/" + lists[i]).transform;
+            shop.FItems = Goods(shop.fadoRectTras[0].gameObject, MGridType.FType, 45, 12);
+            shop.AItems = Goods(shop.fadoRectTras[1].gameObject, MGridType.AType, 23, 6);
+            shop.DItems = Goods(shop.fadoRectTras[2].gameObject, MGridType.DType, 74, 9);
+            shop.OItems = Goods(shop.fadoRectTras[3].gameObject, MGridType.OType, 43, 9);
+        }
+
+        /// <summary>A bar's slots MGrid0-MGrid29, 1.5 units apart, the bar one unit above AllSV.</summary>
+        static MGrid[] Slots(GameObject ui, string content)
+        {
+            MGrid[] grids = new MGrid[30];
+            for (int i = 0; i < grids.Length; i++)
+                grids[i] = At(Child(ui, content + "/MGrid" + i, typeof(MGrid)), 1.5f * i, -16).GetComponent<MGrid>();
+            return grids;
+        }
+
+        /// <summary>A shop list: the first count base items (colorNum above 0) of a kind, each in its own frame.</summary>
+        static HouseBuyItem[] Goods(GameObject content, MGridType type, int count, int shown)
+        {
+            List<int> ids = new List<int>();
+            foreach (KeyValuePair<int, MGridItemInfo> kv in MasterHouseUIController.mGriditemDic)
+                if (kv.Value.mGridType == type && kv.Value.colorNum > 0) ids.Add(kv.Key);
+            ids.Sort();
+            HouseBuyItem[] items = new HouseBuyItem[count];
+            for (int i = 0; i < count; i++)
+            {
+                GameObject frame = Child(content, "Frame" + i);
+                items[i] = Child(frame, "HB" + ids[i], typeof(HouseBuyItem)).GetComponent<HouseBuyItem>();
+                if (i >= shown) frame.SetActive(false);
+            }
+            return items;
         }
     }
 }
