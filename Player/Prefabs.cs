@@ -27,6 +27,10 @@ namespace Player
             Template("Prefabs/Animals/Pig", Tag.pig, 0.2f, 0.2f, typeof(Pig));
             Template("Prefabs/Animals/Sheep", Tag.sheep, 0.2f, 0.2f, typeof(Sheep));
             Template("Prefabs/Animals/Alpaca", Tag.alpaca, 0.2f, 0.2f, typeof(Alpaca));
+            // The order pane's button pictures (ResManager.dd1-dd3): the accept button tells an
+            // accepted task by its picture being dd3's.
+            foreach (string name in new[] { "dd1", "dd2", "dd3" })
+                Resources.Load<GameObject>("SpritePre/UILoad/" + name).AddComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("SpritePre/UILoad/" + name);
         }
 
         /// <summary>

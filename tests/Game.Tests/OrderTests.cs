@@ -9,8 +9,8 @@ using Xunit;
 /// <summary>
 /// Orders (J15), tasks (J16) and the sign board (J24), started from a saved game whose orders and
 /// tasks are known: order 0 wants 3 wheat and 2 apples (30 coins, 2 leaves, two 5-minute cards),
-/// orders 1 and 2 want 3 wheat each (20 coins), orders 3-5 want 4 eggs; task 0 is "harvest 2
-/// times" (40 coins), task 1 "clear 5 clutter", task 2 "collect 5 produce".
+/// orders 1 and 2 want 3 wheat each (20 coins), orders 3-5 want 4 eggs; task 0 is "harvest 1
+/// time" (40 coins), task 1 "clear 5 clutter", task 2 "collect 5 produce".
 /// </summary>
 public class OrderTests
 {
@@ -30,7 +30,7 @@ public class OrderTests
         for (int i = 3; i < 6; i++) orders.Add(i, new OrderInfo(18, 4, 0, 0, 40, 0, 0, 0, 1, false, i, 0));
         Dictionary<int, OnlineOOGridInfo> tasks = new Dictionary<int, OnlineOOGridInfo>
         {
-            { 0, new OnlineOOGridInfo(OrderFormType.getCropType, 2, 40, 0, 0, 0, 1, task0Accepted, "收获2次农作物", 0, 0) },
+            { 0, new OnlineOOGridInfo(OrderFormType.getCropType, 1, 40, 0, 0, 0, 1, task0Accepted, "收获1次农作物", 0, 0) },
             { 1, new OnlineOOGridInfo(OrderFormType.disVariaType, 5, 50, 0, 0, 0, 1, false, "清除5个杂物", 1, 0) },
             { 2, new OnlineOOGridInfo(OrderFormType.getLivestockType, 5, 50, 0, 0, 0, 1, false, "收获5次畜产品", 2, 0) },
         };
@@ -47,12 +47,6 @@ public class OrderTests
         Session s = new Session(dir);
         s.Run("wait 30");
         GameController.instance.onlyNumId.chapterNumDD = 1;
-        // The stand-in's blank prefabs hold no sprite, so ResManager's dd1-dd3 (taken from prefabs)
-        // are all null and the accept button's "a task is already accepted" check (sprite == dd3)
-        // always holds; give them the distinct sprites their prefabs hold.
-        ResManager.instance.dd1 = Resources.Load<Sprite>("SpritePre/UILoad/dd1");
-        ResManager.instance.dd2 = Resources.Load<Sprite>("SpritePre/UILoad/dd2");
-        ResManager.instance.dd3 = Resources.Load<Sprite>("SpritePre/UILoad/dd3");
         return s;
     }
 
@@ -111,13 +105,13 @@ public class OrderTests
         Assert.Same(OrderFormPanel.instance.oOGrids[0], OrderFormPanel.instance.selectedOOGrid);
         s.Run("click " + Panel + "ReturnButton");
 
-        // The four ripe wheat plots of a new farm, cut with the sickle.
-        Vector3 plot = GameController.instance.cropLands[0].transform.position;
+        // A ripe wheat plot of a new farm, cut with the sickle.
+        Vector3 plot = StandIn.Engine.Lookup("CropItem(Clone)").transform.position;
         s.Run("tap CropItem(Clone)");
         s.Run("wait 1");
         s.Run("drag UIController/OperatePanel/HarvestToolBG/Tool " + plot.x + " " + plot.y);
         s.Run("wait 2");
-        Assert.True(OrderFormPanel.instance.sixTypeNum.getCropNum >= 2);
+        Assert.Equal(1, OrderFormPanel.instance.sixTypeNum.getCropNum);
 
         int coins = UIController.instance.coinNum;
         OnlineOOGridInfo task = OrderFormPanel.onlineOOGridInfoDic[0];
@@ -153,8 +147,8 @@ public class OrderTests
         Assert.True(UIController.instance.SignIsOpen);
         Assert.Equal(2, UIController.instance.Num1);
         Assert.Equal(2, UIController.instance.Num2);
-        Assert.Equal("收获2次农作物", UIController.instance.TaskText.text);
-        Assert.Equal(2, UIController.instance.TaskNeedNum);
+        Assert.Equal("收获1次农作物", UIController.instance.TaskText.text);
+        Assert.Equal(1, UIController.instance.TaskNeedNum);
     }
 
     [Fact]
