@@ -42,7 +42,7 @@ public class OrderTests
     }
 
     /// <summary>The saved game loaded, its orders renewed today, with the order chapter of the tutorial behind it (as LeadPanelS chapter 7 leaves it).</summary>
-    static Session Farm(string dir)
+    static Session Loaded(string dir)
     {
         Session s = new Session(dir);
         s.Run("wait 30");
@@ -50,9 +50,9 @@ public class OrderTests
         return s;
     }
 
-    static Session Farm()
+    static Session Loaded()
     {
-        return Farm(SavedGame(DateTime.Now.Day, false));
+        return Loaded(SavedGame(DateTime.Now.Day, false));
     }
 
     static void Open(Session s)
@@ -65,7 +65,7 @@ public class OrderTests
     public void AnOrderIsSubmittedWithItsGoodsForItsRewardAndTheRenewedOrderIsReadBack()
     {
         string dir = SavedGame(DateTime.Now.Day, false);
-        Session s = Farm(dir);
+        Session s = Loaded(dir);
         StorehousePanel.instance.SaveItem(Wheat, 3);
         StorehousePanel.instance.SaveItem(Apple, 2);
         int coins = UIController.instance.coinNum, leaves = UIController.instance.leafNum;
@@ -98,7 +98,7 @@ public class OrderTests
     [Fact]
     public void AnAcceptedTaskCountsTheHarvestAndIsSubmittedForItsReward()
     {
-        Session s = Farm();
+        Session s = Loaded();
         Open(s);
         s.Run("click " + Panel + "OOGrid0");
         s.Run("click " + Buttons + "AcceptButton");
@@ -131,7 +131,7 @@ public class OrderTests
     [Fact]
     public void TheSignBoardShowsWhatTheMarkedOrderAndTheAcceptedTaskStillNeed()
     {
-        Session s = Farm();
+        Session s = Loaded();
         StorehousePanel.instance.SaveItem(Wheat, 1);
         Open(s);
         s.Run("click " + Panel + "OGrid0");
@@ -154,7 +154,7 @@ public class OrderTests
     [Fact]
     public void AnOrderWithoutItsGoodsIsMarkedInsteadOfSubmitted()
     {
-        Session s = Farm();
+        Session s = Loaded();
         StorehousePanel.instance.SaveItem(Wheat, 3);
         int coins = UIController.instance.coinNum;
         Open(s);
@@ -188,7 +188,7 @@ public class OrderTests
     public void OnlyOneTaskIsAcceptedAtATimeAndTheAcceptedOneIsReadBack()
     {
         string dir = SavedGame(DateTime.Now.Day, false);
-        Session s = Farm(dir);
+        Session s = Loaded(dir);
         Open(s);
         s.Run("click " + Panel + "OOGrid0");
         s.Run("click " + Buttons + "AcceptButton");
@@ -217,7 +217,7 @@ public class OrderTests
     [Fact]
     public void ADiscardedOrderComesBackAfterItsCooldown()
     {
-        Session s = Farm();
+        Session s = Loaded();
         Open(s);
         OrderInfo discarded = OrderFormPanel.orderInfoDic[4];
         s.Run("click " + Panel + "OGrid4");
@@ -239,7 +239,7 @@ public class OrderTests
     [Fact]
     public void OrdersAreRenewedOnceADayExceptTheAcceptedTask()
     {
-        Session s = Farm(SavedGame(DateTime.Now.AddDays(-1).Day, true));
+        Session s = Loaded(SavedGame(DateTime.Now.AddDays(-1).Day, true));
         OrderInfo order = OrderFormPanel.orderInfoDic[0];
         OnlineOOGridInfo accepted = OrderFormPanel.onlineOOGridInfoDic[0], other = OrderFormPanel.onlineOOGridInfoDic[1];
         Open(s);
