@@ -31,6 +31,19 @@ namespace Player
             // accepted task by its picture being dd3's.
             foreach (string name in new[] { "dd1", "dd2", "dd3" })
                 Resources.Load<GameObject>("SpritePre/UILoad/" + name).AddComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("SpritePre/UILoad/" + name);
+            Spirits();
+        }
+
+        /// <summary>The treasure chest (tapped: a box collider of its own) and the goods that the spirits gathered while away drop.</summary>
+        static void Spirits()
+        {
+            GameObject box = Resources.Load<GameObject>("Prefabs/ToolPrefabs/BoxPre");
+            box.AddComponent<SpriteRenderer>();
+            box.AddComponent<BoxCollider2D>();
+            box.AddComponent<BoxPre>();
+            GameObject lose = Resources.Load<GameObject>("Prefabs/DynamicCPre/LoseGood");
+            lose.AddComponent<SpriteRenderer>();
+            lose.AddComponent<LoseGoodS>();
         }
 
         /// <summary>
