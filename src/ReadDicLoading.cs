@@ -82,6 +82,10 @@ public class ReadDicLoading : MonoBehaviour
             yield return null;
         }
 
+        //订单和任务
+        OrderFormPanel.instance.ReadOrderFormDic();
+        yield return null;
+
         //精灵（AllSpirits下一帧才读取经验和等级，离开面板要用到等级）
         AllSpirits.instance.InitSpiritInfo();
         yield return null;
