@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -38,6 +39,38 @@ public class StartTests
     }
 
     [Fact]
+    public void ARestartRebuildsTreesPensAnimalsAndDecorationsFromTheSaves()
+    {
+        string dir = TestData.NewDir();
+        Write(dir, "TreeItemDic", new Dictionary<int, TreeItemInfo> { { 3, new TreeItemInfo(3, TreeType.keKe, new Vector3(2, -4, 0), 500, 0, 0, 0, 0) } });
+        Write(dir, "LivestockHouseDic", new Dictionary<int, LivestockHouseInfo> { { 5, new LivestockHouseInfo(5, LivestockHouseType.cowHouse, new Vector3(5, -1, 0), 2, 25) } });
+        Write(dir, "LivestocksDic", new Dictionary<int, LivestockInfo> { { 8, new LivestockInfo(LivestockType.cow, 8, 5, 3, 100, 0, 40, false) } });
+        Write(dir, "MapDressUpDic", new Dictionary<int, MapDressInfo> { { 1, new MapDressInfo(1, 107, new Vector3(3, 6, 0), false, MapDressType.Srfc, true, 0, 0, 2) } });
+        Farm.Start(dir);
+        Farm.Run("wait 30");
+
+        TreeItem tree = GameController.instance.treeLands[0];
+        Assert.Equal(TreeType.keKe, tree.treeType);
+        Assert.Equal(new Vector3(2, -4, 0), tree.transform.position);
+        LivestockHouseItem pen = GameController.instance.allLivestockHouseItems[0];
+        Assert.Equal(2, pen.myLevel);
+        Assert.Equal(25, pen.upgradeValue);
+        Cow cow = pen.GetComponentInChildren<Cow>();
+        Assert.Equal(3, cow.LoveNum);
+        Assert.Equal(LivestockType.cow, cow.livestockType);
+        TTDressMove dress = StandIn.Engine.Lookup("107(Clone)").GetComponent<TTDressMove>();
+        Assert.Equal(1, dress.goId);
+        Assert.False(dress.IsRight);
+        // the rebuild saves nothing back: the records stay as they were written
+        Assert.Contains("\"upgradeValue\":25", Farm.Save(dir, "LivestockHouseDic"));
+    }
+
+    static void Write<T>(string dir, string dicName, Dictionary<int, T> dic)
+    {
+        File.WriteAllText(Path.Combine(dir, dicName + ".json"), JsonUtility.ToJson(new Serialization<int, T>(dic)));
+    }
+
+    [Fact]
     public void TimeAwayIsTakenOnceOffTheGrowingCrops()
     {
         string dir = TestData.NewDir();
@@ -66,10 +99,14 @@ public class StartTests
     }
 
     [Fact]
-    public void ScreenshotModeHidesTheHudUntilItIsClosed()
+    public void TheButtonRowCollapsesAndScreenshotModeHidesTheHudUntilItIsClosed()
     {
         Farm.Start();
-        Farm.Run("wait 30", "click UIController/FourButtonsParent/FourButtons/CameraButton", "wait 1");
+        Farm.Run("wait 30", "click UIController/UpDownButton", "wait 2");
+        Assert.True(UIController.instance.FourButtons.position.y > UIController.instance.FourButtonsParent.position.y + 1000);
+        Farm.Run("click UIController/UpDownButton", "wait 2");
+        Assert.True(Vector3.Distance(UIController.instance.FourButtons.position, UIController.instance.FourButtonsParent.position) < 5);
+        Farm.Run("click UIController/FourButtonsParent/FourButtons/CameraButton", "wait 1");
         Assert.Contains("inactive", Farm.Run("show UIController/RepertoryPanel"));
         Assert.Contains(": active", Farm.Run("show UIController/SharePanel"));
         Farm.Run("click UIController/SharePanel/ShareXButton");
