@@ -104,9 +104,7 @@ public class CameraMoveAndSize : MonoBehaviour
         }
     }
 
-    Vector3 lastScreenPos;
-    Vector3 downScreenPos;
-    float lastTouchDistance;
+    readonly CameraDrag cameraDrag = new CameraDrag();
 
     private void Awake()
     {
@@ -122,75 +120,13 @@ public class CameraMoveAndSize : MonoBehaviour
 
     private void Update()
     {
+        bool blocked = dragOnLand || CardItem.isOnDragCard || UIController.isDragOnUI || OperatePanelS.instance.isOperateUp;
+        if (cameraDrag.Update(mainCamera, blocked, 4f, maxCameraSize))
+        {
+            dragOnLand = false;
+        }
+        cameraHasMoved = cameraDrag.hasMoved;
+        cameraSizeOnChange = cameraDrag.sizeOnChange;
         cameraSize = mainCamera.orthographicSize;
-        if (DontDisScript.platformNum == 1)
-        {
-            if (Input.GetMouseButtonDown(0))
-            {
-                Press(Input.mousePosition);
-            }
-            else if (Input.GetMouseButton(0))
-            {
-                Drag(Input.mousePosition);
-            }
-            return;
-        }
-        if (Input.touchCount == 1)
-        {
-            cameraSizeOnChange = false;
-            Touch touch = Input.GetTouch(0);
-            if (touch.phase == TouchPhase.Began)
-            {
-                Press(touch.position);
-            }
-            else if (touch.phase == TouchPhase.Moved)
-            {
-                Drag(touch.position);
-            }
-        }
-        else if (Input.touchCount == 2)
-        {
-            //两指缩放
-            float distance = Vector2.Distance(Input.GetTouch(0).position, Input.GetTouch(1).position);
-            if (cameraSizeOnChange)
-            {
-                mainCamera.orthographicSize = Mathf.Clamp(mainCamera.orthographicSize + (lastTouchDistance - distance) * 0.01f, 4f, maxCameraSize);
-                cameraSize = mainCamera.orthographicSize;
-            }
-            cameraSizeOnChange = true;
-            cameraHasMoved = true;
-            lastTouchDistance = distance;
-        }
-    }
-
-    void Press(Vector3 screenPos)
-    {
-        cameraHasMoved = false;
-        dragOnLand = false;
-        downScreenPos = screenPos;
-        lastScreenPos = screenPos;
-    }
-
-    /// <summary>
-    /// 拖动地面：相机反向移动同样的距离；按下的位置移动超过15像素才算移动过
-    /// </summary>
-    void Drag(Vector3 screenPos)
-    {
-        if (dragOnLand || CardItem.isOnDragCard || UIController.isDragOnUI || OperatePanelS.instance.isOperateUp)
-        {
-            lastScreenPos = screenPos;
-            return;
-        }
-        if (!cameraHasMoved && Vector3.Distance(screenPos, downScreenPos) > 15)
-        {
-            cameraHasMoved = true;
-        }
-        if (cameraHasMoved)
-        {
-            Vector3 move = mainCamera.ScreenToWorldPoint(lastScreenPos) - mainCamera.ScreenToWorldPoint(screenPos);
-            move.z = 0;
-            transform.position += move;
-        }
-        lastScreenPos = screenPos;
     }
 }

@@ -56,11 +56,7 @@ public class MaterHCameraMS : MonoBehaviour
         }
     }
 
-    Vector3 lastScreenPos;
-    Vector3 downScreenPos;
-    bool cameraHasMoved;
-    bool cameraSizeOnChange;
-    float lastTouchDistance;
+    readonly CameraDrag cameraDrag = new CameraDrag();
 
     private void Awake()
     {
@@ -85,74 +81,11 @@ public class MaterHCameraMS : MonoBehaviour
 
     private void Update()
     {
+        bool blocked = dragOnLand || FADOItem.fadoOnMove || MGridItem.isOnDragCard || MasterHouseUIController.isDragOnUI;
+        if (cameraDrag.Update(mainCamera, blocked, 8f, maxCameraSize))
+        {
+            dragOnLand = false;
+        }
         cameraSize = mainCamera.orthographicSize;
-        if (DontDisScript.platformNum == 1)
-        {
-            if (Input.GetMouseButtonDown(0))
-            {
-                Press(Input.mousePosition);
-            }
-            else if (Input.GetMouseButton(0))
-            {
-                Drag(Input.mousePosition);
-            }
-            return;
-        }
-        if (Input.touchCount == 1)
-        {
-            cameraSizeOnChange = false;
-            Touch touch = Input.GetTouch(0);
-            if (touch.phase == TouchPhase.Began)
-            {
-                Press(touch.position);
-            }
-            else if (touch.phase == TouchPhase.Moved)
-            {
-                Drag(touch.position);
-            }
-        }
-        else if (Input.touchCount == 2)
-        {
-            //两指缩放
-            float distance = Vector2.Distance(Input.GetTouch(0).position, Input.GetTouch(1).position);
-            if (cameraSizeOnChange)
-            {
-                mainCamera.orthographicSize = Mathf.Clamp(mainCamera.orthographicSize + (lastTouchDistance - distance) * 0.01f, 8f, maxCameraSize);
-                cameraSize = mainCamera.orthographicSize;
-            }
-            cameraSizeOnChange = true;
-            lastTouchDistance = distance;
-        }
-    }
-
-    void Press(Vector3 screenPos)
-    {
-        cameraHasMoved = false;
-        dragOnLand = false;
-        downScreenPos = screenPos;
-        lastScreenPos = screenPos;
-    }
-
-    /// <summary>
-    /// 拖动地面：相机反向移动同样的距离；拖物品、拖卡牌时不动
-    /// </summary>
-    void Drag(Vector3 screenPos)
-    {
-        if (dragOnLand || FADOItem.fadoOnMove || MGridItem.isOnDragCard || MasterHouseUIController.isDragOnUI)
-        {
-            lastScreenPos = screenPos;
-            return;
-        }
-        if (!cameraHasMoved && Vector3.Distance(screenPos, downScreenPos) > 15)
-        {
-            cameraHasMoved = true;
-        }
-        if (cameraHasMoved)
-        {
-            Vector3 move = mainCamera.ScreenToWorldPoint(lastScreenPos) - mainCamera.ScreenToWorldPoint(screenPos);
-            move.z = 0;
-            transform.position += move;
-        }
-        lastScreenPos = screenPos;
     }
 }
