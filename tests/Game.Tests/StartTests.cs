@@ -71,6 +71,18 @@ public class StartTests
     }
 
     [Fact]
+    public void DraggingTheGroundPansTheCameraButNotDuringTheFirstChapter()
+    {
+        string dir = Farm.Start();
+        Farm.Run("wait 30", "drag GameController 3 0");
+        Assert.Equal(0, GameController.mainCamera.transform.position.x);
+        Farm.Start(dir);
+        Farm.Run("wait 30", "drag GameController 3 0");
+        Assert.InRange(GameController.mainCamera.transform.position.x, -3.1f, -2.5f);
+        Assert.True(CameraMoveAndSize.cameraHasMoved);
+    }
+
+    [Fact]
     public void TimeAwayIsTakenOnceOffTheGrowingCrops()
     {
         string dir = TestData.NewDir();
