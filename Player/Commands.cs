@@ -2,6 +2,7 @@
 //   wait SECONDS       run the frame loop for that much game time
 //   click PATH         a UI click (Button.onClick and other IPointerClickHandler)
 //   tap PATH           mouse down over the world object, one frame, mouse up
+//   tap X Y            the same at world point (X, Y) (one of several objects of a name)
 //   drag PATH X Y      press on the object and hold (a long press, as moving things needs), move to
 //                      world point (X, Y) over a few frames, rest there a few frames, release
 //   show PATH          active, world position, Text, sprite, Slider value, child names
@@ -57,6 +58,9 @@ namespace Player
                 case "click":
                 case "tap":
                 case "drag":
+                    float x, y;
+                    if (w[0] == "tap" && w.Length == 3 && float.TryParse(w[1], NumberStyles.Float, CultureInfo.InvariantCulture, out x) && float.TryParse(w[2], NumberStyles.Float, CultureInfo.InvariantCulture, out y))
+                        return TapAt(new Vector3(x, y, 0), "(" + w[1] + ", " + w[2] + ")");
                     if (w.Length < 2 || (w[0] == "drag" && w.Length < 4)) return "usage: " + w[0] + " PATH" + (w[0] == "drag" ? " X Y" : "");
                     string path = PathOf(w, w[0] == "drag" ? 2 : 0);
                     GameObject go = Engine.Lookup(path);
@@ -124,7 +128,12 @@ namespace Player
 
         static string Tap(GameObject go, string path)
         {
-            Engine.Mouse.position = ScreenPoint(go.transform.position);
+            return TapAt(go.transform.position, path);
+        }
+
+        static string TapAt(Vector3 world, string path)
+        {
+            Engine.Mouse.position = ScreenPoint(world);
             Engine.Mouse.held = true;
             Engine.Step();
             Engine.Mouse.held = false;

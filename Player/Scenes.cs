@@ -155,6 +155,7 @@ namespace Player
             Building("ShangDianhouse", typeof(ShangDianHouse), 4, -5);
             Off(roots[roots.Count - 1], "StorePerson", typeof(StorePersonS));
             Building("Unclockhouse", typeof(UnclockHouse), -4, -5);
+            LeadSigns();
 
             GameObject move = Root("HouseMoveUI", typeof(HouseMoveUI));
             move.transform.position = Vector3.up * 100;
@@ -324,6 +325,7 @@ namespace Player
             Off(ui, "UnclockLandPanel", typeof(UnclockLandPanelS));
             Child(ui, "UnclockLandPanel/ClickPanel", typeof(ClickPanelS));
             Off(ui, "LeadPanel", typeof(LeadPanelS));
+            LeadPanelParts(ui);
             GameObject carnival = Child(ui, "CarnivalPanel", typeof(CarnivalPanelS));
             carnival.transform.localPosition = Vector3.up * 10000;
             Label(carnival, "MovePanel/HaveScore", "0");
@@ -345,6 +347,52 @@ namespace Player
             Off(operate, "GetPanel", typeof(GetPanelS));
             Off(ui, "SettingPanel", typeof(SettingPanelS));
             Off(ui, "SettingPanel/ZztdPanel", typeof(ZztdPanelS));
+            BarsAtBottom(ui);
+        }
+
+        /// <summary>
+        /// The tutorial overlay's parts, switched off until a chapter shows them: the pointer
+        /// (TarImage, with its "D" mark), the letter (LetterP; the closed Letter takes the tap,
+        /// the open one pops in), the hint line (HintBG/H1Text), the talk (PeopleSay with its
+        /// portrait and TalkBG/TalkText), the sickle demo, the tap area ClickIsOk (chapters 4, 9)
+        /// and the card drag demo (DragAnim/CardImage/d0). Chapter 8 reads the first carnival
+        /// card's need label as it starts, before any carnival has been made: the label's number
+        /// as the scene holds it.
+        /// </summary>
+        static void LeadPanelParts(GameObject ui)
+        {
+            GameObject lead = Child(ui, "LeadPanel", typeof(UnityEngine.UI.Image));
+            Child(Off(lead, "TarImage", typeof(UnityEngine.UI.Image)), "D", typeof(UnityEngine.UI.Image));
+            GameObject letter = Off(lead, "LetterP");
+            Child(letter, "Letter", typeof(UnityEngine.UI.Image), typeof(LetterS));
+            Off(letter, "OpenLetter", typeof(UnityEngine.UI.Image));
+            Child(Off(lead, "HintBG", typeof(UnityEngine.UI.Image)), "H1Text", typeof(UnityEngine.UI.Text));
+            GameObject say = Off(lead, "PeopleSay");
+            Child(say, "PeopleImage", typeof(UnityEngine.UI.Image));
+            Child(Child(say, "TalkBG", typeof(UnityEngine.UI.Image)), "TalkText", typeof(UnityEngine.UI.Text));
+            Off(lead, "Sickle", typeof(UnityEngine.UI.Image));
+            Off(lead, "ClickIsOk", typeof(UnityEngine.UI.Image), typeof(LetterS));
+            Child(Child(Off(lead, "DragAnim"), "CardImage", typeof(UnityEngine.UI.Image)), "d0", typeof(UnityEngine.UI.Image));
+            Label(ui, "CarnivalPanel/MovePanel/CarnivalBB/ViewPort/Content/CarnItem0/TargetImage/NeedNum1", "8");
+        }
+
+        /// <summary>
+        /// The card pack's bar and the harvest tool's slot lie along the bottom of the screen, in
+        /// its middle (the canvas has no layout here: they would sit on the corner, over whatever
+        /// the world holds there, and a press on a card or the tool reaches that too).
+        /// </summary>
+        static void BarsAtBottom(GameObject ui)
+        {
+            ui.transform.Find("RepertoryPanel").localPosition = new Vector3(Screen.width / 2, 100, 0);
+            ui.transform.Find("OperatePanel/HarvestToolBG").localPosition = new Vector3(Screen.width / 2, 300, 0);
+        }
+
+        /// <summary>The chapter markers over the spirit house, the warehouse, the order tree and the shop (chapters 8, 5, 7, 6).</summary>
+        static void LeadSigns()
+        {
+            foreach (GameObject house in roots)
+                if (Array.IndexOf(new[] { "JingLinghouse", "Storehouse", "DingDanhouse", "Unclockhouse" }, house.name) >= 0)
+                    At(Child(house, "LeadSign", typeof(SpriteRenderer)), house.transform.position.x, house.transform.position.y + 1.74f);
         }
 
         static GameObject houseShop;

@@ -226,6 +226,11 @@ public class CardItem : MonoBehaviour, IPointerClickHandler, IBeginDragHandler, 
         string json = JsonUtility.ToJson(new Serialization<int, TreeItemInfo>(GameController.instance.treeItemDic));
         System.IO.File.WriteAllText(DontDisScript.path + "/TreeItemDic" + DontDisScript.dicType, json);
         JJByDrag();
+        // 第一棵果树种下，果树小精灵出来（引导第二章）
+        if (GameController.instance.onlyNumId.chapterNumF == 0)
+        {
+            UIController.instance.StartLead(2);
+        }
     }
 
     /// <summary>
@@ -251,6 +256,11 @@ public class CardItem : MonoBehaviour, IPointerClickHandler, IBeginDragHandler, 
         string json = JsonUtility.ToJson(new Serialization<int, LivestockHouseInfo>(GameController.instance.livestockHouseDic));
         System.IO.File.WriteAllText(DontDisScript.path + "/LivestockHouseDic" + DontDisScript.dicType, json);
         JJByDrag();
+        // 第一个畜牧栏建好，动物小精灵出来（引导第三章）
+        if (GameController.instance.onlyNumId.chapterNumL == 0)
+        {
+            UIController.instance.StartLead(3);
+        }
     }
 
     /// <summary>
