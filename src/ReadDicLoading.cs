@@ -81,6 +81,11 @@ public class ReadDicLoading : MonoBehaviour
         {
             yield return null;
         }
+        //狂欢节进行中（例如从主人房回来）：继续倒计时
+        if (GameController.instance.needSaveTime.carnTime > 0 && !GameController.instance.onlyNumId.carnIsOver)
+        {
+            OperatePanelS.instance.CarnPanel.SetActive(true);
+        }
 
         //订单和任务
         OrderFormPanel.instance.ReadOrderFormDic();

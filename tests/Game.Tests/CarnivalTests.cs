@@ -158,4 +158,18 @@ public class CarnivalTests
         Farm.Run("wait 3", "click " + Panel + "NinePanel/GetDecoBB", "click " + Panel + "NinePanel/DecorationBB/CGrid0");
         Assert.True(Hinted("该物品已经售完!"));
     }
+
+    [Fact]
+    public void ARunningCarnivalGoesOnCountingDownAfterARestart()
+    {
+        string dir = PreparedCarnival(5, 0);
+        GameController.instance.needSaveTime.carnTime = 500;
+        GameController.instance.SaveNeedSaveTimeDic(GameController.instance.needSaveTime);
+        GameController.instance.onlyNumId.carnLevel = 2;
+        GameController.instance.SaveOnlyNumIdDic(GameController.instance.onlyNumId);
+        Farm.Start(dir);
+        Farm.Run("wait 30");
+        Assert.InRange(GameController.instance.needSaveTime.carnTime, 465, 495);
+        Assert.Equal(0.5f, GameController.instance.growSpeed);
+    }
 }
