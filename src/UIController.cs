@@ -883,16 +883,11 @@ public class UIController : MonoBehaviour {
     #endregion
 
     #region UpDownButtonOnClick
-    /// <summary>
-    /// canOnClick is cleared here and set back only at the end of IEFourButMove. If
-    /// ScaleChangeController is already animating, no move is started and canOnClick stays false,
-    /// so later clicks on this button are ignored.
-    /// </summary>
     public void UpDownButtonOnClick() {
         if (!canOnClick)
             return;
-        canOnClick = false;
         if (ScaleChangeController.instance.csCortinue == null) {
+            canOnClick = false;
             ScaleChangeController.instance.ButtonChangeScale(UpDownButton.transform);
             // Being within 5 units of the parent means the button row is at rest and showing, so
             // it is moved up out of view. Any other position means it is hidden, so it is brought

@@ -114,7 +114,11 @@ public class StartTests
     public void TheButtonRowCollapsesAndScreenshotModeHidesTheHudUntilItIsClosed()
     {
         Farm.Start();
-        Farm.Run("wait 30", "click UIController/UpDownButton", "wait 2");
+        // a tap on the row's button during the setting button's press animation does nothing, and leaves the button working
+        Farm.Run("wait 30", "click UIController/FourButtonsParent/FourButtons/SettingButton", "click UIController/UpDownButton", "wait 2",
+            "click UIController/SettingPanel/MovePanel/RerurnButton", "wait 2");
+        Assert.True(Vector3.Distance(UIController.instance.FourButtons.position, UIController.instance.FourButtonsParent.position) < 5);
+        Farm.Run("click UIController/UpDownButton", "wait 2");
         Assert.True(UIController.instance.FourButtons.position.y > UIController.instance.FourButtonsParent.position.y + 1000);
         Farm.Run("click UIController/UpDownButton", "wait 2");
         Assert.True(Vector3.Distance(UIController.instance.FourButtons.position, UIController.instance.FourButtonsParent.position) < 5);
