@@ -443,6 +443,7 @@ public class DescriptionImage : MonoBehaviour
             }
             //领取订单个数消息
             GameController.instance.achievementInfo.getRenWuNum++;
+            GameController.instance.achievementInfo.getDingDanOverNum++;
             GameController.instance.SaveAchievementInfoDic();
             // Clears the accepted flag so this slot no longer blocks accepting or refreshing.
             OrderFormPanel.onlineOOGridInfoDic[OrderFormPanel.instance.selectedOOGrid.ooGridNum].isOnGet = false;
@@ -464,9 +465,6 @@ public class DescriptionImage : MonoBehaviour
             RewardBG.instance.InitRewardInfo(2);
             TianTiController.instance.DdDownThree();
         }
-        //领取订单信息
-        GameController.instance.achievementInfo.getDingDanOverNum++;
-        GameController.instance.SaveAchievementInfoDic();
 
     }
     public static bool isOnPlay;

@@ -126,6 +126,7 @@ public class OrderTests
         Assert.Null(OrderFormPanel.instance.selectedOOGrid);
         Assert.NotSame(task, OrderFormPanel.onlineOOGridInfoDic[0]);
         Assert.False(OrderFormPanel.onlineOOGridInfoDic[0].isOnGet);
+        Assert.Equal(1, GameController.instance.achievementInfo.getDingDanOverNum);
     }
 
     [Fact]
@@ -182,6 +183,8 @@ public class OrderTests
         Assert.Same(second, OrderFormPanel.orderInfoDic[2]);
         Assert.Equal(coins + 20, UIController.instance.coinNum);
         Assert.Equal(0, StorehousePanel.instance.GetGoodNumById(Wheat));
+        // two marks and one submit: the achievements count one order done
+        Assert.Equal(1, GameController.instance.achievementInfo.getDingDanOverNum);
     }
 
     [Fact]
