@@ -355,9 +355,7 @@ namespace Player
         /// (TarImage, with its "D" mark), the letter (LetterP; the closed Letter takes the tap,
         /// the open one pops in), the hint line (HintBG/H1Text), the talk (PeopleSay with its
         /// portrait and TalkBG/TalkText), the sickle demo, the tap area ClickIsOk (chapters 4, 9)
-        /// and the card drag demo (DragAnim/CardImage/d0). Chapter 8 reads the first carnival
-        /// card's need label as it starts, before any carnival has been made: the label's number
-        /// as the scene holds it.
+        /// and the card drag demo (DragAnim/CardImage/d0).
         /// </summary>
         static void LeadPanelParts(GameObject ui)
         {
@@ -373,7 +371,6 @@ namespace Player
             Off(lead, "Sickle", typeof(UnityEngine.UI.Image));
             Off(lead, "ClickIsOk", typeof(UnityEngine.UI.Image), typeof(LetterS));
             Child(Child(Off(lead, "DragAnim"), "CardImage", typeof(UnityEngine.UI.Image)), "d0", typeof(UnityEngine.UI.Image));
-            Label(ui, "CarnivalPanel/MovePanel/CarnivalBB/ViewPort/Content/CarnItem0/TargetImage/NeedNum1", "8");
         }
 
         /// <summary>

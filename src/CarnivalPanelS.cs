@@ -917,7 +917,7 @@ public class CarnivalPanelS : MonoBehaviour {
 		easyNum=UnityEngine.Random.Range(1,4);
 		List<int> nineList=new List<int>(){0,1,2,3,4,5,6};
 		int indexNum;
-		if (GameController.instance.onlyNumId.chapterNumKHJ==0) {
+		if (UIController.instance.LeadPanel.gameObject.activeSelf) {
 			indexNum=0;
 			easyNum=1;
 		}else{
@@ -936,7 +936,7 @@ public class CarnivalPanelS : MonoBehaviour {
 		if (easyNum==1) {
 			nineList.Remove(indexNum);
 			//范围是0-11
-			if (GameController.instance.onlyNumId.chapterNumKHJ==0) {
+			if (UIController.instance.LeadPanel.gameObject.activeSelf) {
 				listCount=1;
 			}else{
 				listCount=tempList[UnityEngine.Random.Range(0,tempList.Count)];

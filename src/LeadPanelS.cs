@@ -2862,49 +2862,11 @@ public class LeadPanelS : MonoBehaviour
     }
 
     /// <summary>
-    /// Chapter 8, festival: make sure enough wheat is stored, open the festival, submit wheat, read
+    /// Chapter 8, festival: open the festival, make sure enough wheat is stored, submit wheat, read
     /// the rules.
     /// </summary>
     IEnumerator IEL8()
     {
-        string tarItemID = null;
-        bool haveXIaomaiItem = false;
-        // Checks grids in order and stops at the first empty one, so only wheat stored before a
-        // gap is found. An empty first grid means "no wheat".
-        foreach (var item in StorehousePanel.instance.grids)
-        {
-            if (item.haveItem)
-            {
-                // itemId 1 is the same id as SaveItem(1, …) below.
-                if(StorehousePanel.instance.goodsGridItem[item.name].itemId == 1)
-                {
-                    tarItemID = item.name;
-                    haveXIaomaiItem = true;
-                    break;
-                }
-            }
-            else
-            {
-                haveXIaomaiItem = false;
-                break;
-            }
-        }
-        // Tops stored wheat up to the first festival item's NeedNum1. For example, with a need of
-        // 10 and 4 stored, 6 are added; with none found, all 10 are added.
-        if (!haveXIaomaiItem)
-        {
-            StorehousePanel.instance.SaveItem(1, CarnivalPanelS.instance.carnItems[0].NeedNum1);
-        }
-        else
-        {
-            if (StorehousePanel.instance.goodsGridItem[tarItemID].goodNum < CarnivalPanelS.instance.carnItems[0].NeedNum1)
-            {
-                int tNum = CarnivalPanelS.instance.carnItems[0].NeedNum1 - StorehousePanel.instance.goodsGridItem[tarItemID].goodNum;
-                StorehousePanel.instance.SaveItem(1, tNum);
-            }
-        }
-        // One frame for the storehouse to take in the added items before the UI is driven.
-        yield return null;
 
 
         TarImage.gameObject.SetActive(true);
@@ -2994,6 +2956,44 @@ public class LeadPanelS : MonoBehaviour
         TarImage.color = new Color(1, 1, 1, 0);
         TarImage.raycastTarget = true;
         yield return new WaitForSeconds(1);
+        string tarItemID = null;
+        bool haveXIaomaiItem = false;
+        // Checks grids in order and stops at the first empty one, so only wheat stored before a
+        // gap is found. An empty first grid means "no wheat".
+        foreach (var item in StorehousePanel.instance.grids)
+        {
+            if (item.haveItem)
+            {
+                // itemId 1 is the same id as SaveItem(1, …) below.
+                if(StorehousePanel.instance.goodsGridItem[item.name].itemId == 1)
+                {
+                    tarItemID = item.name;
+                    haveXIaomaiItem = true;
+                    break;
+                }
+            }
+            else
+            {
+                haveXIaomaiItem = false;
+                break;
+            }
+        }
+        // Tops stored wheat up to the first festival item's NeedNum1. For example, with a need of
+        // 10 and 4 stored, 6 are added; with none found, all 10 are added.
+        if (!haveXIaomaiItem)
+        {
+            StorehousePanel.instance.SaveItem(1, CarnivalPanelS.instance.carnItems[0].NeedNum1);
+        }
+        else
+        {
+            if (StorehousePanel.instance.goodsGridItem[tarItemID].goodNum < CarnivalPanelS.instance.carnItems[0].NeedNum1)
+            {
+                int tNum = CarnivalPanelS.instance.carnItems[0].NeedNum1 - StorehousePanel.instance.goodsGridItem[tarItemID].goodNum;
+                StorehousePanel.instance.SaveItem(1, tNum);
+            }
+        }
+        // One frame for the storehouse to take in the added items before the UI is driven.
+        yield return null;
         TarImage.color = new Color(1, 1, 1, 1);
         TarImage.raycastTarget = false;
         TarImage.transform.position = CarnivalPanelS.instance.StartButton.transform.position;

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -50,6 +49,17 @@ public class LeadTests
         Farm.Start(dir);
         Farm.Run("wait 30");
         return dir;
+    }
+
+    /// <summary>Runs the commands with the local clock at 10 o'clock (TZ), as the carnival is made only after 5 o'clock.</summary>
+    static void AtTen(params string[] commands)
+    {
+        string tz = Environment.GetEnvironmentVariable("TZ");
+        int hours = 10 - DateTime.UtcNow.Hour;
+        Environment.SetEnvironmentVariable("TZ", "Etc/GMT" + (hours > 0 ? "-" : "+") + Math.Abs(hours));
+        TimeZoneInfo.ClearCachedData();
+        try { Play(commands); }
+        finally { Environment.SetEnvironmentVariable("TZ", tz); TimeZoneInfo.ClearCachedData(); }
     }
 
     /// <summary>Taps a ripe plot, which opens the sickle, and cuts it.</summary>
@@ -125,17 +135,19 @@ public class LeadTests
         Assert.Equal("MasterHouse", SceneManager.GetActiveScene().name);
         Assert.Contains("\"chapterNumZ\":1", Farm.Save(dir, "OnlyNumIdDic"));
 
-        // today's carnival tasks (wheat in the first card, 3 for 10 points), as a tap on the spirit house after 5 o'clock makes them
-        File.WriteAllText(Path.Combine(dir, "CarnDic.json"), "{\"keys\":[0,1,2,3,4,5,6],\"values\":[" + string.Join(",", Enumerable.Range(0, 7).Select(i =>
-            "{\"taskNum\":" + i + ",\"needId\":" + (i == 0 ? 1 : 24) + ",\"isHard\":false,\"nowNum\":0,\"Score1\":10,\"Score2\":15,\"Score3\":20,\"needNum1\":3,\"needNum2\":4,\"needNum3\":5}")) + "]}");
+        // back on the farm with the first land bought (four crop cards); a tap on the spirit house after 5 o'clock
+        // makes the tutorial's carnival: wheat in the first card, 32 for 10 points, and the chapter tops the wheat up to it
         Farm.Start(dir);
         Farm.Run("wait 30");
-        GameController.instance.onlyNumId.dayNum = DateTime.Now.Day;
-        Play("tap JingLinghouse", "wait 5", Next, "wait 0.5", "tap JingLinghouse", "wait 3", "click " + Carnival + "StartPanel/StartButton", "wait 3",
-            "click " + Carnival + "MovePanel/CarnivalBB/ViewPort/Content/CarnItem0", "wait 1");
+        GameController.instance.achievementInfo.getCropCardNum = 4;
+        Play("tap JingLinghouse", "wait 5", Next, "wait 0.5");
+        AtTen("tap JingLinghouse");
+        Play("wait 3");
+        Assert.Equal(1, CarnivalPanelS.instance.carnItems[0].taskId);
+        Assert.Equal(32, StorehousePanel.instance.GetGoodNumById(1));
+        Play("click " + Carnival + "StartPanel/StartButton", "wait 3", "click " + Carnival + "MovePanel/CarnivalBB/ViewPort/Content/CarnItem0", "wait 1");
         Assert.Equal("提交小麦，可以提升进度值和金币", Hint());
-        Play("click " + Carnival + "MovePanel/ReferGoodBG/GoodRefer/AddButton", "click " + Carnival + "MovePanel/ReferGoodBG/GoodRefer/AddButton",
-            "click " + Carnival + "MovePanel/ReferGoodBG/GoodRefer/AddButton", "click " + Carnival + "MovePanel/ReferGoodBG/GoodRefer/ReferGoodButton", "wait 4",
+        Play("drag " + Carnival + "MovePanel/ReferGoodBG/GoodRefer/ReferSlider 100 0", "click " + Carnival + "MovePanel/ReferGoodBG/GoodRefer/ReferGoodButton", "wait 4",
             Next, "wait 0.5", "click " + Carnival + "MovePanel/ReferGoodBG", "wait 0.5", "click " + Carnival + "MovePanel/InfoButton", "wait 1.5",
             Next, "wait 0.5", "click " + Carnival + "MovePanel/InfoBG", "wait 0.5", "click " + Carnival + "MovePanel/ReturnButton", "wait 1.5",
             Next, "wait 3", Next, "wait 1");
