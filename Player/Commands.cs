@@ -6,7 +6,9 @@
 //   drag PATH X Y      press on the object and hold (a long press, as moving things needs), move to
 //                      world point (X, Y) over a few frames, rest there a few frames, release
 //   show PATH          active, world position, Text, sprite, Slider value, child names
-//   quit
+//   pause SECONDS      the application to the background (OnApplicationPause(true)) for that many
+//                      seconds of real time, then back (OnApplicationPause(false))
+//   quit               OnApplicationQuit to the live scripts; the Player then ends
 // PATH is object names joined by '/' from a root object; `show` alone lists the root objects.
 using System;
 using System.Collections.Generic;
@@ -69,8 +71,17 @@ namespace Player
                     if (w[0] == "click") return Click(go, path);
                     if (w[0] == "tap") return Tap(go, path);
                     return Drag(go, path, new Vector3(Number(w[w.Length - 2]), Number(w[w.Length - 1]), 0));
+                case "pause":
+                    if (w.Length < 2) return "usage: pause SECONDS";
+                    Engine.SendToAll("OnApplicationPause", true);
+                    System.Threading.Thread.Sleep(TimeSpan.FromSeconds(Number(w[1])));
+                    Engine.SendToAll("OnApplicationPause", false);
+                    return "paused " + w[1] + " s (real time)";
+                case "quit":
+                    Engine.SendToAll("OnApplicationQuit");
+                    return "quit";
                 default:
-                    return "unknown command: " + w[0] + " (wait, click, tap, drag, show, quit)";
+                    return "unknown command: " + w[0] + " (wait, click, tap, drag, show, pause, quit)";
             }
         }
 

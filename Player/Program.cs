@@ -9,12 +9,12 @@ namespace Player
         public static int Main(string[] args)
         {
             Session session = new Session(Environment.GetEnvironmentVariable("FARM_DATA_DIR"));
-            Console.WriteLine("started: scene " + session.SceneName + " (type wait/click/tap/drag/show/quit)");
+            Console.WriteLine("started: scene " + session.SceneName + " (type wait/click/tap/drag/show/pause/quit)");
             string line;
             while ((line = Console.ReadLine()) != null)
             {
-                if (line.Trim() == "quit") break;
                 if (line.Trim().Length > 0) Console.WriteLine(session.Run(line));
+                if (line.Trim() == "quit") break;
             }
             return 0;
         }

@@ -1,7 +1,7 @@
 // The stand-in's driver, in place of the Unity player loop: the scene's root objects, the frame loop
 // that a caller steps (input and OnMouse* messages, Start, Update, coroutines and invokes,
 // LateUpdate, OnBecameVisible, then Destroy and scene switches at the end of the frame), game
-// time, the mouse that the Player or a test moves, and the builders that make each scene.
+// time, the application's pause and quit messages, the mouse that the Player or a test moves, and the builders that make each scene.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -157,6 +157,13 @@ namespace StandIn
                 if (b is MonoBehaviour m && Lifecycle.Live(m) && Lifecycle.Started(m)) Lifecycle.Send(m, "LateUpdate");
             Render();
             EndOfFrame();
+        }
+
+        /// <summary>An application message (OnApplicationPause, OnApplicationQuit) to every live script, as Unity sends it.</summary>
+        public static void SendToAll(string name, params object[] args)
+        {
+            foreach (Behaviour b in behaviours.ToList())
+                if (b is MonoBehaviour m && Lifecycle.Live(m)) Lifecycle.Send(m, name, args);
         }
 
         static void ReadMouse()

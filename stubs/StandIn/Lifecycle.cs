@@ -1,7 +1,8 @@
 // The stand-in's MonoBehaviour lifecycle, in Unity's order: Awake when the object is first active,
 // OnEnable/OnDisable as the component or its object is switched, Start before the first Update,
-// OnDestroy. Messages are found by name on the script, as Unity finds them; an exception in one is
-// reported and the frame goes on. A component added where none was (GetComponent on a blank object)
+// OnDestroy. Messages are found by name and parameter count on the script, as Unity finds them (the
+// application's pause and quit go to every live script); an exception in one is reported and the
+// frame goes on. A component added where none was (GetComponent on a blank object)
 // gets what the inspector would have given its serialized fields: empty arrays and lists, empty
 // strings, new serializable records; a script that takes mouse messages gets a collider, and one
 // that waits to be seen gets a renderer, as its prefab would hold.
@@ -24,24 +25,24 @@ namespace StandIn
         static readonly ConditionalWeakTable<MonoBehaviour, object> started = new ConditionalWeakTable<MonoBehaviour, object>();
         static readonly string[] mouseMessages = { "OnMouseDown", "OnMouseUp", "OnMouseDrag", "OnMouseEnter", "OnMouseExit", "OnMouseUpAsButton" };
 
-        internal static MethodInfo Message(Type type, string name)
+        internal static MethodInfo Message(Type type, string name, int parameters = 0)
         {
             Dictionary<string, MethodInfo> byName;
             if (!messages.TryGetValue(type, out byName)) messages[type] = byName = new Dictionary<string, MethodInfo>();
             MethodInfo m;
-            if (byName.TryGetValue(name, out m)) return m;
+            if (byName.TryGetValue(name + parameters, out m)) return m;
             for (Type t = type; m == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-                m = t.GetMethods(Declared).FirstOrDefault(x => x.Name == name && x.GetParameters().Length == 0);
-            return byName[name] = m;
+                m = t.GetMethods(Declared).FirstOrDefault(x => x.Name == name && x.GetParameters().Length == parameters);
+            return byName[name + parameters] = m;
         }
 
-        internal static void Send(Behaviour b, string name)
+        internal static void Send(Behaviour b, string name, params object[] args)
         {
-            MethodInfo m = Message(b.GetType(), name);
+            MethodInfo m = Message(b.GetType(), name, args.Length);
             if (m == null) return;
             try
             {
-                object result = m.Invoke(b, null);
+                object result = m.Invoke(b, args);
                 if (result is IEnumerator routine && b is MonoBehaviour mb) mb.StartCoroutine(routine);
             }
             catch (TargetInvocationException e)

@@ -109,11 +109,13 @@ public class HouseTests
         GoIn();
         Assert.Equal(6000, MasterHouseController.insrance.onlyNumId.coinNum);
         Buy(Bed);
-        Run("wait 30", "click " + UI + "/ScreenButtons/ReturnButton");
+        Run("wait 30", "pause 2");
+        Assert.Equal(2, MasterHouseController.insrance.pauseSecondTime);
+        Run("click " + UI + "/ScreenButtons/ReturnButton");
         Farm.Run("wait 10");
         Assert.Equal("GameGoOn", SceneManager.GetActiveScene().name);
         Assert.Equal(2000, GameController.instance.onlyNumId.coinNum);
-        Assert.InRange(DontDisScript.differTime, 35, 45);
+        Assert.InRange(DontDisScript.differTime, 37, 47);
     }
 
     [Fact]
