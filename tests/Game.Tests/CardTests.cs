@@ -95,9 +95,10 @@ public class CardTests
     }
 
     [Fact]
-    public void ATreeCardPlantsATreeThatGrows()
+    public void ATreeCardPlantsATreeThatGrowsAndKeepsItsGrowthPastAQuit()
     {
-        Session session = Farm(TestData.NewDir());
+        string dir = TestData.NewDir();
+        Session session = Farm(dir);
         Give(213, 1);
         session.Run("drag " + Pack + "CropCardsDown/Grid0/可可树 3 -3");
         TreeItem tree = GameController.instance.treeLands[0];
@@ -105,6 +106,10 @@ public class CardTests
         Assert.Equal(2700, GameController.instance.treeItemDic[tree.treeItemId].time);
         session.Run("wait 10");
         Assert.InRange(tree.timeNum, 2680, 2695);
+        session.Run("wait 90");
+        session.Run("quit");
+        Farm(dir);
+        Assert.InRange(GameController.instance.treeLands[0].timeNum, 2555, 2580);
     }
 
     [Fact]

@@ -96,9 +96,10 @@ public class OrderTests
     }
 
     [Fact]
-    public void AnAcceptedTaskCountsTheHarvestAndIsSubmittedForItsReward()
+    public void AnAcceptedTaskCountsTheHarvestAndIsSubmittedForItsRewardAfterAQuit()
     {
-        Session s = Loaded();
+        string dir = SavedGame(DateTime.Now.Day, false);
+        Session s = Loaded(dir);
         Open(s);
         s.Run("click " + Panel + "OOGrid0");
         s.Run("click " + Buttons + "AcceptButton");
@@ -112,6 +113,8 @@ public class OrderTests
         s.Run("drag UIController/OperatePanel/HarvestToolBG/Tool " + plot.x + " " + plot.y);
         s.Run("wait 2");
         Assert.Equal(1, OrderFormPanel.instance.sixTypeNum.getCropNum);
+        s.Run("quit");
+        s = Loaded(dir);
 
         int coins = UIController.instance.coinNum;
         OnlineOOGridInfo task = OrderFormPanel.onlineOOGridInfoDic[0];

@@ -113,7 +113,7 @@ public class SpiritTests
     }
 
     [Fact]
-    public void AChestOpensForAWatchedAdWithCrownsAndIsLostToASkippedOne()
+    public void AChestOpensForAWatchedAdWithCrownsAndIsLostToASkippedOneAndTheCountOutlastsAQuit()
     {
         string dir = Farm.Start();
         Farm.Run("wait 125");
@@ -133,5 +133,9 @@ public class SpiritTests
         Assert.Equal(1, GameController.instance.achievementInfo.getBoxNum);
         Assert.Equal(0, DynamicCController.instance.boxNum);
         Assert.False(GetRewardPanelS.instance.AdsPanel.gameObject.activeSelf);
+        Farm.Run("quit");
+        Farm.Start(dir);
+        Farm.Run("wait 30");
+        Assert.Equal(1, GameController.instance.achievementInfo.getBoxNum);
     }
 }

@@ -83,7 +83,7 @@ public class StartTests
     }
 
     [Fact]
-    public void TimeAwayIsTakenOnceOffTheGrowingCrops()
+    public void TimeAwayAndAPauseAreTakenOnceOffTheGrowingCrops()
     {
         string dir = TestData.NewDir();
         File.WriteAllText(Path.Combine(dir, "CropItemDic.json"),
@@ -96,6 +96,10 @@ public class StartTests
         Assert.InRange(afterStart, 170, 195);
         Farm.Run("wait 10");
         Assert.InRange(afterStart - GameController.instance.cropLands[0].timeNum, 9, 11);
+        // two seconds in the background are taken off once as well
+        afterStart = GameController.instance.cropLands[0].timeNum;
+        Farm.Run("pause 2", "wait 2");
+        Assert.InRange(afterStart - GameController.instance.cropLands[0].timeNum, 4, 6);
     }
 
     [Fact]
