@@ -120,7 +120,8 @@ public class CameraMoveAndSize : MonoBehaviour
 
     private void Update()
     {
-        bool blocked = dragOnLand || CardItem.isOnDragCard || UIController.isDragOnUI || OperatePanelS.instance.isOperateUp;
+        //按住建筑或耕地时（LandMove.canMove，长按之前手指移动就清除）相机也不动
+        bool blocked = dragOnLand || LandMove.canMove || CardItem.isOnDragCard || UIController.isDragOnUI || OperatePanelS.instance.isOperateUp;
         if (cameraDrag.Update(mainCamera, blocked, 4f, maxCameraSize))
         {
             dragOnLand = false;

@@ -71,13 +71,17 @@ public class StartTests
     }
 
     [Fact]
-    public void DraggingTheGroundPansTheCameraButNotDuringTheFirstChapter()
+    public void DraggingTheGroundPansTheCameraButNotDuringTheFirstChapterNorWhileABuildingIsCarried()
     {
         string dir = Farm.Start();
         Farm.Run("wait 30", "drag GameController 3 0");
         Assert.Equal(0, GameController.mainCamera.transform.position.x);
         Farm.Start(dir);
-        Farm.Run("wait 30", "drag GameController 3 0");
+        // a long press lifts a building, and the camera stays still while it is carried (J10)
+        Farm.Run("wait 30", "drag Storehouse 7 4", "wait 1");
+        Assert.Equal(0, GameController.mainCamera.transform.position.x);
+        Assert.True(Vector2.Distance(new Vector2(7, 4), GameController.instance.onlyNumId.ckPos) < 0.01f);
+        Farm.Run("drag GameController 3 0");
         Assert.InRange(GameController.mainCamera.transform.position.x, -3.1f, -2.5f);
         Assert.True(CameraMoveAndSize.cameraHasMoved);
     }
