@@ -1,5 +1,6 @@
 using System.Collections;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -59,6 +60,7 @@ public class ReadDicLoading : MonoBehaviour
 
         //农场里的耕地、果树、畜牧棚、装饰
         yield return StartCoroutine(GameController.instance.IECreateFarm());
+        ShowLeadSigns(GameController.instance.onlyNumId);
 
         //背包里的卡片
         RepertoryPanel.instance.ReadRepertoryDic();
@@ -85,6 +87,19 @@ public class ReadDicLoading : MonoBehaviour
         if (GameController.instance.needSaveTime.carnTime > 0 && !GameController.instance.onlyNumId.carnIsOver)
         {
             OperatePanelS.instance.CarnPanel.SetActive(true);
+            //半价商店的九个格子照CreateNineDeco填回，买过的仍是售完
+            foreach (NineIdInfo item in GameController.instance.allGoodIDsInfo.nineIDsList)
+            {
+                MGridItemInfo info = MasterHouseUIController.mGriditemDic[item.ids];
+                CGrid cGrid = CarnivalPanelS.instance.cGrids[item.indexId];
+                cGrid.myId = info.itemId;
+                cGrid.indexId = item.indexId;
+                cGrid.canBuy = item.canBuy;
+                cGrid.TarImage.sprite = Resources.Load<Sprite>(info.imagePath);
+                cGrid.HalfNeedNum = info.price / 2;
+                cGrid.AllNeed.text = info.price.ToString();
+                cGrid.BuyOver.SetActive(!item.canBuy);
+            }
         }
 
         //订单和任务
@@ -111,12 +126,45 @@ public class ReadDicLoading : MonoBehaviour
         //离开了一会儿：精灵们收获的东西
         if (DontDisScript.differTime >= 60 && GameController.instance.onlyNumId.chapterNum > 0)
         {
+            //牲畜和蜂房的数量（离开面板按它们给畜产品）
+            JingLingHouse.instance.chickNum = GameController.instance.livestockDic.Values.Count(x => x.liveType == LivestockType.chicken);
+            JingLingHouse.instance.cowNum = GameController.instance.livestockDic.Values.Count(x => x.liveType == LivestockType.cow);
+            JingLingHouse.instance.pigNum = GameController.instance.livestockDic.Values.Count(x => x.liveType == LivestockType.pig);
+            JingLingHouse.instance.sheepNum = GameController.instance.livestockDic.Values.Count(x => x.liveType == LivestockType.sheep);
+            JingLingHouse.instance.alpacaNum = GameController.instance.livestockDic.Values.Count(x => x.liveType == LivestockType.alpaca);
+            JingLingHouse.instance.beeHouseNum = GameController.instance.livestockHouseDic.Values.Count(x => x.livestockHouseType == LivestockHouseType.beeHouse);
             SpiritPanelScript.instance.LoseFPanel.SetActive(true);
             LoseFPanelS.instance.FreshenInfo(DontDisScript.differTime);
         }
 
         GameController.canClickAchButton = true;
         allDicReadOver = true;
+    }
+
+    /// <summary>
+    /// 新手引导的标记：已开始的章节（仓库、商店、订单、经灵屋）去掉房子上的标记；
+    /// 这三章都做过、还没进过主人房时，主人房上放回标记（同LeadPanelS.LeadShow）
+    /// </summary>
+    void ShowLeadSigns(OnlyNumId ids)
+    {
+        RemoveLeadSign(StoreHouse.instance.transform, ids.chapterNumCK);
+        RemoveLeadSign(UnclockHouse.instance.transform, ids.chapterNumSYS);
+        RemoveLeadSign(DingDanHouse.instance.transform, ids.chapterNumDD);
+        RemoveLeadSign(JingLingHouse.instance.transform, ids.chapterNumKHJ);
+        if (ids.chapterNumCK == 1 && ids.chapterNumSYS == 1 && ids.chapterNumDD == 1 && ids.chapterNumZ == 0)
+        {
+            GameObject lS = Instantiate(Resources.Load<GameObject>("Prefabs/ToolPrefabs/LeadSign"));
+            lS.transform.position = ZhuRenHouse.instance.transform.position + Vector3.up * 1.74f;
+            lS.transform.SetParent(ZhuRenHouse.instance.transform);
+        }
+    }
+
+    void RemoveLeadSign(Transform house, int chapterNum)
+    {
+        if (chapterNum != 0)
+        {
+            Destroy(house.Find("LeadSign").gameObject);
+        }
     }
 
     /// <summary>

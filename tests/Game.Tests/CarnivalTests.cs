@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -140,7 +141,7 @@ public class CarnivalTests
     }
 
     [Fact]
-    public void DuringTheCarnivalTheHouseSellsNineDecorationsAtHalfPrice()
+    public void DuringTheCarnivalTheHouseSellsNineDecorationsAtHalfPriceAlsoAfterAQuit()
     {
         string dir = PreparedCarnival(0, 10);
         Farm.Run("click " + Panel + "MovePanel/CarbutBG/StartCarnButton", "tap " + Panel + "StartOkPanel", "wait 2", "tap JingLinghouse", "wait 2");
@@ -157,6 +158,17 @@ public class CarnivalTests
         Assert.Contains("\"canBuy\":false", Farm.Save(dir, "AllGoodIDsDic"));
         Farm.Run("wait 3", "click " + Panel + "NinePanel/GetDecoBB", "click " + Panel + "NinePanel/DecorationBB/CGrid0");
         Assert.True(Hinted("该物品已经售完!"));
+
+        // closed and started again: the countdown goes on, the same nine are for sale, the bought one still sold
+        int[] ids = CarnivalPanelS.instance.cGrids.Select(g => g.myId).ToArray();
+        Farm.Run("quit");
+        Farm.Start(dir);
+        Farm.Run("wait 30", "tap JingLinghouse", "wait 2", "click " + Panel + "NinePanel/DecorationBB/CGrid0");
+        Assert.InRange(GameController.instance.needSaveTime.carnTime, 1700, 1790);
+        Assert.Equal(ids, CarnivalPanelS.instance.cGrids.Select(g => g.myId));
+        Assert.True(Hinted("该物品已经售完!"));
+        Farm.Run("click " + Panel + "NinePanel/DecorationBB/CGrid1");
+        Assert.Same(CarnivalPanelS.instance.cGrids[1], CarnivalPanelS.instance.NowClickCGrid);
     }
 
     [Fact]

@@ -112,6 +112,14 @@ public class LeadTests
         Play("click " + Orders + "OGrid" + slot, "wait 1.5", Next, "wait 0.5", "click " + Orders + "DescriptionImage/ThreeButtons/ReferButton", "wait 0.5",
             "click " + Orders + "ReturnButton", "wait 2", "click UIController/CoinLeafBG/SignButton", "wait 1.5", Next, "wait 0.5", Next, "wait 0.5", Next, "wait 1");
         Ended(dir, "chapterNumDD");
+        OnlyTheOwnersHouseMarked();
+        Farm.Start(dir);
+        Farm.Run("wait 30");
+        OnlyTheOwnersHouseMarked();
+    }
+
+    static void OnlyTheOwnersHouseMarked()
+    {
         Assert.Contains("LeadSign(Clone)", Farm.Run("show ZhuRenhouse"));
         foreach (string house in new[] { "Storehouse", "Unclockhouse", "DingDanhouse" })
             Assert.Equal("no object " + house + "/LeadSign", Farm.Run("show " + house + "/LeadSign"));

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using StandIn;
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -9,6 +10,7 @@ using Xunit;
 public class SpiritTests
 {
     const string Away = "UIController/SpiritPanel/MovePanel/LoseFPanel/";
+    const string Pack = "UIController/RepertoryPanel/DownRepertoryBG/";
 
     /// <summary>A farm saved once with the start counters changed, then started again and loaded.</summary>
     static string Saved(Action<OnlyNumId> change, bool fullStore = false, bool away = false)
@@ -83,9 +85,18 @@ public class SpiritTests
     [Fact]
     public void AnAdDoublesTheGoodsGatheredAwayAndASkippedAdGivesNothing()
     {
-        Saved(o => o.chapterNum = 1, away: true);
+        // a pen of three chickens, bought as cards and laid on the farm (its tutorial chapter, which moves the camera, behind)
+        Saved(o =>
+        {
+            o.chapterNum = o.chapterNumL = 1;
+            RepertoryPanel.instance.SaveItem(313, 1);
+            RepertoryPanel.instance.SaveItem(301, 3);
+            Farm.Run("click " + Pack + "ThreeButtons/LivestockButton", "drag " + Pack + "LivestockCardsDown/Grid0/鸡栏 4 -2");
+            Farm.Run(Enumerable.Repeat("drag " + Pack + "LivestockCardsDown/Grid0/鸡 4 -2", 3).ToArray());
+        }, away: true);
         Assert.Equal(Vector3.zero, SpiritPanelScript.instance.transform.localPosition);
-        int wheat = LoseFPanelS.instance.lFItems[0].ChildNum;
+        int wheat = LoseFPanelS.instance.lFItems[0].ChildNum, eggs = JingLingHouse.instance.allchickNum;
+        Assert.InRange(eggs, 3, 5);
 
         Advertisement.NextResult = ShowResult.Skipped;
         Farm.Run("click " + Away + "AdsReButton");
@@ -96,6 +107,7 @@ public class SpiritTests
         Advertisement.NextResult = ShowResult.Finished;
         Farm.Run("click " + Away + "AdsReButton", "wait 5");
         Assert.Equal(2 * wheat, StorehousePanel.instance.GetGoodNumById(1));
+        Assert.Equal(2 * eggs, StorehousePanel.instance.GetGoodNumById(18));
         Assert.False(LoseFPanelS.instance.gameObject.activeSelf);
     }
 
