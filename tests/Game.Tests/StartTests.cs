@@ -71,19 +71,23 @@ public class StartTests
     }
 
     [Fact]
-    public void DraggingTheGroundPansTheCameraButNotDuringTheFirstChapter()
+    public void DraggingTheGroundPansTheCameraButNotDuringTheFirstChapterNorWhileABuildingIsCarried()
     {
         string dir = Farm.Start();
         Farm.Run("wait 30", "drag GameController 3 0");
         Assert.Equal(0, GameController.mainCamera.transform.position.x);
         Farm.Start(dir);
-        Farm.Run("wait 30", "drag GameController 3 0");
+        // a long press lifts a building, and the camera stays still while it is carried (J10)
+        Farm.Run("wait 30", "drag Storehouse 7 4", "wait 1");
+        Assert.Equal(0, GameController.mainCamera.transform.position.x);
+        Assert.True(Vector2.Distance(new Vector2(7, 4), GameController.instance.onlyNumId.ckPos) < 0.01f);
+        Farm.Run("drag GameController 3 0");
         Assert.InRange(GameController.mainCamera.transform.position.x, -3.1f, -2.5f);
         Assert.True(CameraMoveAndSize.cameraHasMoved);
     }
 
     [Fact]
-    public void TimeAwayIsTakenOnceOffTheGrowingCrops()
+    public void TimeAwayAndAPauseAreTakenOnceOffTheGrowingCrops()
     {
         string dir = TestData.NewDir();
         File.WriteAllText(Path.Combine(dir, "CropItemDic.json"),
@@ -96,6 +100,10 @@ public class StartTests
         Assert.InRange(afterStart, 170, 195);
         Farm.Run("wait 10");
         Assert.InRange(afterStart - GameController.instance.cropLands[0].timeNum, 9, 11);
+        // two seconds in the background are taken off once as well
+        afterStart = GameController.instance.cropLands[0].timeNum;
+        Farm.Run("pause 2", "wait 2");
+        Assert.InRange(afterStart - GameController.instance.cropLands[0].timeNum, 4, 6);
     }
 
     [Fact]
