@@ -464,6 +464,9 @@ namespace Player
                     cells[a][b] = cell.GetComponent<AU>();
                 }
             }
+            // the cells lie behind the rugs (z 0.62-1 by RugItem's formula; furniture lies in front of
+            // both), so a press on a rug reaches the rug; FADOItem moves them by their local z
+            units.transform.position = Vector3.forward * 2;
             AllUnitsScript allUnits = units.GetComponent<AllUnitsScript>();
             allUnits.aus0 = cells[0]; allUnits.aus1 = cells[1]; allUnits.aus2 = cells[2]; allUnits.aus3 = cells[3];
             allUnits.aus4 = cells[4]; allUnits.aus5 = cells[5]; allUnits.aus6 = cells[6]; allUnits.aus7 = cells[7];

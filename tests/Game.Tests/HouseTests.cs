@@ -208,6 +208,9 @@ public class HouseTests
         Place(BedCard, -4.5f, -4.5f);
         Run("click " + UI + "/AllSV/DButton");
         Place(UI + "/AllSV/DecorationSV/Viewport/DContent/MGrid0/地毯1a", 0.5f, 0.5f);
+        // a long press on the rug lifts it (the room's cells lie behind it)
+        Run("drag MasterHouseController/FADOParent/dt1a(Clone) 3.5 2.5");
+        Assert.Equal(13, Assert.Single(Dic<FADOItemInfo>(dir, "RugItemDic").Values).aUab.b);
         FADOItem bed = MasterHouseController.insrance.fadoList[0];
         Run("drag " + PlacedBed + " -1.5 -1.5");
         Assert.True(MasterHouseController.isOnEdit);
