@@ -318,10 +318,7 @@ namespace Player
             SpiritGallery(spirit.GetComponent<SpiritPanelScript>());
             LoseFRows(Child(spirit, "MovePanel/LoseFPanel").GetComponent<LoseFPanelS>());
 
-            GameObject unclock = Off(ui, "UnclockPanel", typeof(UnclockPanel));
-            // the plant board's first slots: land 101 and wheat 201 start unlocked (UnclockGrid.InitGridInfo); wheat keeps its scene price label
-            Child(unclock, "MovePanel/UnclockBG/PlantUnclockBB/Viewport/Content/PGrid0", typeof(UnclockGrid));
-            Label(Child(unclock, "MovePanel/UnclockBG/PlantUnclockBB/Viewport/Content/PGrid1", typeof(UnclockGrid)), "Price", "1");
+            ShopBoard(Off(ui, "UnclockPanel", typeof(UnclockPanel)));
             Off(ui, "UnclockLandPanel", typeof(UnclockLandPanelS));
             Child(ui, "UnclockLandPanel/ClickPanel", typeof(ClickPanelS));
             Off(ui, "LeadPanel", typeof(LeadPanelS));
@@ -348,6 +345,58 @@ namespace Player
             Off(ui, "SettingPanel", typeof(SettingPanelS));
             Off(ui, "SettingPanel/ZztdPanel", typeof(ZztdPanelS));
             BarsAtBottom(ui);
+        }
+
+        /// <summary>
+        /// The shop's three boards with every slot that UnclockGrid.InitGridInfo names: PGrid0-16
+        /// (land, crops, trees), AGrid0-15 (pens, animals, feed), FGrid0-8 (time card,
+        /// decorations). Each has its mask, crown mark "A" and price label; the crops', animals'
+        /// and feeds' labels hold their unit price (InitGridInfo leaves them, a purchase reads them
+        /// back). Land and wheat start unlocked (no mark, mask empty), the others show the mark,
+        /// not the price. The panel's lists as InitShowUnclock indexes them: crops in unlock order
+        /// (land and wheat first), trees, pens (their row's animal and feed come after: chickens'
+        /// always shown, the next pens' pairs in livesFeedUG). The buy and unlock dialogs and their
+        /// show images start off.
+        /// </summary>
+        static void ShopBoard(GameObject unclock)
+        {
+            GameObject board = Child(unclock, "MovePanel/UnclockBG");
+            int[] plantPrices = { 0, 1, 8, 2, 2, 10, 3, 3, 15, 4, 5, 20, 7, 8, 25, 8, 8 };
+            int[] animalPrices = { 0, 10, 4, 0, 100, 6, 0, 250, 7, 0, 400, 8, 0, 500, 9, 0 };
+            UnclockGrid[] p = ShopSlots(board, "PlantUnclockBB", "PGrid", plantPrices);
+            UnclockGrid[] a = ShopSlots(board, "AnimalUnclockBB", "AGrid", animalPrices);
+            ShopSlots(board, "FunctionUnclockBB", "FGrid", new int[9]);
+            foreach (UnclockGrid open in new[] { p[0], p[1] })
+            {
+                open.transform.Find("UnclockMask").GetComponent<UnityEngine.UI.Image>().fillAmount = 0;
+                open.transform.Find("Price").gameObject.SetActive(true);
+                open.transform.Find("A").gameObject.SetActive(false);
+            }
+            UnclockPanel panel = unclock.GetComponent<UnclockPanel>();
+            panel.cropUG = new[] { p[0], p[1], p[3], p[4], p[6], p[7], p[9], p[10], p[12], p[13], p[15], p[16] };
+            panel.fruitUG = new[] { p[2], p[5], p[8], p[11], p[14] };
+            panel.livestockUG = new[] { a[0], a[3], a[6], a[9], a[12], a[15] };
+            panel.livesFeedUG = new[] { a[4], a[5], a[7], a[8], a[10], a[11], a[13], a[14] };
+            Off(unclock, "MovePanel/GetCardsBG");
+            Off(unclock, "MovePanel/GetCardsBG/GetShow");
+            Off(unclock, "MovePanel/UnclockCardsBG");
+            Off(unclock, "MovePanel/UnclockCardsBG/UnlcokShow");
+        }
+
+        /// <summary>A board's slots, locked as the scene shows them, each with its price label.</summary>
+        static UnclockGrid[] ShopSlots(GameObject board, string list, string prefix, int[] prices)
+        {
+            UnclockGrid[] grids = new UnclockGrid[prices.Length];
+            for (int i = 0; i < prices.Length; i++)
+            {
+                GameObject grid = Child(board, list + "/Viewport/Content/" + prefix + i, typeof(UnityEngine.UI.Image), typeof(UnclockGrid));
+                Child(grid, "UnclockMask", typeof(UnityEngine.UI.Image));
+                Child(grid, "A");
+                Label(grid, "Price", prices[i].ToString());
+                Off(grid, "Price");
+                grids[i] = grid.GetComponent<UnclockGrid>();
+            }
+            return grids;
         }
 
         /// <summary>

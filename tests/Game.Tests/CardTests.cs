@@ -40,6 +40,35 @@ public class CardTests
     }
 
     [Fact]
+    public void CardsUnlockedWithCrownsOnTheShopBoardAreBoughtIntoThePack()
+    {
+        Session session = Farm(TestData.NewDir());
+        UIController.instance.coinNum = 1000;
+        UIController.instance.leafNum = 500;
+        // five plots bought (20 land cards): what pens, animals and feed need besides crowns
+        GameController.instance.onlyNumId.buyCropLandNum = 5;
+        string board = "UIController/UnclockPanel/MovePanel/";
+        session.Run("tap Unclockhouse");
+        Assert.Equal(board + "UnclockCardsBG/UnclockButton is not active", session.Run("click " + board + "UnclockCardsBG/UnclockButton"));
+        // the chicken pen, chickens and the first decoration
+        foreach (string card in new[] { "AnimalUnclockBB/Viewport/Content/AGrid0", "AnimalUnclockBB/Viewport/Content/AGrid1", "FunctionUnclockBB/Viewport/Content/FGrid1" })
+        {
+            session.Run("click " + board + "UnclockBG/" + card);
+            session.Run("click " + board + "UnclockCardsBG/UnclockButton");
+            session.Run("wait 5");
+            session.Run("click " + board + "UnclockBG/" + card);
+            session.Run("click " + board + "GetCardsBG/YesButton");
+            session.Run("wait 1");
+            session.Run("click " + board + "GetCardsBG/XButton");
+        }
+        Assert.Equal(500 - 50 - 50 - 100, UIController.instance.leafNum);
+        Assert.Equal(1000 - 100 - 10 - 100, UIController.instance.coinNum);
+        Assert.Equal(313, RepertoryPanel.instance.livestockGridItem["Grid0"].itemId);
+        Assert.Equal(301, RepertoryPanel.instance.livestockGridItem["Grid1"].itemId);
+        Assert.Equal(106, RepertoryPanel.instance.functionGridItem["Grid0"].itemId);
+    }
+
+    [Fact]
     public void AnUnlockedPlotGivesItsRewardCard()
     {
         Session session = Farm(TestData.NewDir());
