@@ -18,7 +18,8 @@ namespace Player
                 GameObject house = Template("Prefabs/LandPre/" + type, Tag.livestockLand, 0.8f, 0.56f, typeof(LivestockHouseItem), typeof(LivestockHouseLandMove));
                 Child(house, "UpPen", null).AddComponent<SpriteRenderer>();
                 Child(house, "DownPen", null).AddComponent<SpriteRenderer>();
-                if (type == LivestockHouseType.beeHouse) Shape(Child(house, "ClickBeeHouse", null), 0.3f, 0.3f).AddComponent<ClickBeeHouse>();
+                // the beehive's tap area lies in front of the pen's collider, so a tap on it reaches ClickBeeHouse
+                if (type == LivestockHouseType.beeHouse) Shape(Child(house, "ClickBeeHouse", null), 0.3f, 0.3f).AddComponent<ClickBeeHouse>().transform.localPosition = Vector3.back * 0.1f;
             }
             foreach (string name in new[] { "GrassLand", "StoneLand", "DeadWoodLand" })
                 Template("Prefabs/DynamicCPre/" + name, Tag.variaLand, 0.4f, 0.28f, typeof(Varia));
@@ -32,6 +33,26 @@ namespace Player
             foreach (string name in new[] { "dd1", "dd2", "dd3" })
                 Resources.Load<GameObject>("SpritePre/UILoad/" + name).AddComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("SpritePre/UILoad/" + name);
             Spirits();
+            Moving();
+        }
+
+        /// <summary>
+        /// What moves by its own script: the reward coins and crowns that fly to the HUD, the coin
+        /// that cleared clutter drops, the clouds, the fish, the goods that fly off to the
+        /// warehouse (harvests, produce, clutter drops) and the decorations of cards 106-113
+        /// (one diamond collider, as TTDressMove's drop checks expect).
+        /// </summary>
+        static void Moving()
+        {
+            Resources.Load<GameObject>("Prefabs/OtherUIItem/RewardCoinPre").AddComponent<UnityEngine.UI.Image>().gameObject.AddComponent<RewardCoin>();
+            Resources.Load<GameObject>("Prefabs/OtherUIItem/RewardLeafPre").AddComponent<UnityEngine.UI.Image>().gameObject.AddComponent<RewardLeaf>();
+            Resources.Load<GameObject>("Prefabs/ToolPrefabs/CoinPre").AddComponent<SpriteRenderer>().gameObject.AddComponent<CoinPre>();
+            Resources.Load<GameObject>("Prefabs/DynamicCPre/Cloud").AddComponent<SpriteRenderer>().gameObject.AddComponent<Cloud>();
+            Resources.Load<GameObject>("Prefabs/Animals/Fish").AddComponent<SpriteRenderer>().gameObject.AddComponent<Fish>();
+            foreach (GoodsInfo good in StorehousePanel.goodsDic.Values)
+                Resources.Load<GameObject>(good.imagePath).AddComponent<SpriteRenderer>().gameObject.AddComponent<FruitsMove>();
+            for (int card = 106; card <= 113; card++)
+                Template("Prefabs/MapDressPre/" + card, Tag.oOD, 0.8f, 0.56f, typeof(TTDressMove));
         }
 
         /// <summary>The treasure chest (tapped: a box collider of its own) and the goods that the spirits gathered while away drop.</summary>

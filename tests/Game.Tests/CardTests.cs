@@ -173,6 +173,22 @@ public class CardTests
     }
 
     [Fact]
+    public void ATapOnTheBeehiveShowsItsHoneyTimeAndOnceFullCollectsTheHoney()
+    {
+        Session session = Farm(TestData.NewDir());
+        Give(315, 1);
+        session.Run("click " + Pack + "ThreeButtons/LivestockButton");
+        session.Run("drag " + Pack + "LivestockCardsDown/Grid0/蜂巢 4 -2");
+        session.Run("tap 4 -2");
+        session.Run("wait 0.1");
+        Assert.True(OperatePanelS.instance.TimeInfoBG.gameObject.activeSelf);
+        // two hours on: the honey is ready
+        GameController.instance.allLivestockHouseItems[0].GetComponentInChildren<ClickBeeHouse>().honeyTime = 7200;
+        session.Run("tap 4 -2");
+        Assert.Equal(1, StorehousePanel.instance.GetGoodNumById(20));
+    }
+
+    [Fact]
     public void ATimeCardSpeedsUpAGrowingCrop()
     {
         Session session = Farm(TestData.NewDir());
@@ -240,9 +256,12 @@ public class CardTests
         session.Run("drag " + Pack + "FunctionCardsDown/Grid0/地图装饰2 2 6");
         Assert.Single(GameController.instance.mapDressDic);
         Assert.Empty(RepertoryPanel.instance.functionGridItem);
+        // lifted, carried and dropped on free ground
+        session.Run("drag 107(Clone) 3.5 7");
+        Assert.Equal(3.5f, GameController.instance.mapDressDic[1].pos.x, 3);
 
         // a long press lifts the decoration and opens the edit buttons; the release selects it
-        Engine.Mouse.position = GameController.mainCamera.WorldToScreenPoint(new Vector3(2, 6, 0));
+        Engine.Mouse.position = GameController.mainCamera.WorldToScreenPoint(new Vector3(3.5f, 7, 0));
         Engine.Mouse.held = true;
         Engine.Run(0.6f);
         Engine.Mouse.held = false;

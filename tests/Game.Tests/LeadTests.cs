@@ -106,11 +106,12 @@ public class LeadTests
         Ended(dir, "chapterNumSYS");
         Assert.Equal(8, GameController.instance.cropLands.Count(c => c.cropType == CropType.xiaomai));
 
-        // chapter 7: pick an order the farm cannot fill yet, mark it, read it on the sign board
+        // chapter 7: pick an order the farm cannot fill yet, mark it, read it on the sign board (whether
+        // another order can be handed in depends on the orders drawn: the last talk waits 0.5 s then)
         Play("tap DingDanhouse", "wait 3", Next, "wait 2");
         int slot = Enumerable.Range(1, 5).Last(i => !OrderFormPanel.instance.oGrids[i].HaveRewardImage.gameObject.activeSelf);
         Play("click " + Orders + "OGrid" + slot, "wait 1.5", Next, "wait 0.5", "click " + Orders + "DescriptionImage/ThreeButtons/ReferButton", "wait 0.5",
-            "click " + Orders + "ReturnButton", "wait 2", "click UIController/CoinLeafBG/SignButton", "wait 1.5", Next, "wait 0.5", Next, "wait 0.5", Next, "wait 1");
+            "click " + Orders + "ReturnButton", "wait 2", "click UIController/CoinLeafBG/SignButton", "wait 1.5", Next, "wait 0.5", Next, "wait 1", Next, "wait 1");
         Ended(dir, "chapterNumDD");
         Assert.Contains("LeadSign(Clone)", Farm.Run("show ZhuRenhouse"));
         foreach (string house in new[] { "Storehouse", "Unclockhouse", "DingDanhouse" })
@@ -146,7 +147,8 @@ public class LeadTests
     [Fact]
     public void TheMerchantTheFirstTreeAndTheFirstPenEachBringTheirChapter()
     {
-        string dir = Due(n => { });
+        // a plot bought: the merchant's wheat and cabbage tiles have stock whatever he rolls
+        string dir = Due(n => n.buyCropLandNum = 1);
         // the merchant in, as at 7, 12 and 21 o'clock: his first stay starts chapter 9 (the hour check sends him off again here)
         ShangDianHouse.instance.StorePersonSR.gameObject.SetActive(true);
         Play("wait 12", "wait 3", Next, "wait 6", Next, "wait 0.5");

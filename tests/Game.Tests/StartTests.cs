@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using StandIn;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -145,5 +147,10 @@ public class StartTests
         Farm.Run("wait 180");
         Assert.True(DynamicCController.allNowNum > 0);
         Assert.Contains("BoxPre(Clone)", Farm.Run("show"));
+        // clouds drift across and go back to the pool rather than piling up
+        Farm.Run("wait 300");
+        GameObject[] clouds = Engine.Roots.Where(r => r && r.name == "Cloud(Clone)").ToArray();
+        Assert.InRange(clouds.Length, 1, 12);
+        Assert.Contains(clouds, c => !c.activeSelf);
     }
 }

@@ -139,8 +139,8 @@ public class StorehouseTests
         GameController.instance.SaveOnlyNumIdDic(GameController.instance.onlyNumId);
         StorehousePanel store = Start(dir);
         int cleared = 0;
-        // A piece drops a good only by chance, so clutter is cleared as it grows until one has.
-        for (int round = 0; round < 6 && store.StoreConentNum == 0; round++)
+        // A piece drops a good or a coin only by chance, so clutter is cleared as it grows until both have come.
+        for (int round = 0; round < 6 && (store.StoreConentNum == 0 || UIController.instance.coinNum == 0); round++)
         {
             Commands.Run("wait 60");
             foreach (Varia varia in DynamicCController.instance.GetComponentsInChildren<Varia>().Where(v => v.PolyCol.enabled))
@@ -155,6 +155,8 @@ public class StorehouseTests
         }
         Assert.True(cleared > 0);
         Assert.True(store.StoreConentNum > 0);
+        // the coins fly to the HUD and are counted
+        Assert.True(UIController.instance.coinNum > 0);
         Assert.All(store.goodsGridItem.Values, g => Assert.InRange(g.itemId, 24, 26));
     }
 
