@@ -3,8 +3,9 @@
 //   click PATH         a UI click (Button.onClick and other IPointerClickHandler)
 //   tap PATH           mouse down over the world object, one frame, mouse up
 //   tap X Y            the same at world point (X, Y) (one of several objects of a name)
-//   drag PATH X Y      press on the object and hold (a long press, as moving things needs), move to
-//                      world point (X, Y) over a few frames, rest there a few frames, release
+//   drag PATH X Y      press on the object (a world object: hold 0.6 s, the long press that lifts
+//                      it; a UI object: no hold), move to world point (X, Y) over a few frames,
+//                      rest there a few frames, release
 //   show PATH          active, world position, Text, sprite, Slider value, child names
 //   quit
 // PATH is object names joined by '/' from a root object; `show` alone lists the root objects.
@@ -151,7 +152,9 @@ namespace Player
             Engine.Mouse.position = from;
             Engine.Mouse.held = true;
             Engine.Mouse.overUI = ui;
-            Engine.Run(HoldSeconds);
+            // A long press lifts world objects (buildings, plots); a drag on a UI object begins at once.
+            if (ui) Engine.Step();
+            else Engine.Run(HoldSeconds);
             // As Unity's EventSystem: a drag begins once the pointer has moved past the drag threshold.
             if (Vector3.Distance(from, to) > DragThreshold) Engine.Mouse.position = from + (to - from).normalized * DragThreshold;
             Engine.Step();
