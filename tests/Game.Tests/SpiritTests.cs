@@ -122,6 +122,8 @@ public class SpiritTests
         Farm.Run("click GetRewardPanel/AdsPanel/LookButton", "wait 5");
         Assert.True(crowns > 0);
         Assert.Equal(crowns, UIController.instance.leafNum);
+        // the crowns fly to the HUD, whose crown label shows again at the end of the count
+        Assert.True(UIController.instance.Leaf.gameObject.activeSelf);
         Assert.Contains("\"beforeGetLeaf\":" + crowns, Farm.Save(dir, "PriceForNumDic"));
         Assert.Equal(1, GameController.instance.achievementInfo.getBoxNum);
         Assert.Equal(0, DynamicCController.instance.boxNum);

@@ -125,6 +125,10 @@ public class StorehouseTests
         Assert.Equal(3 * price, GameController.instance.achievementInfo.getSellGoodNum);
         Assert.Contains("\"keys\":[]", File.ReadAllText(dir + "/StoreDic" + DontDisScript.dicType));
 
+        // the coins fly to the HUD, whose coin label shows again at the end of the count
+        Commands.Run("wait 5");
+        Assert.True(UIController.instance.Coin.gameObject.activeSelf);
+
         Commands.Run("click " + Panel + "StoreReturnButton");
         Assert.NotEqual(Vector3.zero, store.transform.localPosition);
         Assert.Null(ReadDicLoading.instance.cangkuAC);
