@@ -40,6 +40,35 @@ public class CardTests
     }
 
     [Fact]
+    public void CardsUnlockedWithCrownsOnTheShopBoardAreBoughtIntoThePack()
+    {
+        Session session = Farm(TestData.NewDir());
+        UIController.instance.coinNum = 1000;
+        UIController.instance.leafNum = 500;
+        // five plots bought (20 land cards): what pens, animals and feed need besides crowns
+        GameController.instance.onlyNumId.buyCropLandNum = 5;
+        string board = "UIController/UnclockPanel/MovePanel/";
+        session.Run("tap Unclockhouse");
+        Assert.Equal(board + "UnclockCardsBG/UnclockButton is not active", session.Run("click " + board + "UnclockCardsBG/UnclockButton"));
+        // the chicken pen, chickens and the first decoration
+        foreach (string card in new[] { "AnimalUnclockBB/Viewport/Content/AGrid0", "AnimalUnclockBB/Viewport/Content/AGrid1", "FunctionUnclockBB/Viewport/Content/FGrid1" })
+        {
+            session.Run("click " + board + "UnclockBG/" + card);
+            session.Run("click " + board + "UnclockCardsBG/UnclockButton");
+            session.Run("wait 5");
+            session.Run("click " + board + "UnclockBG/" + card);
+            session.Run("click " + board + "GetCardsBG/YesButton");
+            session.Run("wait 1");
+            session.Run("click " + board + "GetCardsBG/XButton");
+        }
+        Assert.Equal(500 - 50 - 50 - 100, UIController.instance.leafNum);
+        Assert.Equal(1000 - 100 - 10 - 100, UIController.instance.coinNum);
+        Assert.Equal(313, RepertoryPanel.instance.livestockGridItem["Grid0"].itemId);
+        Assert.Equal(301, RepertoryPanel.instance.livestockGridItem["Grid1"].itemId);
+        Assert.Equal(106, RepertoryPanel.instance.functionGridItem["Grid0"].itemId);
+    }
+
+    [Fact]
     public void AnUnlockedPlotGivesItsRewardCard()
     {
         Session session = Farm(TestData.NewDir());
@@ -149,6 +178,22 @@ public class CardTests
     }
 
     [Fact]
+    public void ATapOnTheBeehiveShowsItsHoneyTimeAndOnceFullCollectsTheHoney()
+    {
+        Session session = Farm(TestData.NewDir());
+        Give(315, 1);
+        session.Run("click " + Pack + "ThreeButtons/LivestockButton");
+        session.Run("drag " + Pack + "LivestockCardsDown/Grid0/蜂巢 4 -2");
+        session.Run("tap 4 -2");
+        session.Run("wait 0.1");
+        Assert.True(OperatePanelS.instance.TimeInfoBG.gameObject.activeSelf);
+        // two hours on: the honey is ready
+        GameController.instance.allLivestockHouseItems[0].GetComponentInChildren<ClickBeeHouse>().honeyTime = 7200;
+        session.Run("tap 4 -2");
+        Assert.Equal(1, StorehousePanel.instance.GetGoodNumById(20));
+    }
+
+    [Fact]
     public void ATimeCardSpeedsUpAGrowingCrop()
     {
         Session session = Farm(TestData.NewDir());
@@ -216,9 +261,12 @@ public class CardTests
         session.Run("drag " + Pack + "FunctionCardsDown/Grid0/地图装饰2 2 6");
         Assert.Single(GameController.instance.mapDressDic);
         Assert.Empty(RepertoryPanel.instance.functionGridItem);
+        // lifted, carried and dropped on free ground
+        session.Run("drag 107(Clone) 3.5 7");
+        Assert.Equal(3.5f, GameController.instance.mapDressDic[1].pos.x, 3);
 
         // a long press lifts the decoration and opens the edit buttons; the release selects it
-        Engine.Mouse.position = GameController.mainCamera.WorldToScreenPoint(new Vector3(2, 6, 0));
+        Engine.Mouse.position = GameController.mainCamera.WorldToScreenPoint(new Vector3(3.5f, 7, 0));
         Engine.Mouse.held = true;
         Engine.Run(0.6f);
         Engine.Mouse.held = false;
