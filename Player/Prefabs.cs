@@ -1,6 +1,6 @@
-// What the absent prefab files would hold for the farm objects that the game makes from them:
-// tags, colliders in the shape of the tile, renderers and scripts. Resources.Load hands back the
-// same blank template for a path, so filling it once makes every copy carry these.
+// What the absent prefab files would hold for the farm objects and canvas items that the game
+// makes from them: tags, colliders in the shape of the tile, renderers and scripts. Resources.Load
+// hands back the same blank template for a path, so filling it once makes every copy carry these.
 using System;
 using UnityEngine;
 
@@ -32,6 +32,19 @@ namespace Player
             foreach (string name in new[] { "dd1", "dd2", "dd3" })
                 Resources.Load<GameObject>("SpritePre/UILoad/" + name).AddComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("SpritePre/UILoad/" + name);
             Spirits();
+            UIItems();
+            // the placed decorations (cards 106-113) carry TTDressMove
+            for (int id = 106; id <= 113; id++) Template("Prefabs/MapDressPre/" + id, typeof(TTDressMove));
+        }
+
+        /// <summary>The canvas items that the code makes from prefabs, each with its script (its Image and labels are engine parts).</summary>
+        static void UIItems()
+        {
+            Template("Prefabs/OtherUIItem/Hint1", typeof(Hint1S));
+            Template("Prefabs/OtherUIItem/Hint2", typeof(Hint2S));
+            Template("Prefabs/OtherUIItem/CardItem", typeof(CardItem));
+            Template("Prefabs/OtherUIItem/GoodsItem", typeof(GoodsItem));
+            Template("Prefabs/OtherUIItem/LFItem", typeof(LFItem));
         }
 
         /// <summary>The treasure chest (tapped: a box collider of its own) and the goods that the spirits gathered while away drop.</summary>
@@ -44,6 +57,14 @@ namespace Player
             GameObject lose = Resources.Load<GameObject>("Prefabs/DynamicCPre/LoseGood");
             lose.AddComponent<SpriteRenderer>();
             lose.AddComponent<LoseGoodS>();
+            // what a spirit carries home (ParentSpirit, CropSpirit)
+            foreach (string name in new[] { "FruitPrefabs/XiaoMai", "FruitPrefabs/BaoXinCai", "FruitPrefabs/YouCaiHua", "FruitPrefabs/FanQie",
+                "FruitPrefabs/MianHua", "FruitPrefabs/QingJiao", "FruitPrefabs/PuTao", "FruitPrefabs/XunYiCao", "FruitPrefabs/LanMei",
+                "FruitPrefabs/NanGua", "FruitPrefabs/XiangRiKui", "FruitPrefabs/Apple", "FruitPrefabs/CoCo", "FruitPrefabs/Pitaya",
+                "FruitPrefabs/Mangon", "FruitPrefabs/Ginseng", "LivestockGoodPre/egg", "LivestockGoodPre/milk", "LivestockGoodPre/bacon",
+                "LivestockGoodPre/wool", "LivestockGoodPre/alpacahair", "LivestockGoodPre/honey" })
+                Template("Prefabs/SpiritGetGo/" + name, typeof(SpriteRenderer), typeof(SpiritGetGood));
+            Template("Prefabs/ToolPrefabs/SawAnimPre", typeof(SpriteRenderer), typeof(SawAnimPreSprite));
         }
 
         /// <summary>
@@ -96,6 +117,14 @@ namespace Player
             go.tag = tag;
             Shape(go, halfWidth, halfHeight).AddComponent<SpriteRenderer>();
             foreach (Type t in scripts) go.AddComponent(t);
+            return go;
+        }
+
+        /// <summary>A template without collider: its components.</summary>
+        static GameObject Template(string path, params Type[] components)
+        {
+            GameObject go = Resources.Load<GameObject>(path);
+            foreach (Type t in components) go.AddComponent(t);
             return go;
         }
 

@@ -301,6 +301,7 @@ namespace Player
             for (int i = 0; i < 3; i++) Off(Child(ui, "OrderFormPanel/MovePanel/OOGrid" + i, typeof(OOGrid)), "FreshImage", typeof(FreshImageS));
             Child(ui, "StorehousePanel", typeof(StorehousePanel)).transform.localPosition = Vector3.up * 10000;
             Off(ui, "StorehousePanel/MovePanel/GoodInfoBG", typeof(GoodInfoBGPanel));
+            for (int i = 0; i < StorehousePanel.goodsDic.Count; i++) Child(ui, "StorehousePanel/MovePanel/Grids/Grid" + i, typeof(Grid));
             GameObject repertory = Child(ui, "RepertoryPanel", typeof(RepertoryPanel));
             Child(repertory, "UpRepertoryBG", typeof(UpRepertorySprite));
             Off(repertory, "DownBGOpenCloseButton", typeof(UnityEngine.UI.Button));
@@ -410,6 +411,7 @@ namespace Player
             At(Child(controller, "Lock2/Unlock2", typeof(Unlock2)), -5, -13);
             At(Child(controller, "Lock3"), 5, -13);
             At(Child(controller, "Lock3/Unlock3", typeof(Unlock3)), 5, -13);
+            Off(controller, "UseCardOk", typeof(SpriteRenderer), typeof(UseCardOkS));
             GameObject cam = Root("MaterHCamera", typeof(Camera), typeof(MaterHCameraMS));
             cam.transform.position = new Vector3(0, 0, -20);
             cam.GetComponent<Camera>().orthographicSize = 12;

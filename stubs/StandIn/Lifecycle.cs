@@ -1,10 +1,12 @@
 // The stand-in's MonoBehaviour lifecycle, in Unity's order: Awake when the object is first active,
 // OnEnable/OnDisable as the component or its object is switched, Start before the first Update,
 // OnDestroy. Messages are found by name on the script, as Unity finds them; an exception in one is
-// reported and the frame goes on. A component added where none was (GetComponent on a blank object)
-// gets what the inspector would have given its serialized fields: empty arrays and lists, empty
-// strings, new serializable records; a script that takes mouse messages gets a collider, and one
-// that waits to be seen gets a renderer, as its prefab would hold.
+// reported and the frame goes on. GetComponent makes an engine component (of this assembly) that
+// isn't there, as the absent scene would hold it; a game script that isn't there is null, as in
+// Unity. A game script added with AddComponent (as the scene data adds them) gets what the
+// inspector would have given its serialized fields: empty arrays and lists, empty strings, new
+// serializable records; a script that takes mouse messages gets a collider, and one that waits to
+// be seen gets a renderer, as its prefab would hold.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -115,7 +117,7 @@ namespace StandIn
         {
             Type made;
             if (concrete.TryGetValue(type, out made)) type = made;
-            if (!typeof(Component).IsAssignableFrom(type) || type.IsAbstract || type.IsInterface
+            if (type.Assembly != typeof(Object).Assembly || !typeof(Component).IsAssignableFrom(type) || type.IsAbstract || type.IsInterface
                 || type == typeof(Component) || type == typeof(Behaviour) || type == typeof(MonoBehaviour) || typeof(Transform).IsAssignableFrom(type))
                 return null;
             return Add(go, type);

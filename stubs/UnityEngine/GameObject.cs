@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.GameObject: active state, tag, components. No scene or prefab file
-// exists, so GetComponent<T>() and GetComponentInChildren<T>() add a T when none is found (what the
-// absent scene would hold); GetComponents* and GetComponentInParent<T>() return only what exists.
+// exists, so GetComponent<T>() and GetComponentInChildren<T>() add a T when none is found and T is
+// an engine component (what the absent scene would hold); for a game script that isn't there they
+// return null, as Unity does. GetComponents* and GetComponentInParent<T>() return only what exists.
 using System;
 using System.Collections.Generic;
 using StandIn;

@@ -19,6 +19,8 @@ public class HouseTests
     const string BedCard = UI + "/AllSV/FurnitureSV/Viewport/FContent/MGrid0/床1a";
     const string Edit = UI + "/HouseOperatePanel/FourButtonObj/";
     const string PlacedBed = "MasterHouseController/FADOParent/c1a(Clone)";
+    const string Table = Goods + "FurnitureSV/Viewport/FContent/Frame0/HB1001";
+    const string Lamp = Goods + "ApplianceSV/Viewport/AContent/Frame19/HB2601";
 
     /// <summary>Starts the game (a new save folder when none is given) and lets the farm load.</summary>
     static string StartFarm(string dir = null)
@@ -242,6 +244,32 @@ public class HouseTests
         Assert.Equal(1101, back.itemId);
         Assert.Equal(1, back.num);
         Assert.False(Cell(8, 8).HaveItem);
+    }
+
+    [Fact]
+    public void ALampOnABedsideTableComesBackAfterARestartAndGoesAwayWithTheTable()
+    {
+        string dir = StartFarm();
+        SetFarm(10000, 3);
+        GoIn();
+        Buy(Table);
+        Buy(Lamp);
+        Place(UI + "/AllSV/FurnitureSV/Viewport/FContent/MGrid0/床头柜1a", 3.5f, 3.5f);
+        Run("click " + UI + "/AllSV/AButton");
+        Place(UI + "/AllSV/ApplianceSV/Viewport/AContent/MGrid0/台灯1a", 3.5f, 3.5f);
+        ThreeLayerInfo lamp = Assert.Single(Dic<ThreeLayerInfo>(dir, "TLGItemDic").Values);
+        Assert.Equal(2601, lamp.cardId);
+
+        StartFarm(dir);
+        GoIn();
+        ThreeLayerG back = Assert.Single(MasterHouseController.insrance.threeLayerList);
+        Assert.Equal(lamp.ppFadoId, back.ParentCol.ParentFADOItem.fadoId);
+        const string table = "MasterHouseController/FADOParent/ctg1a(Clone)";
+        Run("drag " + table + " 3.5 3.5", "click " + Edit + "Rotatebutton");
+        Assert.False(Dic<ThreeLayerInfo>(dir, "TLGItemDic")[lamp.tlgId].isRight);
+        Run("click " + Edit + "RecoverButton", "wait 0.5");
+        Assert.Empty(Dic<ThreeLayerInfo>(dir, "TLGItemDic"));
+        Assert.Equal(2601, Dic<MGridItemInfo>(dir, "AMGridDic")[0].itemId);
     }
 
     [Fact]

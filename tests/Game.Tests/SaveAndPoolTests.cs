@@ -26,13 +26,12 @@ public class SaveAndPoolTests
     {
         Farm.Start();
         Farm.Run("wait 30");
-        GameObject first = PoolManager.CreatObj("Prefabs/OtherUIItem/Hint");
-        first.GetComponent<Hint>().ShowHint();
+        GameObject first = PoolManager.CreatObj("Prefabs/OtherUIItem/Hint1");
         Engine.Run(3f);
         Assert.False(first.activeSelf);
-        GameObject second = PoolManager.CreatObj("Prefabs/OtherUIItem/Hint");
+        GameObject second = PoolManager.CreatObj("Prefabs/OtherUIItem/Hint1");
         Assert.Same(first, second);
         Assert.True(second.activeSelf);
-        Assert.NotSame(first, PoolManager.CreatObj("Prefabs/OtherUIItem/Hint"));
+        Assert.NotSame(first, PoolManager.CreatObj("Prefabs/OtherUIItem/Hint1"));
     }
 }
