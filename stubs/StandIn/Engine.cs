@@ -272,7 +272,7 @@ namespace StandIn
             hover = pressed = null;
             Mouse.position = Mouse.lastPosition = Vector3.zero;
             Mouse.held = Mouse.lastHeld = Mouse.down = Mouse.up = Mouse.overUI = false;
-            UnityEngine.Random.InitState(0);
+            UnityEngine.Random.generator = new System.Random();
             UnityEngine.Advertisements.Advertisement.Reset();
             Screen.orientation = ScreenOrientation.Portrait;
         }

@@ -1,5 +1,5 @@
 // Stand-in for Unity's value types and maths: Vector2, Vector3, Quaternion, Color, Mathf and
-// Random (UnityEngine.Random, seeded by the stand-in so a run can be repeated).
+// Random (UnityEngine.Random: a new seed at each start, as Unity's; InitState fixes one).
 using System;
 
 namespace UnityEngine
@@ -188,7 +188,7 @@ namespace UnityEngine
 
     public static class Random
     {
-        internal static System.Random generator = new System.Random(0);
+        internal static System.Random generator = new System.Random();
 
         public static void InitState(int seed) { generator = new System.Random(seed); }
 

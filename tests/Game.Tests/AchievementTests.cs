@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using Player;
 using Xunit;
 
 /// <summary>Achievements (J22): progress shown, reached tiers claimed for crowns, the flags saved.</summary>
@@ -10,7 +9,7 @@ public class AchievementTests
 
     static void OpenAchievements(string dir)
     {
-        new Session(dir);
+        Farm.Start(dir);
         Farm.Run("wait 30", "click UIController/FourButtonsParent/FourButtons/AchievementButton", "wait 2");
     }
 

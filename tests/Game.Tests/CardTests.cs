@@ -13,6 +13,7 @@ public class CardTests
     static Session Farm(string dir)
     {
         Session session = new Session(dir);
+        UnityEngine.Random.InitState(0);
         session.Run("wait 30");
         return session;
     }

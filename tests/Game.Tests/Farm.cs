@@ -6,11 +6,12 @@ using Player;
 /// <summary>Starts the game as the Player does and types its commands.</summary>
 static class Farm
 {
-    /// <summary>A new start on the given save folder (a new empty one when none is given).</summary>
+    /// <summary>A new start on the given save folder (a new empty one when none is given), its random numbers seeded so a run repeats.</summary>
     public static string Start(string dir = null)
     {
         dir = dir ?? TestData.NewDir();
         new Session(dir);
+        UnityEngine.Random.InitState(0);
         return dir;
     }
 

@@ -110,7 +110,7 @@ public class LeadTests
         Play("tap DingDanhouse", "wait 3", Next, "wait 2");
         int slot = Enumerable.Range(1, 5).Last(i => !OrderFormPanel.instance.oGrids[i].HaveRewardImage.gameObject.activeSelf);
         Play("click " + Orders + "OGrid" + slot, "wait 1.5", Next, "wait 0.5", "click " + Orders + "DescriptionImage/ThreeButtons/ReferButton", "wait 0.5",
-            "click " + Orders + "ReturnButton", "wait 2", "click UIController/CoinLeafBG/SignButton", "wait 1.5", Next, "wait 0.5", Next, "wait 0.5", Next, "wait 1");
+            "click " + Orders + "ReturnButton", "wait 2", "click UIController/CoinLeafBG/SignButton", "wait 1.5", Next, "wait 0.5", Next, "wait 1", Next, "wait 1");
         Ended(dir, "chapterNumDD");
         Assert.Contains("LeadSign(Clone)", Farm.Run("show ZhuRenhouse"));
         foreach (string house in new[] { "Storehouse", "Unclockhouse", "DingDanhouse" })
@@ -146,7 +146,8 @@ public class LeadTests
     [Fact]
     public void TheMerchantTheFirstTreeAndTheFirstPenEachBringTheirChapter()
     {
-        string dir = Due(n => { });
+        // land bought (chapter 6), so the merchant's wheat and cabbage are in stock
+        string dir = Due(n => n.buyCropLandNum = 1);
         // the merchant in, as at 7, 12 and 21 o'clock: his first stay starts chapter 9 (the hour check sends him off again here)
         ShangDianHouse.instance.StorePersonSR.gameObject.SetActive(true);
         Play("wait 12", "wait 3", Next, "wait 6", Next, "wait 0.5");

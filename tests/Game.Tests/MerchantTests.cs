@@ -11,6 +11,7 @@ public class MerchantTests
     static Session Start(string dir)
     {
         Session session = new Session(dir);
+        UnityEngine.Random.InitState(0);
         session.Run("wait 30");
         return session;
     }

@@ -45,6 +45,7 @@ public class OrderTests
     static Session Loaded(string dir)
     {
         Session s = new Session(dir);
+        UnityEngine.Random.InitState(0);
         s.Run("wait 30");
         GameController.instance.onlyNumId.chapterNumDD = 1;
         return s;
@@ -91,6 +92,7 @@ public class OrderTests
         s.Run("click " + Panel + "ReturnButton");
         Assert.NotEqual(Vector3.zero, OrderFormPanel.instance.transform.localPosition);
         s = new Session(dir);
+        UnityEngine.Random.InitState(0);
         s.Run("wait 30");
         Assert.Equal(JsonUtility.ToJson(renewed), JsonUtility.ToJson(OrderFormPanel.orderInfoDic[0]));
     }
@@ -209,6 +211,7 @@ public class OrderTests
         Assert.Same(OrderFormPanel.instance.oOGrids[1], OrderFormPanel.instance.selectedOOGrid);
 
         s = new Session(dir);
+        UnityEngine.Random.InitState(0);
         s.Run("wait 30");
         Assert.Same(OrderFormPanel.instance.oOGrids[1], OrderFormPanel.instance.selectedOOGrid);
         Assert.True(UIController.instance.SignButton.gameObject.activeSelf);

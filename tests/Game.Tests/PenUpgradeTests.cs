@@ -13,7 +13,7 @@ public class PenUpgradeTests
     {
         File.WriteAllText(Path.Combine(dir, "LivestockHouseDic.json"), "{\"keys\":[0],\"values\":[{\"houseId\":0,\"livestockHouseType\":0,"
             + "\"pos\":{\"x\":4,\"y\":-2,\"z\":0},\"houseLevel\":" + level + ",\"upgradeValue\":" + experience + "}]}");
-        new Session(dir);
+        Farm.Start(dir);
         Commands.Run("wait 30");
         return GameController.instance.allLivestockHouseItems[0];
     }

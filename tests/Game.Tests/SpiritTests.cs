@@ -116,7 +116,8 @@ public class SpiritTests
     public void AChestOpensForAWatchedAdWithCrownsAndIsLostToASkippedOne()
     {
         string dir = Farm.Start();
-        Farm.Run("wait 125");
+        Farm.Run("wait 30");
+        for (int i = 0; i < 30 && DynamicCController.instance.boxNum == 0; i++) Farm.Run("wait 10");
         Farm.Run("tap BoxPre(Clone)");
         int crowns = GetRewardPanelS.instance.AdsPanel.GetNum;
         Farm.Run("click GetRewardPanel/AdsPanel/LookButton", "wait 5");

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -142,8 +143,9 @@ public class StartTests
         string dir = Farm.Start();
         Farm.Run("wait 30");
         Farm.Start(dir);
-        Farm.Run("wait 180");
+        // a chest comes after 30 to 120 s and stays about a minute: looked for every 30 s
+        string seen = Farm.Run(Enumerable.Repeat(new[] { "wait 30", "show" }, 6).SelectMany(c => c).ToArray());
         Assert.True(DynamicCController.allNowNum > 0);
-        Assert.Contains("BoxPre(Clone)", Farm.Run("show"));
+        Assert.Contains("BoxPre(Clone)", seen);
     }
 }

@@ -11,7 +11,7 @@ public class StorehouseTests
 
     static StorehousePanel Start(string dir)
     {
-        new Session(dir);
+        Farm.Start(dir);
         Commands.Run("wait 30");
         return StorehousePanel.instance;
     }
