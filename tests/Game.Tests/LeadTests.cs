@@ -167,7 +167,7 @@ public class LeadTests
     [Fact]
     public void TheMerchantTheFirstTreeAndTheFirstPenEachBringTheirChapter()
     {
-        // a plot bought: the merchant's wheat and cabbage tiles have stock whatever he rolls
+        // land bought (chapter 6), so the merchant's wheat and cabbage are in stock
         string dir = Due(n => n.buyCropLandNum = 1);
         // the merchant in, as at 7, 12 and 21 o'clock: his first stay starts chapter 9 (the hour check sends him off again here)
         ShangDianHouse.instance.StorePersonSR.gameObject.SetActive(true);

@@ -156,9 +156,10 @@ public class StartTests
         string dir = Farm.Start();
         Farm.Run("wait 30");
         Farm.Start(dir);
-        Farm.Run("wait 180");
+        // a chest comes after 30 to 120 s and stays about a minute: looked for every 30 s
+        string seen = Farm.Run(Enumerable.Repeat(new[] { "wait 30", "show" }, 6).SelectMany(c => c).ToArray());
         Assert.True(DynamicCController.allNowNum > 0);
-        Assert.Contains("BoxPre(Clone)", Farm.Run("show"));
+        Assert.Contains("BoxPre(Clone)", seen);
         // clouds drift across and go back to the pool rather than piling up
         Farm.Run("wait 300");
         GameObject[] clouds = Engine.Roots.Where(r => r && r.name == "Cloud(Clone)").ToArray();
