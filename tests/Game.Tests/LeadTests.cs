@@ -51,17 +51,6 @@ public class LeadTests
         return dir;
     }
 
-    /// <summary>Runs the commands with the local clock at 10 o'clock (TZ), as the carnival is made only after 5 o'clock.</summary>
-    static void AtTen(params string[] commands)
-    {
-        string tz = Environment.GetEnvironmentVariable("TZ");
-        int hours = 10 - DateTime.UtcNow.Hour;
-        Environment.SetEnvironmentVariable("TZ", "Etc/GMT" + (hours > 0 ? "-" : "+") + Math.Abs(hours));
-        TimeZoneInfo.ClearCachedData();
-        try { Play(commands); }
-        finally { Environment.SetEnvironmentVariable("TZ", tz); TimeZoneInfo.ClearCachedData(); }
-    }
-
     /// <summary>Taps a ripe plot, which opens the sickle, and cuts it.</summary>
     static string[] Cut(string x, string y)
     {
@@ -150,7 +139,7 @@ public class LeadTests
         Farm.Run("wait 30");
         GameController.instance.achievementInfo.getCropCardNum = 4;
         Play("tap JingLinghouse", "wait 5", Next, "wait 0.5");
-        AtTen("tap JingLinghouse");
+        Play("tap JingLinghouse");
         Play("wait 3");
         Assert.Equal(1, CarnivalPanelS.instance.carnItems[0].taskId);
         Assert.Equal(32, StorehousePanel.instance.GetGoodNumById(1));
