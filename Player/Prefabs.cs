@@ -45,13 +45,13 @@ namespace Player
         /// </summary>
         static void Moving()
         {
-            Resources.Load<GameObject>("Prefabs/OtherUIItem/RewardCoinPre").AddComponent<UnityEngine.UI.Image>().gameObject.AddComponent<RewardCoin>();
-            Resources.Load<GameObject>("Prefabs/OtherUIItem/RewardLeafPre").AddComponent<UnityEngine.UI.Image>().gameObject.AddComponent<RewardLeaf>();
-            Resources.Load<GameObject>("Prefabs/ToolPrefabs/CoinPre").AddComponent<SpriteRenderer>().gameObject.AddComponent<CoinPre>();
-            Resources.Load<GameObject>("Prefabs/DynamicCPre/Cloud").AddComponent<SpriteRenderer>().gameObject.AddComponent<Cloud>();
-            Resources.Load<GameObject>("Prefabs/Animals/Fish").AddComponent<SpriteRenderer>().gameObject.AddComponent<Fish>();
+            Template("Prefabs/OtherUIItem/RewardCoinPre", typeof(UnityEngine.UI.Image), typeof(RewardCoin));
+            Template("Prefabs/OtherUIItem/RewardLeafPre", typeof(UnityEngine.UI.Image), typeof(RewardLeaf));
+            Template("Prefabs/ToolPrefabs/CoinPre", typeof(SpriteRenderer), typeof(CoinPre));
+            Template("Prefabs/DynamicCPre/Cloud", typeof(SpriteRenderer), typeof(Cloud));
+            Template("Prefabs/Animals/Fish", typeof(SpriteRenderer), typeof(Fish));
             foreach (GoodsInfo good in StorehousePanel.goodsDic.Values)
-                Resources.Load<GameObject>(good.imagePath).AddComponent<SpriteRenderer>().gameObject.AddComponent<FruitsMove>();
+                Template(good.imagePath, typeof(SpriteRenderer), typeof(FruitsMove));
             for (int card = 106; card <= 113; card++)
                 Template("Prefabs/MapDressPre/" + card, Tag.oOD, 0.8f, 0.56f, typeof(TTDressMove));
         }
