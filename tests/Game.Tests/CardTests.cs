@@ -12,8 +12,7 @@ public class CardTests
     /// <summary>A started farm, loaded and waiting for input.</summary>
     static Session Farm(string dir)
     {
-        Session session = new Session(dir);
-        UnityEngine.Random.InitState(0);
+        Session session = global::Farm.Open(dir);
         session.Run("wait 30");
         return session;
     }

@@ -23,9 +23,16 @@ static class Farm
     public static string Start(string dir = null)
     {
         dir = dir ?? TestData.NewDir();
-        new Session(dir);
-        UnityEngine.Random.InitState(0);
+        Open(dir);
         return dir;
+    }
+
+    /// <summary>A new start on the save folder with the tests' fixed random seed.</summary>
+    public static Session Open(string dir)
+    {
+        Session session = new Session(dir);
+        UnityEngine.Random.InitState(0);
+        return session;
     }
 
     /// <summary>Runs the commands one by one and returns what the Player printed for them.</summary>

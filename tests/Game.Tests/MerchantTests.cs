@@ -10,8 +10,7 @@ public class MerchantTests
 
     static Session Start(string dir)
     {
-        Session session = new Session(dir);
-        UnityEngine.Random.InitState(0);
+        Session session = Farm.Open(dir);
         session.Run("wait 30");
         return session;
     }

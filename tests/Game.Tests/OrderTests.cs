@@ -44,8 +44,7 @@ public class OrderTests
     /// <summary>The saved game loaded, its orders renewed today, with the order chapter of the tutorial behind it (as LeadPanelS chapter 7 leaves it).</summary>
     static Session Loaded(string dir)
     {
-        Session s = new Session(dir);
-        UnityEngine.Random.InitState(0);
+        Session s = Farm.Open(dir);
         s.Run("wait 30");
         GameController.instance.onlyNumId.chapterNumDD = 1;
         return s;
@@ -91,8 +90,7 @@ public class OrderTests
 
         s.Run("click " + Panel + "ReturnButton");
         Assert.NotEqual(Vector3.zero, OrderFormPanel.instance.transform.localPosition);
-        s = new Session(dir);
-        UnityEngine.Random.InitState(0);
+        s = Farm.Open(dir);
         s.Run("wait 30");
         Assert.Equal(JsonUtility.ToJson(renewed), JsonUtility.ToJson(OrderFormPanel.orderInfoDic[0]));
     }
@@ -216,8 +214,7 @@ public class OrderTests
         s.Run("click " + Buttons + "AcceptButton");
         Assert.Same(OrderFormPanel.instance.oOGrids[1], OrderFormPanel.instance.selectedOOGrid);
 
-        s = new Session(dir);
-        UnityEngine.Random.InitState(0);
+        s = Farm.Open(dir);
         s.Run("wait 30");
         Assert.Same(OrderFormPanel.instance.oOGrids[1], OrderFormPanel.instance.selectedOOGrid);
         Assert.True(UIController.instance.SignButton.gameObject.activeSelf);
