@@ -320,11 +320,10 @@ public class AcGrid : MonoBehaviour
 
 		if(canGetReward)   
 		{
-			// LeafNum is read before the loop because ShowA0 and ShowA1 overwrite it with the next
-			// tier's reward. The payout is always the value shown when the button was clicked.
-			// With tier 0 showing 10, a click that meets the goals of tiers 0 and 1 pays 10 and
-			// leaves 30 on the button.
-			int getLeafNum = LeafNum;
+			// The payout is summed in the loop from the reward of every tier this click unlocks:
+			// 10, 20 or 30 for tier 0, 1 or 2. With tier 0 showing 10, a click that meets the goals
+			// of tiers 0 and 1 pays 30 and leaves 30 on the button.
+			int getLeafNum = 0;
 			// There is no break here, so one click walks all three tiers in order and unlocks
 			// every unclaimed tier whose goal is met. Tiers already claimed fall through to the
 			// continue below.
@@ -1556,13 +1555,17 @@ public class AcGrid : MonoBehaviour
 
 							#endregion
 					}
+					if (ChildAcs[i].getReward)
+					{
+						getLeafNum += (i + 1) * 10;
+					}
                 }
                 else//如果该成就已领取，跳过
                 {
                     continue;
                 }
             }
-			// The hint, the reward panel and the crown total all use the amount read before the
+			// The hint, the reward panel and the crown total all use the amount summed in the
 			// loop, so the three always agree.
 			HintsParent.instance.ShowHintText("获得" + getLeafNum + "个皇冠！");
 			GetRewardPanelS.instance.ShowGetLeaf(getLeafNum);

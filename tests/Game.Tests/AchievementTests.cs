@@ -25,9 +25,9 @@ public class AchievementTests
         Farm.Run("click " + Rows + "AcGrid1/GetButton");
         Assert.Contains(HintsParent.instance.hintSList, h => h.GetComponent<Hint1S>().ChildText.text == "成就未达成！");
         Assert.Equal(0, UIController.instance.leafNum);
-        // one claim takes both reached tiers of wheat and pays what the button showed
+        // one claim takes both reached tiers of wheat and pays both rewards, 10 and 20
         Farm.Run("click " + Rows + "AcGrid0/GetButton");
-        Assert.Equal(10, UIController.instance.leafNum);
+        Assert.Equal(30, UIController.instance.leafNum);
         Assert.Equal(2, AchievementPanel.instance.AcProgressNum);
         Assert.Contains("{\"ac0\":true,\"ac1\":true,\"ac2\":false}", Farm.Save(dir, "AchievementBoolInfoDic"));
         Farm.Run("click UIController/AchievementPanel/AchievementBG/ReturnButton");
