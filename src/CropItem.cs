@@ -100,7 +100,8 @@ public class CropItem : MonoBehaviour
         {
             _cropType = value;
             // Runs before the save, so sprites and allTimeNum are set and a new countdown
-            // coroutine starts on every assignment, even when the type is unchanged.
+            // coroutine replaces the running one on every assignment, even when the type is
+            // unchanged.
             DataOfDifferType();
 
             #region 存档
@@ -281,6 +282,7 @@ public class CropItem : MonoBehaviour
     }
 
 
+    private Coroutine everySecondCoroutine;
     /// <summary>
     /// Each type picks row n of cropSprites, shows its first frame and sets the full growing time
     /// in seconds.
@@ -351,7 +353,11 @@ public class CropItem : MonoBehaviour
                 break;
         }
 
-        StartCoroutine(IEEverySecond());
+        if (everySecondCoroutine != null)
+        {
+            StopCoroutine(everySecondCoroutine);
+        }
+        everySecondCoroutine = StartCoroutine(IEEverySecond());
     }
 
     /// <summary>
