@@ -561,9 +561,12 @@ public class GetRewardPanelS : MonoBehaviour {
             ShowGetLeaf(dingDanLeafNum);
             UIController.instance.leafNum += dingDanLeafNum;
         } else {
-            // With no leaf reward the overlay leaf is hidden, but a level 3 reward has already
-            // hidden the top-bar leaf counter and it is not shown again here.
+            // With no leaf reward the overlay leaf is hidden, and the top-bar leaf counter that a
+            // level 3 reward hid is shown again here.
             Leaf.gameObject.SetActive(false);
+            if (_diffLevel != 1 && _diffLevel != 2) {
+                UIController.instance.Leaf.gameObject.SetActive(true);
+            }
         }
         if (dingDanSprite != null) {
             ShowGetCard(dingDanSprite);
