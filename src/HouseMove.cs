@@ -149,7 +149,7 @@ public class HouseMove : MonoBehaviour
     }
     private void OnMouseUp()
     {
-        if (dragTime > 0.5f)
+        if (dragTime > 0.5f && !polyCol.enabled)
         {
             polyCol.enabled = true;
             // Parking the shadow 100 units up hides it without turning it off.
