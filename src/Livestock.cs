@@ -504,6 +504,7 @@ public class Livestock : MonoBehaviour
             {
                 StopCoroutine(moveC);
                 NowPlayAnimNum = Random.Range(1, 3);
+                continue;
             }
             //如果当前在点击状态下，提前退出不会执行以下代码
             if (NowPlayAnimNum == 9)
