@@ -356,6 +356,7 @@ public class LoseFPanelS : MonoBehaviour
     {
         // 4 makes each LFItem aim at AdsReButton and drop four copies.
         SpiritPanelScript.instance.multipleNumLose = 4;
+        ReceiveButton.interactable = false;
         if (storeIsEnough)
         {
             foreach (LFItem item in lFItems)
@@ -670,6 +671,7 @@ public class LoseFPanelS : MonoBehaviour
     /// </summary>
     private void OnDisable()
     {
+        ReceiveButton.interactable = true;
         if (storeIsEnough)
         {
             CropGood.SetActive(false);

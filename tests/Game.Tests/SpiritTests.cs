@@ -105,7 +105,8 @@ public class SpiritTests
         Assert.Equal(0, StorehousePanel.instance.GetGoodNumById(1));
 
         Advertisement.NextResult = ShowResult.Finished;
-        Farm.Run("click " + Away + "AdsReButton", "wait 5");
+        // the plain collect, tapped while the doubled counts pop, gives nothing more
+        Farm.Run("click " + Away + "AdsReButton", "click " + Away + "ReceiveButton", "wait 5");
         Assert.Equal(2 * wheat, StorehousePanel.instance.GetGoodNumById(1));
         Assert.Equal(2 * eggs, StorehousePanel.instance.GetGoodNumById(18));
         Assert.False(LoseFPanelS.instance.gameObject.activeSelf);
