@@ -165,6 +165,7 @@ public class MGridItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDra
             this.transform.SetParent(dragTimeParent);
 
             isUseCard = true;
+            CanCreate = false;
             // Clears any preview reference from an earlier drag before grade-two setup makes a new
             // one.
             MasterHouseController.insrance.tempGO = null;
@@ -197,6 +198,7 @@ public class MGridItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDra
     /// </summary>
     private void CannotCreate()
     {
+        targetAUIschange = true;
         if (TargetAUs != null)
         {
             foreach (var x in TargetAUs)
