@@ -916,7 +916,7 @@ public class MasterHouseUIController : MonoBehaviour
     {
         while (true)
         {
-            if (grids[++idNum].haveItem)
+            if (++idNum < grids.Length && grids[idNum].haveItem)
             {
                 Transform tran = grids[idNum].GetComponentInChildren<MGridItem>(true).transform;
                 tran.SetParent(grids[idNum - 1].transform);

@@ -202,6 +202,24 @@ public class HouseTests
     }
 
     [Fact]
+    public void TheLastOfACardInAFullBarIsPlacedAndTheCardsBehindItMoveUp()
+    {
+        string dir = StartFarm();
+        SetFarm(10000);
+        // thirty kinds of furniture, one of each: every slot of the bar holds a card
+        Dictionary<int, MGridItemInfo> bar = new Dictionary<int, MGridItemInfo>();
+        foreach (MGridItemInfo info in MasterHouseUIController.mGriditemDic.Values)
+            if (info.mGridType == MGridType.FType && bar.Count < 30) bar.Add(bar.Count, info);
+        File.WriteAllText(Path.Combine(dir, "FMGridDic.json"), JsonUtility.ToJson(new Serialization<int, MGridItemInfo>(bar)));
+        GoIn();
+        Place(UI + "/AllSV/FurnitureSV/Viewport/FContent/MGrid0/" + bar[0].name, -1.5f, -4.5f);
+        Assert.Single(MasterHouseController.insrance.fadoList);
+        Dictionary<int, MGridItemInfo> left = Dic<MGridItemInfo>(dir, "FMGridDic");
+        Assert.Equal(29, left.Count);
+        Assert.Equal(bar[1].itemId, left[0].itemId);
+    }
+
+    [Fact]
     public void EditModeTurnsUndoesAndPutsEverythingAway()
     {
         string dir = StartFarm();
