@@ -52,7 +52,7 @@ public class OperatePanelS : MonoBehaviour
         {
             if (_NowShowBG != null)
                 _NowShowBG.SetActive(false);
-            else
+            if (value != null)
             {
                 value.SetActive(true);
             }
