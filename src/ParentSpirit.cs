@@ -528,9 +528,10 @@ public class ParentSpirit : MonoBehaviour {
                             // crops (1 to 11).
                             CropType myCropType = GameController.instance.cropLands[UnityEngine.Random.Range(0, GameController.instance.cropLands.Count)].cropType;
                             switch (myCropType) {
-                                // This type ends the walk without spawning anything or changing
-                                // the animation, so the creature keeps its walking state (3 or 4).
+                                // This type ends the walk without spawning anything and returns
+                                // the creature to an idle state (1 or 2) facing the last moveDir.
                                 case CropType.gengdi:
+                                    NowPlayAnimNum = moveDir.x > 0 ? 1 : 2;
                                     yield break;
                                 case CropType.xiaomai:
                                     // Maps walking state 3 to carrying state 5, and 4 to 6. Both

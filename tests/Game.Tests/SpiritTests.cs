@@ -46,6 +46,26 @@ public class SpiritTests
         Assert.Contains("[" + exp + ",1000,1000]", Farm.Save(dir, "SpiritExpDic"));
     }
 
+    [Fact]
+    public void ASpiritThatFindsOnlyTilledLandGoesOnWandering()
+    {
+        Saved(o =>
+        {
+            o.chapterNumSYS = 1;
+            foreach (CropItem land in GameController.instance.cropLands) land.cropType = CropType.gengdi;
+        });
+        CropSpirit spirit = CropSpirit.instance;
+        Vector3 last = spirit.transform.position;
+        for (int i = 0; i < 60; i++)
+        {
+            Farm.Run("wait 10");
+            // walking (3 or 4) means moving: a walk that ended on tilled land leaves it idle, not
+            // walking on the spot
+            Assert.False(spirit.NowPlayAnimNum > 2 && spirit.transform.position == last, "stuck walking after " + (i * 10) + " s");
+            last = spirit.transform.position;
+        }
+    }
+
     /// <summary>A swipe over the gallery: the mouse moves as the drag begins.</summary>
     static void Swipe(float dx)
     {
