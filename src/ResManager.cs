@@ -328,7 +328,7 @@ public class ResManager : MonoBehaviour
         MGridItemInfo item142 = new MGridItemInfo(1613, "矮柜4a", "Pictures/CardPictures/HouseCards/Furnitures/ag4a", "ag4a", 1, "9999", MGridType.FType, MGridNum.OneTwo, 3200, GradeType.two, true, 4);
         MGridItemInfo item143 = new MGridItemInfo(1614, "矮柜4b", "Pictures/CardPictures/HouseCards/Furnitures/ag4b", "ag4b", 1, "9999", MGridType.FType, MGridNum.OneTwo, 3200, GradeType.two, true, 0);
         MGridItemInfo item144 = new MGridItemInfo(1615, "矮柜4c", "Pictures/CardPictures/HouseCards/Furnitures/ag4c", "ag4c", 1, "9999", MGridType.FType, MGridNum.OneTwo, 3200, GradeType.two, true, 0);
-        MGridItemInfo item145 = new MGridItemInfo(1616, "矮柜4d", "Pictures/CardPictures/HouseCards/Furnitures/ag4d", "ag4c", 1, "9999", MGridType.FType, MGridNum.OneTwo, 3200, GradeType.two, true, 0);
+        MGridItemInfo item145 = new MGridItemInfo(1616, "矮柜4d", "Pictures/CardPictures/HouseCards/Furnitures/ag4d", "ag4d", 1, "9999", MGridType.FType, MGridNum.OneTwo, 3200, GradeType.two, true, 0);
 
         MGridItemInfo item150 = new MGridItemInfo(1701, "单人沙发1a", "Pictures/CardPictures/HouseCards/Furnitures/drsf1a", "drsf1a", 1, "11111111", MGridType.FType, MGridNum.OneTwo, 4600, GradeType.two, false, 3);
         MGridItemInfo item151 = new MGridItemInfo(1702, "单人沙发1b", "Pictures/CardPictures/HouseCards/Furnitures/drsf1b", "drsf1b", 1, "11111111", MGridType.FType, MGridNum.OneTwo, 4600, GradeType.two, false, 0);
