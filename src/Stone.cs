@@ -88,8 +88,8 @@ public class Stone : MonoBehaviour
 
     private bool haveGood;//是否仓库空间足够
     /// <summary>
-    /// The storage check is recorded on exit and read on the next enter. It starts false, so the
-    /// first enter before any exit grants no rewards.
+    /// The storage check is recorded on exit and checked again on each enter before any reward
+    /// is granted.
     /// </summary>
     private void OnMouseExit()
     {
@@ -107,6 +107,7 @@ public class Stone : MonoBehaviour
         //如果Scoop被创建并且设定了目标
         if (Scoop.isOnClean)
         {
+            haveGood = !StorehousePanel.instance.CheckStoreIsNotEnough();
             //仓库空间足够
             if (haveGood)
             {
