@@ -243,6 +243,8 @@ public class ThreeLayerG : MonoBehaviour
             {
                 transform.localPosition = Vector3.zero;
             }
+            if (!goOnce)
+                ParentCol.HaveItem = true;
             // goOnce false means the slots were highlighted, so they are hidden again, their
             // colliders turned off, and the nudged items restored to their slot origin.
             if (!goOnce)

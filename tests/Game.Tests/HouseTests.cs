@@ -288,6 +288,18 @@ public class HouseTests
         ThreeLayerG back = Assert.Single(MasterHouseController.insrance.threeLayerList);
         Assert.Equal(lamp.ppFadoId, back.ParentCol.ParentFADOItem.fadoId);
         const string table = "MasterHouseController/FADOParent/ctg1a(Clone)";
+        // a tap on the table picks its lamp; held past a second and let go off any table, the lamp
+        // goes back and its place stays taken
+        Run("tap " + table);
+        Camera cam = MasterHouseController.materHCamera;
+        Engine.Mouse.position = cam.WorldToScreenPoint(back.transform.position);
+        Engine.Mouse.held = true;
+        Engine.Run(1.2f);
+        Engine.Mouse.position = cam.WorldToScreenPoint(new Vector3(-6, -6, 0));
+        Engine.Run(0.2f);
+        Engine.Mouse.held = false;
+        Engine.Step();
+        Assert.True(back.ParentCol.HaveItem);
         Run("drag " + table + " 3.5 3.5", "click " + Edit + "Rotatebutton");
         Assert.False(Dic<ThreeLayerInfo>(dir, "TLGItemDic")[lamp.tlgId].isRight);
         Run("click " + Edit + "RecoverButton", "wait 0.5");
