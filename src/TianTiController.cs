@@ -188,7 +188,7 @@ public class TianTiController : MonoBehaviour
     //10.2 选购商品
     public void LlsdBuyGood()
     {
-        AppLogger.onEvent("llsd/enter", "@last");
+        AppLogger.onEvent("llsd/buygood", "@last");
     }
 
     //10.3 刷新6选3
