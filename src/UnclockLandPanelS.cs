@@ -434,7 +434,7 @@ public class UnclockLandPanelS : MonoBehaviour
                                 .sprite;
                         Num = Random.Range(5, 10);
                         TalkText.text = "白菜都没有棉花白。。。";
-                        targetId = 208;
+                        targetId = 205;
                         break;
                     case 18:
                         TargetImage.sprite =
@@ -695,16 +695,15 @@ public class UnclockLandPanelS : MonoBehaviour
                         TalkText.text = "很神奇的耕地，有点多！";
                         targetId = 101;
                         break;
-                    // Reached from the 46th unlock onward. The image, the amount and targetId are
-                    // set here independently of the text.
+                    // Reached from the 46th unlock onward.
                     default:
                         TargetImage.sprite =
-                            Resources.Load<GameObject>("Pictures/CardPictures/FunctionCards/5mincard")
+                            Resources.Load<GameObject>("Pictures/CardPictures/FunctionCards/30mincard")
                                 .GetComponent<SpriteRenderer>()
                                 .sprite;
                         Num = 100;
                         TalkText.text = "哇，100张30分加速卡！";
-                        targetId = 104;
+                        targetId = 105;
                         break;
                 }
 
