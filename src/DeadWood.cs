@@ -55,8 +55,8 @@ public class DeadWood : MonoBehaviour
     }
     private void OnMouseExit()
     {
-        // Works out, as the pointer leaves, whether the store has room; this gates drops on the
-        // next cleaning pass.
+        // Works out, as the pointer leaves, whether the store has room; each cleaning pass
+        // checks it again before any drop.
         if (StorehousePanel.instance.CheckStoreIsNotEnough())
         {
             haveGood = false;
@@ -92,6 +92,7 @@ public class DeadWood : MonoBehaviour
     {
         if (Scoop.isOnClean)
         {
+            haveGood = !StorehousePanel.instance.CheckStoreIsNotEnough();
             if (haveGood)
             {
                 // One in six chance of a deadwood item added to the store; separately, a one in
