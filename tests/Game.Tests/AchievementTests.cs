@@ -2,7 +2,7 @@ using System.IO;
 using System.Linq;
 using Xunit;
 
-/// <summary>Achievements (J22): progress shown, reached tiers claimed for crowns, the flags saved.</summary>
+/// <summary>Achievements: progress shown, reached tiers claimed for crowns, the flags saved.</summary>
 public class AchievementTests
 {
     const string Rows = "UIController/AchievementPanel/AchievementBG/Viewport/Content/";

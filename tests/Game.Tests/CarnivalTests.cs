@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The carnival (J19): tasks, hand-in, the ad task, the start at 100 points, the countdown and its end, the half-price shop.</summary>
+/// <summary>The carnival: tasks, hand-in, the ad task, the start at 100 points, the countdown and its end, the half-price shop.</summary>
 public class CarnivalTests
 {
     const string Panel = "UIController/CarnivalPanel/";

@@ -6,7 +6,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>The owner's house (J27-J32), entered from the farm as the game does it.</summary>
+/// <summary>The owner's house, entered from the farm as the game does it.</summary>
 public class HouseTests
 {
     const string UI = "MasterHouseUIController";

@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
-/// The farm tutorial (J26): LeadPanelS chapters 1-9, each played to its end through typed
+/// The farm tutorial: LeadPanelS chapters 1-9, each played to its end through typed
 /// commands; a tap anywhere (here on the overlay) moves the talk on.
 /// </summary>
 public class LeadTests

@@ -3,7 +3,7 @@ using Player;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The travelling merchant (J17): buying from his tiles, the paid refresh, more tiles as goods unlock.</summary>
+/// <summary>The travelling merchant: buying from his tiles, the paid refresh, more tiles as goods unlock.</summary>
 public class MerchantTests
 {
     const string Shop = "UIController/SpecialSellPanel/MovePanel/";

@@ -7,7 +7,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Orders (J15), tasks (J16) and the sign board (J24), started from a saved game whose orders and
+/// Orders, tasks and the sign board, started from a saved game whose orders and
 /// tasks are known: order 0 wants 3 wheat and 2 apples (30 coins, 2 leaves, two 5-minute cards),
 /// orders 1 and 2 want 3 wheat each (20 coins), orders 3-5 want 4 eggs; task 0 is "harvest 1
 /// time" (40 coins), task 1 "clear 5 clutter", task 2 "collect 5 produce".

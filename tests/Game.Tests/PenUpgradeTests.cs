@@ -3,7 +3,7 @@ using System.Linq;
 using Player;
 using Xunit;
 
-/// <summary>Upgrading a livestock pen (J7): the pen's level panel, experience from produce, crowns paid.</summary>
+/// <summary>Upgrading a livestock pen: the pen's level panel, experience from produce, crowns paid.</summary>
 public class PenUpgradeTests
 {
     const string Panel = "UIController/OperatePanel/UpLevelPanel/";

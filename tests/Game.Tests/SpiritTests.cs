@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
 
-/// <summary>The spirits and their gallery (J18), what they gathered while you were away (J21), the treasure chest (J20).</summary>
+/// <summary>The spirits and their gallery, what they gathered while you were away, the treasure chest.</summary>
 public class SpiritTests
 {
     const string Away = "UIController/SpiritPanel/MovePanel/LoseFPanel/";

@@ -79,7 +79,7 @@ public class StartTests
         Farm.Run("wait 30", "drag GameController 3 0");
         Assert.Equal(0, GameController.mainCamera.transform.position.x);
         Farm.Start(dir);
-        // a long press lifts a building, and the camera stays still while it is carried (J10)
+        // a long press lifts a building, and the camera stays still while it is carried
         Farm.Run("wait 30", "drag Storehouse 7 4", "wait 1");
         Assert.Equal(0, GameController.mainCamera.transform.position.x);
         Assert.True(Vector2.Distance(new Vector2(7, 4), GameController.instance.onlyNumId.ckPos) < 0.01f);
