@@ -119,8 +119,9 @@ public class FADOItem : MonoBehaviour
     float dragTime;//用于检测是否是拖拽行为
     public int initSortingOrder;//初始化层级
     /// <summary>
-    /// Set by the TargetAU setter when the main tile changes. CheckOnTime rebuilds the footprint
-    /// only while it is true, so hovering over the same tile does no work.
+    /// Set by the TargetAU setter when the main tile changes, and by CheckOnTime when no tile can
+    /// be placed on. CheckOnTime rebuilds the footprint only while it is true, so hovering over
+    /// the same tile does no work.
     /// </summary>
     bool targetAUIschange;//判断TargetAus是否已经确定，若确定则不做新动作
     List<AU> _TargetAUs;
@@ -612,11 +613,11 @@ public class FADOItem : MonoBehaviour
             if (au.tag == Tag.au)
             {
                 AU au1 = au.GetComponent<AU>();
-                // An occupied main tile rejects placement at once. targetAUIschange stays true
-                // only if it was already set, so moving back to a free tile is re-checked because
-                // TargetAU changes.
+                // An occupied main tile rejects placement at once and marks the footprint for a
+                // rebuild, so moving back to the last free tile checks it again.
                 if (au1.HaveItem)
                 {
+                    targetAUIschange = true;
                     CannotPlace();
                     return;
                 }
@@ -847,6 +848,7 @@ public class FADOItem : MonoBehaviour
         }
         else
         {
+            targetAUIschange = true;
             CannotPlace();   
         }
     }

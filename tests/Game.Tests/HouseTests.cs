@@ -199,6 +199,23 @@ public class HouseTests
         Place(BedCard, -1.5f, -4.5f);
         Assert.Equal(2, MasterHouseController.insrance.fadoList.Count);
         Assert.Empty(Dic<MGridItemInfo>(dir, "FMGridDic"));
+
+        // the first bed, held over a free place, then over a taken tile of the second bed and
+        // back, then off the room and back, fits the free place each time and is put down there
+        FADOItem bed = MasterHouseController.insrance.fadoList[0];
+        Camera cam = MasterHouseController.materHCamera;
+        Engine.Mouse.position = cam.WorldToScreenPoint(bed.transform.position);
+        Engine.Mouse.held = true;
+        Engine.Run(0.6f);
+        foreach (Vector3 to in new[] { new Vector3(2.5f, -7.5f), new Vector3(0.5f, -4.5f), new Vector3(2.5f, -7.5f), new Vector3(-20, -20), new Vector3(2.5f, -7.5f) })
+        {
+            Engine.Mouse.position = cam.WorldToScreenPoint(to);
+            Engine.Run(0.2f);
+            Assert.Equal(to.x == 2.5f, bed.CanPlace);
+        }
+        Engine.Mouse.held = false;
+        Engine.Step();
+        Assert.Equal(12, Dic<FADOItemInfo>(dir, "FADOItemDic")[bed.fadoId].aUab.b);
     }
 
     [Fact]
