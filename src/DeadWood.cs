@@ -117,8 +117,8 @@ public class DeadWood : MonoBehaviour
             AudioController.Play(Resources.Load<AudioClip>("AudioRes/Tool/grass"),transform.position, false, DontDisScript.instance.otherVolume);
             PoolManager.CreatObj("Prefabs/ToolPrefabs/ZCPre").transform.position = transform.position;
             // Carnival progress counts only while the event index is set, the event is not over,
-            // and time remains.
-            if (CarnivalPanelS.instance.zaWuIndex > -1 && GameController.instance.onlyNumId.carnIsOver==false&& GameController.instance.needSaveTime.carnTime>0)
+            // and its countdown has not started.
+            if (CarnivalPanelS.instance.zaWuIndex > -1 && GameController.instance.onlyNumId.carnIsOver==false&& GameController.instance.needSaveTime.carnTime<1)
             {   
                 CarnivalPanelS.instance.carnivalDic[CarnivalPanelS.instance.zaWuIndex].nowNum++;
             }

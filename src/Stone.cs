@@ -142,10 +142,10 @@ public class Stone : MonoBehaviour
             PoolManager.CreatObj("Prefabs/ToolPrefabs/ZCPre").transform.position = transform.position;
 
             //铲除计数器
-            if ((CarnivalPanelS.instance.zaWuIndex > -1) && (!GameController.instance.onlyNumId.carnIsOver) && GameController.instance.needSaveTime.carnTime > 0)
+            if ((CarnivalPanelS.instance.zaWuIndex > -1) && (!GameController.instance.onlyNumId.carnIsOver) && GameController.instance.needSaveTime.carnTime < 1)
             {
                 // The carnival count only rises while a carnival slot is set, the carnival is not
-                // over, and carnTime is above 0.
+                // over, and carnTime is below 1.
                 CarnivalPanelS.instance.carnivalDic[CarnivalPanelS.instance.zaWuIndex].nowNum += 1;
             }
         }
